@@ -1,0 +1,8 @@
+using System;
+
+namespace Ixsato.Licence.Common.Exceptions
+{
+    public class AuthenticateException : Exception, IException
+    {
+    }
+}

@@ -1,0 +1,39 @@
+using Autodesk.Revit.DB;
+
+namespace Ixsato.Revit.QuadriConnector.Core.DB
+{
+    [ModelsConfigurationDataFactoryAttribute(typeof(ModelsConfigurationDataFile))]
+    public class ModelsConfigurationDataFileFactory : ModelsConfigurationDataFactory
+    {
+
+        /// <summary>
+        /// Nothing to set up for file-based configurations.
+        /// </summary>
+        protected override void _initialize()
+        {
+            
+        }
+
+        /// <summary>
+        /// File configurations are never created here; callers get null and use Open instead.
+        /// </summary>
+        public override ModelsConfigurationData CreateModelsConfigurationData(Document document, string configurationName)
+        {
+            return null;
+        }
+
+        public override void RemoveModelsConfigurationData(ModelsConfigurationData modelsConfigurationData)
+        {
+        }
+
+        /// <summary>
+        /// Thin wrapper so callers reach file loading through the factory.
+        /// </summary>
+        public ModelsConfigurationDataFile Open(Document document, string path)
+        {
+            return ModelsConfigurationDataFile.Open(document, path);
+        }
+
+        
+    }
+}

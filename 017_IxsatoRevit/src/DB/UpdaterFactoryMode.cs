@@ -1,0 +1,11 @@
+namespace Ixsato.Revit.DB
+{
+    /// <summary>
+    /// Chooses between the Delayed and Auto modes of updater creation.
+    /// </summary>
+    public enum UpdaterFactoryMode
+    {
+        Delayed,
+        Auto
+    }
+}

@@ -1,0 +1,15 @@
+using Ixsato.Revit.UI.Ribbon;
+using Autodesk.Revit.UI;
+
+namespace Ixsato.Revit.QuadriConnector.Commands.Configuration
+{
+  /// <summary>
+  /// A ribbon label with no behaviour of its own beyond RevitLabel.
+  /// </summary>
+  public class ComboBoxConfigurationLabel : RevitLabel
+  {
+    protected override void OnInitialized()
+    {
+    }
+  }
+}

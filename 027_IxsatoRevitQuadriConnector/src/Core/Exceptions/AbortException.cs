@@ -1,0 +1,11 @@
+using System;
+
+namespace Ixsato.Revit.QuadriConnector.Core.Exceptions
+{
+  /// <summary>
+  /// An exception thrown to abort a running export or import.
+  /// </summary>
+  public class AbortException: Exception
+  {
+  }
+}

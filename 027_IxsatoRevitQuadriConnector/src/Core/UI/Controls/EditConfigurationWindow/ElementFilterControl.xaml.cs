@@ -1,0 +1,201 @@
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Diagnostics.CodeAnalysis;
+using System.Windows;
+using System.Windows.Controls;
+using Ixsato.Revit.QuadriConnector.Core.DB;
+using Ixsato.Revit.QuadriConnector.Core.UI.ViewModels.EditConfigurationWindow;
+using Autodesk.Revit.DB;
+using DocumentsCategoryVM = Ixsato.Revit.QuadriConnector.Core.UI.ViewModels.EditConfigurationWindow.ElementFilterControl.DocumentsCategoryVM;
+using DocumentsWorksetVM = Ixsato.Revit.QuadriConnector.Core.UI.ViewModels.EditConfigurationWindow.ElementFilterControl.DocumentsWorksetVM;
+
+namespace Ixsato.Revit.QuadriConnector.Core.UI.Controls.EditConfigurationWindow
+{
+    /// <summary>
+    /// Interaction logic for ElementFilterControl.xaml
+    /// </summary>
+   
+    
+    public partial class ElementFilterControl : UserControl, INotifyPropertyChanged
+    {
+        #region Attributes
+
+        /// <summary>
+        /// The change callback is empty, so assigning a new context rebuilds nothing here; the
+        /// filter view models are not populated by this callback.
+        /// </summary>
+        static readonly DependencyProperty EditConfigurationContextProperty = DependencyProperty.Register("EditConfigurationContext", typeof(EditConfigurationContext), typeof(ElementFilterControl), new PropertyMetadata(default(EditConfigurationContext), EditConfigurationContextPropertyChanged));
+
+        private PropertyChangedEventHandler propertyChangedHandler;
+
+        ElementFilterControl  control;
+   
+
+        #endregion
+
+        #region Constructors
+        public ElementFilterControl()
+        {
+            InitializeComponent();
+        }
+
+
+        #endregion
+
+        #region Properties
+        public EditConfigurationContext EditConfigurationContext
+        {
+            get => (EditConfigurationContext)this.GetValue(EditConfigurationContextProperty);
+            set => this.SetValue(EditConfigurationContextProperty, value);
+        }
+
+        private static readonly DependencyPropertyKey       ElementFilterByCategoryPropertyKey =
+            DependencyProperty.RegisterReadOnly("ElementFilterByCategory", typeof(DocumentsCategoryVM), typeof(ElementFilterControl), new PropertyMetadata(default(DocumentsCategoryVM)));
+
+        public static readonly DependencyProperty ElementFilterByCategoryProperty = ElementFilterByCategoryPropertyKey.DependencyProperty;
+
+
+        /// <summary>
+        /// Read-only to callers; nothing in this class assigns it, so it stays null unless set from
+        /// elsewhere in the class.
+        /// </summary>
+        public DocumentsCategoryVM ElementFilterByCategory
+        {
+            get => (DocumentsCategoryVM) this.GetValue(ElementFilterByCategoryProperty);
+            private set => this.SetValue(ElementFilterByCategoryPropertyKey, value);
+        }
+
+
+        private static readonly DependencyPropertyKey ElementFilterByWorksetPropertyKey =
+            DependencyProperty.RegisterReadOnly("ElementFilterByWorkset", typeof(DocumentsWorksetVM), typeof(ElementFilterControl),
+                                                new PropertyMetadata(default(DocumentsWorksetVM)));
+
+        public static readonly DependencyProperty ElementFilterByWorksetProperty = ElementFilterByWorksetPropertyKey.DependencyProperty;
+
+
+        public DocumentsWorksetVM ElementFilterByWorkset
+        {
+            get => (DocumentsWorksetVM) this.GetValue(ElementFilterByWorksetProperty);
+            private set => this.SetValue(ElementFilterByWorksetPropertyKey, value);
+        }
+
+        /// <summary>
+        /// These pass-through properties read and write the shared context directly, so other pages
+        /// see the same values.
+        /// </summary>
+        public bool IsElementFilterWithCategory
+        {
+            // With no context the null-conditional produces a null bool?, and the cast throws
+            // instead of returning false.
+            get => (bool) this.EditConfigurationContext?.IsElementFilterWithCategory;
+            set
+            {
+                // The setter dereferences the context without a check, so it throws when no
+                // context is assigned.
+                this.EditConfigurationContext.IsElementFilterWithCategory = value; 
+                this.OnPropertyChanged(nameof(IsElementFilterWithCategory));
+            }
+        }
+
+        public bool IsElementFilterWithWorkset
+        {
+            get => (bool) this.EditConfigurationContext?.IsElementFilterWithWorkset;
+            set
+            {
+                this.EditConfigurationContext.IsElementFilterWithWorkset = value; 
+                this.OnPropertyChanged(nameof(IsElementFilterWithWorkset));
+            }
+        }
+        
+
+        public bool IsExpertMode
+        {
+            get => (bool) this.EditConfigurationContext?.IsExpertMode;
+            set
+            {
+                this.EditConfigurationContext.IsExpertMode = value; 
+                this.OnPropertyChanged(nameof(IsExpertMode));
+            }
+        }
+
+
+        public ExportPartMode ExportPartMode
+        {
+            // No cast here, so a missing context simply yields null.
+            get => this.EditConfigurationContext?.ExportPartMode;
+            set
+            {
+                this.EditConfigurationContext.ExportPartMode = value;
+                this.OnPropertyChanged(nameof(ExportPartMode));
+            }
+        }
+
+        /// <summary>
+        /// These part options raise no change notification, so bound controls are not refreshed
+        /// when they change in code.
+        /// </summary>
+        public bool IsPartOriginal
+        {
+            get => (bool) this.EditConfigurationContext?.IsPartOriginal;
+
+            set => this.EditConfigurationContext.IsPartOriginal = value;
+        }
+
+        public bool IsPartElement
+        {
+            get => (bool) this.EditConfigurationContext?.IsPartElement;
+
+            set => this.EditConfigurationContext.IsPartElement = value;
+        }
+  
+        /// <summary>
+        /// Reads and writes IsPartOriginal, the same context value as IsPartOriginal above, so the
+        /// two stay identical.
+        /// </summary>
+        public bool IsPartBoth
+        {
+            get => (bool) this.EditConfigurationContext?.IsPartOriginal;
+
+            set => this.EditConfigurationContext.IsPartOriginal = value;
+        }
+        
+        #endregion
+
+        #region Events
+
+
+        private static void EditConfigurationContextPropertyChanged( DependencyObject d, DependencyPropertyChangedEventArgs e )
+        {
+           
+        }
+
+        #endregion
+
+        #region Methods
+        #region INPC
+
+        public event PropertyChangedEventHandler PropertyChanged
+        {
+            add => this.propertyChangedHandler += value;
+            remove => this.propertyChangedHandler -= value;
+        }
+
+        /// <summary>
+        /// Accepts several names so one call can notify every dependent property; does nothing
+        /// without subscribers.
+        /// </summary>
+        private void OnPropertyChanged(params string[] propertiesNames)
+        {
+            if (this.propertyChangedHandler == null)
+                return;
+
+            foreach (string propertyName in propertiesNames)
+            {
+                this.propertyChangedHandler(this, new PropertyChangedEventArgs(propertyName));
+            }
+        }
+
+        #endregion
+        #endregion
+    }
+}
