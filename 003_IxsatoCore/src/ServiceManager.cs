@@ -58,7 +58,7 @@ namespace Ixsato.Core
         /// </returns>
         public static IEnumerable<TService> GetImplementations<TService>(object?[]? args = null)
         {
-            return Instance.GetServiceInstance<IEnumerable<TService>>(typeof(TService), args);
+            return (Instance.GetServiceInstance<object?[]>(typeof(TService), args) ?? []).Cast<TService>();
         }
 
         /// <summary>
@@ -74,7 +74,7 @@ namespace Ixsato.Core
         /// </returns>
         public static IEnumerable<TService> GetImplementations<TService>(Type serviceContract, object?[]? args = null)
         {
-            return Instance.GetServiceInstance<IEnumerable<TService>>(serviceContract, args);
+            return (Instance.GetServiceInstance<object?[]>(serviceContract, args) ?? []).Cast<TService>();
         }
 
         /// <summary>
@@ -278,6 +278,9 @@ namespace Ixsato.Core
             _newCallbacks = new();
 
         private readonly object _syncLock = new();
+
+        // Keeps each callback alive as long as the object that registered it (the callback's target).
+        private readonly System.Runtime.CompilerServices.ConditionalWeakTable<object, List<Callback>> _callbackOwners = new();
 
         private sealed class Callback
         {
@@ -527,7 +530,7 @@ namespace Ixsato.Core
         public bool TryGetServiceInstance<TService>(out TService? service,
             Action<TService>? initializeCallback = null, bool recallOnOverride = true)
         {
-            return TryGetService<TService>(typeof(TService), out service, initializeCallback, recallOnOverride);
+            return TryGetServiceInstance<TService>(typeof(TService), out service, initializeCallback, recallOnOverride);
         }
 
         /// <summary>
@@ -540,7 +543,7 @@ namespace Ixsato.Core
         /// </returns>
         public IEnumerable<TService> GetServiceImplementations<TService>()
         {
-            return GetServiceInstance<object?[]>(typeof(TService)).Cast<TService>();
+            return (GetServiceInstance<object?[]>(typeof(TService)) ?? []).Cast<TService>();
         }
 
         /// <summary>
@@ -552,7 +555,7 @@ namespace Ixsato.Core
         /// </returns>
         public IEnumerable<TService> GetServiceImplementations<TService>(Type contractType)
         {
-            return GetServiceInstance<IEnumerable<TService>>(contractType);
+            return (GetServiceInstance<object?[]>(contractType) ?? []).Cast<TService>();
         }
 
         /// <summary>
@@ -566,7 +569,7 @@ namespace Ixsato.Core
         /// </returns>
         public IEnumerable<TService> GetServiceImplementations<TService>(object?[]? args)
         {
-            return GetServiceInstance<IEnumerable<TService>>(typeof(TService), args);
+            return (GetServiceInstance<object?[]>(typeof(TService), args) ?? []).Cast<TService>();
         }
 
         /// <summary>
@@ -581,7 +584,7 @@ namespace Ixsato.Core
         /// </returns>
         public IEnumerable<TService> GetServiceImplementations<TService>(Type serviceContract, object?[]? args)
         {
-            return GetServiceInstance<IEnumerable<TService>>(serviceContract, args);
+            return (GetServiceInstance<object?[]>(serviceContract, args) ?? []).Cast<TService>();
         }
 
         /// <summary>
@@ -718,7 +721,7 @@ namespace Ixsato.Core
             TaskCompletionSource<TService> tcs = new();
             Task.Run(() =>
             {
-                return OnInitialized<TService>((service) => { tcs.SetResult(service); },
+                return WhenInitialized<TService>((service) => { tcs.SetResult(service); },
                     false);
             });
             return tcs.Task;
@@ -771,7 +774,7 @@ namespace Ixsato.Core
                     // create a new service collection with the new implementation
                     if (newService.Attribute.FactoryMode == ServiceFactoryMode.Implementation)
                     {
-                        ServiceObjectCollection colObj = new(this, newService.ServiceType);
+                        ServiceObjectCollection colObj = new(this, key);
                         colObj.AddImplementation(newService.ServiceType, newService.Attribute);
                         Services.Add(key, colObj);
                     }
@@ -865,7 +868,7 @@ namespace Ixsato.Core
                     return;
                 }
 
-                foreach (Callback callback in callbacks)
+                foreach (Callback callback in callbacks.ToList())
                 {
                     callback.Handler(instance);
 
@@ -886,6 +889,7 @@ namespace Ixsato.Core
             Callback newCallBack =
                 new(o => callback((TService)o), recallOnOverride);
             IDisposable disposer = _newCallbacks.Add(contractType, newCallBack);
+            _callbackOwners.GetValue(callback.Target ?? contractType, _ => new List<Callback>()).Add(newCallBack);
             newCallBack.Disposer = disposer;
             return disposer;
         }

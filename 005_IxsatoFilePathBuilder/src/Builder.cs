@@ -75,19 +75,20 @@ namespace Ixsato.FilePathBuilder
         {
             string directoryPath = string.Empty;
             // Strips characters that cannot appear anywhere in a path, then splits off the root so
-            // that it is never split or trimmed as a segment.
+            // that it is never split or trimmed as a segment. Only the leading root is cut: a root
+            // such as "/" also occurs between the segments.
             string withoutInvalidChars = Path.GetInvalidPathChars().Aggregate(path, (current, c) => current.Replace(c.ToString(), string.Empty));
             string drive = Directory.GetDirectoryRoot(withoutInvalidChars);
-            string substring = withoutInvalidChars.Replace(drive, "");
+            string substring = withoutInvalidChars.StartsWith(drive, StringComparison.OrdinalIgnoreCase) ? withoutInvalidChars.Substring(drive.Length) : withoutInvalidChars;
 
             // A bare root with nothing after it is returned as given, without the segment cleanup
             // below.
             if (string.IsNullOrWhiteSpace(substring))
                 return path;
 
-            // Splits on backslash only, so each folder name can be trimmed on its own. A trailing
-            // separator yields a final empty segment, which is left alone.
-            var dirs = substring.Split(@"\"[0]);
+            // Splits on backslash and the platform's separator, so each folder name can be trimmed
+            // on its own. A trailing separator yields a final empty segment, which is left alone.
+            var dirs = substring.Split(@"\"[0], Path.DirectorySeparatorChar);
             if (dirs.Length > 0)
             {
                 for (int i = 0; i < dirs.Length; i++)
@@ -105,9 +106,9 @@ namespace Ixsato.FilePathBuilder
             // Adding a separator and then calling GetDirectoryName gives back the whole combined
             // path without a trailing slash. Example: "C:\Pub\AB\CD" becomes "C:\Pub\AB\CD\", and
             // GetDirectoryName returns "C:\Pub\AB\CD".
-            if (!directoryPath.EndsWith(@"\"))
+            if (!directoryPath.EndsWith(Path.DirectorySeparatorChar.ToString()))
             {
-                directoryPath = directoryPath + @"\";
+                directoryPath = directoryPath + Path.DirectorySeparatorChar;
             }
 
             return Path.GetDirectoryName(directoryPath);
@@ -251,7 +252,7 @@ namespace Ixsato.FilePathBuilder
             string givenFilename = Path.GetFileNameWithoutExtension(fileName);
             List<string> directoryCollection = new List<string> { publishRoot };
 
-            // Takes single characters 1, 3-4, 6-7 and 8-9, skipping the separators at positions 2,
+            // Takes single characters 1, 3-4, 6-7 and 9-10, skipping the separators at positions 2,
             // 5 and 8. Example: "1_23_45_67" gives root\1\23\45\67. Shorter names stop at the last
             // complete group.
             if (givenFilename.Length > 0)
@@ -260,8 +261,8 @@ namespace Ixsato.FilePathBuilder
                 directoryCollection.Add(plusSign + givenFilename.Substring(2, 2));
             if (givenFilename.Length > 6)
                 directoryCollection.Add(givenFilename.Substring(5, 2));
-            if (givenFilename.Length > 8)
-                directoryCollection.Add(givenFilename.Substring(7, 2));
+            if (givenFilename.Length > 9)
+                directoryCollection.Add(givenFilename.Substring(8, 2));
 
             return Path.Combine(directoryCollection.ToArray());
         }
@@ -396,7 +397,55 @@ namespace Ixsato.FilePathBuilder
         /// <summary>
         /// Indirect
         /// </summary>
-        XX_XX_XX_XXXXXXXXX
+        XX_XX_XX_XXXXXXXXX,
+
+        // Other names the callers use for the same layouts (same display format string).
+
+        /// <summary>
+        /// No folder structure: files go straight into the root (FlatList)
+        /// </summary>
+        None = FlatList,
+        Flat = FlatList,
+        Flat_AllDocuments = FlatList,
+        /// <summary>
+        /// Folder hierarchy of the vault (FolderHirearchy)
+        /// </summary>
+        VaultFolderHierarchy = FolderHirearchy,
+        VaultFolderhierarchy = FolderHirearchy,
+        DMS = FolderHirearchy,
+        /// <summary>
+        /// XX\XX\XXXXXXXX
+        /// </summary>
+        FolderStructure = XX_XX_XXXXXXXX,
+        FolderStructure2Level = XX_XX_XXXXXXXX,
+        /// <summary>
+        /// XX\XXXXXXXX
+        /// </summary>
+        FolderStructureLevel1 = XX_XXXXXXXX,
+        FolderStructure2Level_Reverse = XX_XXXXXXXX,
+        /// <summary>
+        /// ECO number
+        /// </summary>
+        ECO_Number = EcoNumber,
+        MetaInfo = EcoNumber,
+        /// <summary>
+        /// XXX\XX\XXXXXXXX
+        /// </summary>
+        XXX_XX_XXXXXXXX = XXX_XX,
+        FolderStructure5LvlSpecial = XXX_XX,
+        FolderStructureLevel4 = XXX_XX,
+        /// <summary>
+        /// X\XX\XX\XXXXXXXX
+        /// </summary>
+        X_XX_XX_XXXXXXXX = X_XX_XX_XX,
+        FolderStructure5Lvl = X_XX_XX_XX,
+        FolderStructureLevel2 = X_XX_XX_XX,
+        /// <summary>
+        /// XX\XX\XX\XXXXXXXX
+        /// </summary>
+        XX_XX_XX_XXXXXXXX = XX_XX_XX_XXXXXXXXX,
+        FolderStructure4Lvl = XX_XX_XX_XXXXXXXXX,
+        FolderStructureLevel3 = XX_XX_XX_XXXXXXXXX
     }
 
 }

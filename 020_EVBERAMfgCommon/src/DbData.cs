@@ -296,7 +296,7 @@ namespace EVBERA.MfgCommon
 
             if (loginValidOnlyForOneDay)
             {
-                string sLastAccessDate = RedoPwd(Registry.GetUserSetting(string.Empty, "LastAccess", string.Empty));
+                string sLastAccessDate = RedoPwd(Registry.GetUserSetting("SQLConnect", "LastAccess", string.Empty));
                 if (!sActualDate.Equals(sLastAccessDate))
                 {
                     Registry.SetUserSetting("SQLConnect", "LastAccess", string.Empty);

@@ -73,7 +73,7 @@ namespace EVBERA.MfgCommon
 
         private void _createDirRecursively(string s)
         {
-            var dirName = (Path.GetDirectoryName(s) + "\\");
+            var dirName = Path.GetDirectoryName(s);
             if (!Directory.Exists(dirName))
             {
                 Directory.CreateDirectory(dirName);

@@ -62,7 +62,7 @@ namespace EVBERA.MfgCommon
             {
                 fileName += Environment.GetEnvironmentVariable("TEMP");
             }
-            fileName += @"\" + Environment.GetCommandLineArgs()[0].Substring((Environment.GetCommandLineArgs()[0].LastIndexOf(@"\") + 1));
+            fileName = Path.Combine(fileName, Path.GetFileName(Environment.GetCommandLineArgs()[0]));
 
             return fileName;
         }

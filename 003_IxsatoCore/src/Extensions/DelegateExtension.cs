@@ -53,4 +53,12 @@ public static class DelegateExtension
             }
         }
     }
+
+    /// <summary>
+    /// Calls <see cref="SafeInvoke{T}(T, Action{T})"/> when there is a subscriber; a null handler list does nothing.
+    /// </summary>
+    public static void RaiseSafe<T>(this T? source, Action<T> raiseCalback) where T : Delegate
+    {
+        source?.SafeInvoke(raiseCalback);
+    }
 }

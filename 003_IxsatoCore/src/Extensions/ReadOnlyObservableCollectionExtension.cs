@@ -56,7 +56,7 @@ public static class ReadOnlyObservableCollectionExtension
 		var disposed = false;
 		var syncLock = new object();
 		// Items not of type T are skipped, both here and in every event handler below.
-		var internalCollection = new List<T>(collection.OfType<T>());
+		var internalCollection = new List<T>(((System.Collections.IEnumerable)collection).OfType<T>());
 		// The handler is attached before the existing items are replayed; both callbacks take the
 		// lock, so they run one at a time.
 		collection.CollectionChanged += CollectionOnCollectionChanged;

@@ -1,4 +1,3 @@
-using Ixsato.Core.Enums;
 using System.Collections;
 using System.Collections.Generic;
 using System.Diagnostics;

@@ -19,4 +19,16 @@ public static class ThreadHelper
         thread.SetApartmentState(ApartmentState.STA);
         thread.Start();
     }
+
+    /// <summary>
+    /// Appelle une action sur un nouveau thread en mode MTA
+    /// </summary>
+    /// <param name="action">Action à exécuter sur le nouveau thread</param>
+    public static void RunInMTAThread(Action action)
+    {
+        // Apartment state must be set before Start.
+        var thread = new Thread(() => action());
+        thread.SetApartmentState(ApartmentState.MTA);
+        thread.Start();
+    }
 }

@@ -28,5 +28,15 @@ public enum ServiceFactoryMode
   /// <summary>
   ///   Service returned as an implementation.
   /// </summary>
-  Implementation
+  Implementation,
+
+  /// <summary>
+  ///   Service built by its constructor and kept as a singleton.
+  /// </summary>
+  Constructor = Singleton,
+
+  /// <summary>
+  ///   Service returned by its static factory method.
+  /// </summary>
+  StaticMethodDefaultConstructorFallback = StaticMethod
 }

@@ -85,8 +85,8 @@ class ServiceObject : IServiceObject
     }
 
     /// <summary>
-    /// A stopped transient service clears the cached instance. Only Instance mode with AutoLoad set
-    /// builds a new one at once, and that result is not kept.
+    /// A stopped transient service clears the cached instance. A singleton with AutoLoad set
+    /// builds and caches a new one at once.
     /// </summary>
     private void _onTransientServiceStopped(object? sender, ServiceStoppedEventArgs e)
     {
@@ -94,7 +94,7 @@ class ServiceObject : IServiceObject
             return;
         transientService.Stopped -= _onTransientServiceStopped;
         _serviceInstance = null;
-        if (e is not { AutoLoad: true } || Attribute.FactoryMode != ServiceFactoryMode.Instance)
+        if (e is not { AutoLoad: true } || Attribute.FactoryMode != ServiceFactoryMode.Singleton)
             return;
         GetInstance();
     }

@@ -201,7 +201,7 @@ namespace EVBERA.MfgCommon.Forms
         private void Link_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
         {
             string target = ((System.Windows.Forms.Label)sender).Text;
-            if (!target.StartsWith("http://"))
+            if (!target.StartsWith("http://") && !target.StartsWith("mailto:"))
                 target = "http://" + target;
 
             // UseShellExecute lets the shell open the target with its default handler. On .NET it
@@ -241,13 +241,13 @@ namespace EVBERA.MfgCommon.Forms
             // Runs in Shown, after the form is first displayed. Each line passes a label and a
             // value to one of the resource format strings.
             tbAbout.Text += string.Format(Resource.About_Text_2, strInNacteno, AssemblyDescription);
-            tbAbout.Text += string.Format(Resource.About_Text_3, strComputerName, Resource.About_Text_1);
+            tbAbout.Text += string.Format(Resource.About_Text_3, strComputerName, Environment.MachineName);
             tbAbout.Text += string.Format(Resource.About_Text_2, strAssemblyInfo, AssemblyProduct);
             tbAbout.Text += string.Format(Resource.About_Text_3, strTitle, AssemblyTitle);
             tbAbout.Text += string.Format(Resource.About_Text_3, strVersion, AssemblyVersion);
-            // Splits the path at the last backslash. For "C:\Apps\Tool.exe", nPomlcMalos is 7, the
-            // name is "Tool.exe" and the directory is "C:\Apps".
-            int nPomlcMalos = AssemblyFullFileName.LastIndexOf('\\');
+            // Splits the path at the last directory separator. For "C:\Apps\Tool.exe", nPomlcMalos is 7,
+            // the name is "Tool.exe" and the directory is "C:\Apps".
+            int nPomlcMalos = AssemblyFullFileName.LastIndexOf(Path.DirectorySeparatorChar);
             tbAbout.Text += string.Format(Resource.About_Text_2, strFileName, AssemblyFullFileName.Substring(nPomlcMalos + 1));
             tbAbout.Text += string.Format(Resource.About_Text_5, strDir, AssemblyFullFileName.Substring(0, nPomlcMalos));
         }

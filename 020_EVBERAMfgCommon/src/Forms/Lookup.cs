@@ -873,6 +873,7 @@ namespace EVBERA.MfgCommon.Forms
             _DataGridView.DataSourceChanged += DataGridView_DataSourceChanged;
             _DataGridView.RowHeadersWidthChanged += DataGridView_VisibleChanged;
             _DataGridView.CellDoubleClick += DataGridView_DataDoubleClick;
+            _DataGridView.CellMouseClick += DataGridView_DataClick;
             _DataGridView.ColumnDisplayIndexChanged += DataGridView_Layout;
             _DataGridView.ColumnWidthChanged += DataGridView_Layout;
             _DataGridView.Scroll += _DataGridView_Scroll;

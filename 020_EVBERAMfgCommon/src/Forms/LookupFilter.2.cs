@@ -4,15 +4,6 @@ namespace EVBERA.MfgCommon.Forms
     // Field filter interpretations
     // ======================================================================================
 
-    public enum LookupFilterTypes
-    {
-        Text,
-        Number,
-        Bool,
-        Date,
-        Other,
-    }
-
     public enum LookupFilterSyntax
     {
         /// <summary>
@@ -20,16 +11,6 @@ namespace EVBERA.MfgCommon.Forms
         /// </summary>
         RowFilter,
         WhereClause
-    }
-
-    public enum LookupFilterControl
-    {
-        /// <summary>
-        /// The explicit values make Filter2nd (0) the default for an unset field, not FilterBase;
-        /// any int casts depend on these numbers.
-        /// </summary>
-        FilterBase = 1,  // Base form (main lookup form)
-        Filter2nd = 0,   // Custom filter lookup form
     }
 
     // ======================================================================================

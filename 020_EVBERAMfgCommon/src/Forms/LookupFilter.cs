@@ -178,7 +178,7 @@ namespace EVBERA.MfgCommon.Forms
         /// <summary>
         /// Raised with this filter as sender on every value change of either control.
         /// </summary>
-        internal event EventHandler OnChanged
+        internal event EventHandler OnRefresh
         {
             add    { _onChangedHandler = (EventHandler) Delegate.Combine(_onChangedHandler, value); }
             remove { _onChangedHandler = (EventHandler) Delegate.Remove(_onChangedHandler, value);  }
@@ -190,7 +190,7 @@ namespace EVBERA.MfgCommon.Forms
         }
 
         private EventHandler _onKeyPressHandler;
-        internal event EventHandler OnKeyPress
+        internal event EventHandler OnResetFilter
         {
             add    { _onKeyPressHandler = (EventHandler) Delegate.Combine(_onKeyPressHandler, value); }
             remove { _onKeyPressHandler = (EventHandler) Delegate.Remove(_onKeyPressHandler, value);  }
@@ -206,7 +206,7 @@ namespace EVBERA.MfgCommon.Forms
         /// Places the controls for one grid column. Other returns first because it has no Control
         /// to place.
         /// </summary>
-        internal void SetupLocation(Rectangle location, int top, int tabIndex)
+        internal void SetControlBounds(Rectangle location, int top, int tabIndex)
         {
             if (Type == LookupFilterTypes.Other)
                 return;

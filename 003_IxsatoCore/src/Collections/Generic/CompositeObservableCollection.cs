@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Collections.Specialized;
-using Ixsato.Core.Collections.Specialized;
 
 namespace Ixsato.Core.Collections.Generic
 {

@@ -1,4 +1,3 @@
-using Ixsato.Core.Threading;
 using Ixsato.Core.Extensions;
 using Ixsato.Core.Converters;
 using System.ComponentModel;

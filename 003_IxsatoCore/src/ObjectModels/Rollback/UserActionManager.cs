@@ -32,9 +32,9 @@ public class UserActionManager : ListenableBase<IRollbackManager>, IUserActionMa
 
 	private UserActionManager _node => _nodeStack.Any() == false ? this : _nodeStack.Peek();
 
-	public string UndoActionName => _undoStack.Peek().Name;
+	public string? UndoActionName => _undoStack.FirstOrDefault()?.Name;
 
-	public string RedoActionName => _redoStack.Peek().Name;
+	public string? RedoActionName => _redoStack.FirstOrDefault()?.Name;
 
 	public bool CanUndo => _undoStack.Any();
 

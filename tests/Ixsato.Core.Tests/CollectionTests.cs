@@ -1,0 +1,118 @@
+using System.Collections.Specialized;
+using Ixsato.Core.Collections.Generic;
+using Ixsato.Core.Converters;
+using Ixsato.Core.Events;
+using Ixsato.Core.Extensions;
+using Xunit;
+
+namespace Ixsato.Core.Tests;
+
+public class Part(string key) : IKeyedItem<string>
+{
+    private string _key = key;
+
+    public event EventHandler<KeyChangedEventArgs<string>>? KeyChanged;
+
+    public string Key
+    {
+        get => _key;
+        set
+        {
+            var old = _key;
+            _key = value;
+            KeyChanged?.Invoke(this, new KeyChangedEventArgs<string>(old));
+        }
+    }
+}
+
+public class Owner { }
+
+public class Node : ChildItem<Owner> { }
+
+public class CollectionTests
+{
+    [Fact]
+    public void FilteredViewFollowsItsSource()
+    {
+        var source = new ObservableCollection<int>();
+        var view = source.ToReadOnlyFiltered(i => i % 2 == 0);
+        var changes = 0;
+        view.CollectionChanged += (_, _) => changes++;
+
+        foreach (var i in new[] { 1, 2, 3, 4 })
+            source.Add(i);
+        source.Remove(2);
+
+        Assert.Equal([4], view);
+        Assert.Equal(3, changes);
+    }
+
+    [Fact]
+    public void SortedKeyedViewReordersWhenAKeyChanges()
+    {
+        var a = new Part("a");
+        var source = new ObservableCollection<Part>([new Part("b"), a, new Part("c")]);
+        var view = source.ToReadOnlySorted<string, Part>();
+        Assert.Equal(["a", "b", "c"], view.Select(p => p.Key));
+
+        a.Key = "d";
+
+        Assert.Equal(["b", "c", "d"], view.Select(p => p.Key));
+        Assert.Same(a, view["d"]);
+        Assert.False(view.ContainsKey("a"));
+    }
+
+    [Fact]
+    public void GroupedViewFilesItemsUnderTheirKeys()
+    {
+        var moved = new Part("x");
+        var source = new ObservableCollection<Part>([moved, new Part("x"), new Part("y")]);
+        var view = source.ToReadOnlyGrouped<string, Part>();
+        Assert.Equal(2, view.Count);
+        Assert.Equal(2, view.GetValuesFromKey("x").Count);
+
+        moved.Key = "y";
+
+        Assert.Single(view.GetValuesFromKey("x"));
+        Assert.Equal(2, view.GetValuesFromKey("y").Count);
+    }
+
+    [Fact]
+    public void ChildItemCollectionSetsAndClearsTheParent()
+    {
+        var owner = new Owner();
+        var children = new ChildItemObservableCollection<Owner, Node>(owner);
+        var node = new Node();
+
+        children.Add(node);
+        Assert.Same(owner, node.Parent);
+        children.Remove(node);
+        Assert.Null(node.Parent);
+    }
+
+    [Fact]
+    public void DisposingTheTokenEndsTheViews()
+    {
+        var tokenSource = new DisposeTokenSource();
+        var source = new ObservableCollection<int>([1, 2]);
+        var view = source.ToReadOnlyFiltered(i => i > 1, tokenSource.DisposeToken);
+        var disposing = 0;
+        tokenSource.DisposeToken.Disposing += (_, _) => disposing++;
+
+        tokenSource.Dispose();
+
+        Assert.Equal(1, disposing);
+        Assert.True(view.DisposeToken.IsDisposed);
+        Assert.ThrowsAny<ObjectDisposedException>(() => view.CollectionChanged += (_, _) => { });
+    }
+
+    [Fact]
+    public void ReadOnlySortedSetReadsTheLiveSet()
+    {
+        var set = new SortedSet<int> { 5, 1 };
+        var view = set.AsReadOnly();
+        set.Add(3);
+
+        Assert.Equal((1, 5, 3, 3), (view.Min, view.Max, view[1], view.Count));
+    }
+}
