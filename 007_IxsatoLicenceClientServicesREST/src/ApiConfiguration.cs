@@ -1,3 +1,4 @@
+using System;
 using Ixsato.Licence.ClientServices.REST.Common;
 
 namespace Ixsato.Licence.ClientServices.REST;
@@ -9,6 +10,9 @@ public class ApiConfiguration
     /// </summary>
     public static RestApiServiceOptions Options { get; } = new()
     {
-        Hostname = "https://licenses-service.example"
+        // The environment variable IXSATO_LICENCE_SERVICE points a run at another service address.
+        Hostname = Environment.GetEnvironmentVariable(HostnameVariable) ?? "https://licenses-service.example"
     };
+
+    public const string HostnameVariable = "IXSATO_LICENCE_SERVICE";
 }

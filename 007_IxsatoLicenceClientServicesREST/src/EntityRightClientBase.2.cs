@@ -13,7 +13,7 @@ namespace Ixsato.Licence.ClientServices.REST
     /// Base class for standard entity rights web services.
     /// </summary>
     /// <typeparam name="TRightEnum">Enumeration which contains all right actions for this entity.</typeparam>
-    public abstract class EntityRightClientBase<TRightEnum> : ClientBase where TRightEnum : struct, IConvertible
+    public abstract partial class EntityRightClientBase<TRightEnum> : ClientBase where TRightEnum : struct, IConvertible
     {
         /// <summary>
         /// Gets all entity right identifiers and their rights for a user.
@@ -43,9 +43,9 @@ namespace Ixsato.Licence.ClientServices.REST
             // request is sent. The returned task carries any transport or parse failure.
             return Task.Run(() =>
             {
-                // The user id is placed into the path as given, without escaping. A login name
-                // containing '/', '?' or '#' changes the route that is called.
-                var response = ExecuteGet($"users/{userId}/rights", token);
+                // The user id is escaped, so a login name containing '/', '?' or '#' stays one
+                // path segment.
+                var response = ExecuteGet($"users/{Uri.EscapeDataString(userId)}/rights", token);
                 // The outer key is the entity id and the inner dictionary holds that entity's
                 // rights. Only the raw content string is passed on, so the parser sees the body
                 // and nothing else of the response.
@@ -111,7 +111,7 @@ namespace Ixsato.Licence.ClientServices.REST
             {
                 // Returns only the user's direct rights on this entity. Rights inherited through
                 // groups come from GetAllUserRights instead.
-                var response = ExecuteGet($"users/{userId}/rights/{id}", token);
+                var response = ExecuteGet($"users/{Uri.EscapeDataString(userId)}/rights/{id}", token);
                 return GetRightsDict(response.Content);
             });
         }
@@ -151,7 +151,7 @@ namespace Ixsato.Licence.ClientServices.REST
                 // alone asks for existing rights to be replaced.
                 if (overwrite == true) query = "?overwrite";
                 // The rights are converted back to the wire form by GetRightsDict before the PUT.
-                ExecutePut($"users/{userId}/rights/{id}{query}", token, GetRightsDict(rights));
+                ExecutePut($"users/{Uri.EscapeDataString(userId)}/rights/{id}{query}", token, GetRightsDict(rights));
             });
         }
 

@@ -99,18 +99,24 @@ namespace Ixsato.Licence.Common.Licence
                 using (var fileStream = _fileInfo.Create())
                     Serialize(fileStream, this);
 
+                _fileInfo.Refresh();
+
                 _fileInfo.IsReadOnly = true;
 
-                var fileSecurity = _fileInfo.GetAccessControl();
+                // File ACLs exist on Windows only; elsewhere (Mono) they throw PlatformNotSupportedException.
+                if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                {
+                    var fileSecurity = _fileInfo.GetAccessControl();
 
-                var currentidentity = WindowsIdentity.GetCurrent().User as SecurityIdentifier;
+                    var currentidentity = WindowsIdentity.GetCurrent().User as SecurityIdentifier;
 
-                fileSecurity.SetOwner(currentidentity);
+                    fileSecurity.SetOwner(currentidentity);
 
-                foreach (var accessRule in fileSecurity.GetAccessRules(true, false, typeof(SecurityIdentifier)).Cast<FileSystemAccessRule>().Where(a => !a.IdentityReference.Equals(currentidentity)))
-                    fileSecurity.PurgeAccessRules(accessRule.IdentityReference);
+                    foreach (var accessRule in fileSecurity.GetAccessRules(true, false, typeof(SecurityIdentifier)).Cast<FileSystemAccessRule>().Where(a => !a.IdentityReference.Equals(currentidentity)))
+                        fileSecurity.PurgeAccessRules(accessRule.IdentityReference);
 
-                _fileInfo.SetAccessControl(fileSecurity);
+                    _fileInfo.SetAccessControl(fileSecurity);
+                }
 
                 StartFileWatcher();
             }

@@ -7,6 +7,10 @@ namespace Ixsato.Licence.Services.Exceptions
     /// <inheritdoc />
     public class ApiBadRequestException : ApiException
     {
+        private ApiBadRequestException(ApiResponseException response) : base(response)
+        {
+        }
+
         /// <summary>
         /// When methodName is left out, the compiler fills it with the caller's member name; a call
         /// from CreateUser passes "CreateUser". The ArgumentInvalid message has one {0}
@@ -15,7 +19,9 @@ namespace Ixsato.Licence.Services.Exceptions
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static ApiBadRequestException ArgumentInvalid(string paramName, [CallerMemberName] string methodName = null)
         {
-            return null;
+            var response = NewResponse(ExceptionType.BadRequestException_ArgumentInvalid, paramName);
+            response.Datas = new() { { nameof(paramName), paramName }, { nameof(methodName), methodName } };
+            return ArgumentInvalid(response);
         }
 
         /// <summary>
@@ -25,7 +31,9 @@ namespace Ixsato.Licence.Services.Exceptions
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static ApiBadRequestException ArgumentNull(string paramName, [CallerMemberName] string methodName = null)
         {
-            return null;
+            var response = NewResponse(ExceptionType.BadRequestException_ArgumentNull, paramName);
+            response.Datas = new() { { nameof(paramName), paramName }, { nameof(methodName), methodName } };
+            return ArgumentNull(response);
         }
 
         /// <summary>
@@ -35,7 +43,9 @@ namespace Ixsato.Licence.Services.Exceptions
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static ApiBadRequestException InvalidEmail(string email)
         {
-            return null;
+            var response = NewResponse(ExceptionType.BadRequestException_InvalidEmail);
+            response.Datas = new() { { nameof(email), email } };
+            return InvalidEmail(response);
         }
 
         /// <summary>
@@ -44,7 +54,7 @@ namespace Ixsato.Licence.Services.Exceptions
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static ApiBadRequestException PackageNotAcceptLicenceType(LicenceType licenceType)
         {
-            return null;
+            return PackageNotAcceptLicenceType(NewResponse(ExceptionType.BadRequestException_PackageNotAcceptLicenceType, licenceType));
         }
 
         /// <summary>
@@ -53,7 +63,7 @@ namespace Ixsato.Licence.Services.Exceptions
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static ApiBadRequestException UnsupportedApiVersion()
         {
-            return null;
+            return new(NewResponse(ExceptionType.BadRequestException_UnsupportedApiVersion));
         }
 
         /// <summary>
@@ -65,21 +75,21 @@ namespace Ixsato.Licence.Services.Exceptions
         [ExceptionFactory(ExceptionType.BadRequestException_Default)]
         private static ApiBadRequestException Default(ApiResponseException response)
         {
-            return null;
+            return new(response);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [ExceptionFactory(ExceptionType.BadRequestException_ArgumentInvalid)]
         private static ApiBadRequestException ArgumentInvalid(ApiResponseException response)
         {
-            return null;
+            return new(response);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [ExceptionFactory(ExceptionType.BadRequestException_ArgumentNull)]
         private static ApiBadRequestException ArgumentNull(ApiResponseException response)
         {
-            return null;
+            return new(response);
         }
 
         /// <summary>
@@ -91,7 +101,7 @@ namespace Ixsato.Licence.Services.Exceptions
         [ExceptionFactory(ExceptionType.BadRequestException_BorrowLicenceDate)]
         public static ApiBadRequestException BorrowLicenceDate()
         {
-            return null;
+            return new(NewResponse(ExceptionType.BadRequestException_BorrowLicenceDate));
         }
 
         /// <summary>
@@ -102,119 +112,119 @@ namespace Ixsato.Licence.Services.Exceptions
         [ExceptionFactory(ExceptionType.BadRequestException_BorrowSharedLicenceIsOutOrderExpiration)]
         public static ApiBadRequestException BorrowSharedLicenceIsOutOrderExpiration()
         {
-            return null;
+            return new(NewResponse(ExceptionType.BadRequestException_BorrowSharedLicenceIsOutOrderExpiration));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [ExceptionFactory(ExceptionType.BadRequestException_BorrowSharedLicenceIsOutTokenExpiration)]
         public static ApiBadRequestException BorrowSharedLicenceIsOutTokenExpiration()
         {
-            return null;
+            return new(NewResponse(ExceptionType.BadRequestException_BorrowSharedLicenceIsOutTokenExpiration));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [ExceptionFactory(ExceptionType.BadRequestException_InvalidAccount)]
         public static ApiBadRequestException InvalidAccount()
         {
-            return null;
+            return new(NewResponse(ExceptionType.BadRequestException_InvalidAccount));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [ExceptionFactory(ExceptionType.BadRequestException_InvalidApiKey)]
         public static ApiBadRequestException InvalidApiKey()
         {
-            return null;
+            return new(NewResponse(ExceptionType.BadRequestException_InvalidApiKey));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [ExceptionFactory(ExceptionType.BadRequestException_ApiKeyHardwareIdRequired)]
         public static ApiBadRequestException ApiKeyHardwareIdRequired()
         {
-            return null;
+            return new(NewResponse(ExceptionType.BadRequestException_ApiKeyHardwareIdRequired));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [ExceptionFactory(ExceptionType.BadRequestException_InvalidEmail)]
         private static ApiBadRequestException InvalidEmail(ApiResponseException response)
         {
-            return null;
+            return new(response);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [ExceptionFactory(ExceptionType.BadRequestException_InvalidLanguageCode)]
         public static ApiBadRequestException InvalidLanguageCode()
         {
-            return null;
+            return new(NewResponse(ExceptionType.BadRequestException_InvalidLanguageCode));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [ExceptionFactory(ExceptionType.BadRequestException_InvalidLicence)]
         public static ApiBadRequestException InvalidLicence()
         {
-            return null;
+            return new(NewResponse(ExceptionType.BadRequestException_InvalidLicence));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [ExceptionFactory(ExceptionType.BadRequestException_InvalidPassword)]
         public static ApiBadRequestException InvalidPassword()
         {
-            return null;
+            return new(NewResponse(ExceptionType.BadRequestException_InvalidPassword));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [ExceptionFactory(ExceptionType.BadRequestException_InvalidPasswordCondition)]
         public static ApiBadRequestException InvalidPasswordCondition()
         {
-            return null;
+            return new(NewResponse(ExceptionType.BadRequestException_InvalidPasswordCondition));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [ExceptionFactory(ExceptionType.BadRequestException_PackageApplicationLinkAlreadyExist)]
         public static ApiBadRequestException PackageApplicationLinkAlreadyExist()
         {
-            return null;
+            return new(NewResponse(ExceptionType.BadRequestException_PackageApplicationLinkAlreadyExist));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [ExceptionFactory(ExceptionType.BadRequestException_PackageNotAcceptLicenceType)]
         private static ApiBadRequestException PackageNotAcceptLicenceType(ApiResponseException response)
         {
-            return null;
+            return new(response);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [ExceptionFactory(ExceptionType.BadRequestException_UserAlreadyExist)]
         public static ApiBadRequestException UserAlreadyExist()
         {
-            return null;
+            return new(NewResponse(ExceptionType.BadRequestException_UserAlreadyExist));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [ExceptionFactory(ExceptionType.BadRequestException_InvalidOrderDate)]
         public static ApiBadRequestException InvalidOrderDate()
         {
-            return null;
+            return new(NewResponse(ExceptionType.BadRequestException_InvalidOrderDate));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [ExceptionFactory(ExceptionType.BadRequestException_InvalidSubGroup)]
         public static ApiBadRequestException InvalidSubGroup()
         {
-            return null;
+            return new(NewResponse(ExceptionType.BadRequestException_InvalidSubGroup));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [ExceptionFactory(ExceptionType.BadRequestException_SubGroupAlreadyExist)]
         public static ApiBadRequestException SubGroupAlreadyExist()
         {
-            return null;
+            return new(NewResponse(ExceptionType.BadRequestException_SubGroupAlreadyExist));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [ExceptionFactory(ExceptionType.BadRequestException_SubUserAlreadyExist)]
         public static ApiBadRequestException SubUserAlreadyExist()
         {
-            return null;
+            return new(NewResponse(ExceptionType.BadRequestException_SubUserAlreadyExist));
         }
 
 
@@ -226,14 +236,14 @@ namespace Ixsato.Licence.Services.Exceptions
         [ExceptionFactory(ExceptionType.BadRequestException_userAgreement_GDPR_NotAccepted)]
         public static ApiBadRequestException UserAgreementNotAccepted()
         {
-            return null;
+            return new(NewResponse(ExceptionType.BadRequestException_userAgreement_GDPR_NotAccepted));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [ExceptionFactory(ExceptionType.BadRequestException_InvalidRightAccess)]
         public static ApiBadRequestException InvalidRightAccess()
         {
-            return null;
+            return new(NewResponse(ExceptionType.BadRequestException_InvalidRightAccess));
         }
     }
 }

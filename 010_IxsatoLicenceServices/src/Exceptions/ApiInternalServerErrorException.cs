@@ -8,6 +8,10 @@ namespace Ixsato.Licence.Services.Exceptions
     /// </summary>
     public class ApiInternalServerErrorException : ApiException
     {
+        private ApiInternalServerErrorException( ApiResponseException response ) : base( response )
+        {
+        }
+
         #region Exceptions factories
 
         /// <summary>
@@ -18,7 +22,7 @@ namespace Ixsato.Licence.Services.Exceptions
         [ExceptionFactory( ExceptionType.InternalServerErrorException_Default )]
         private static ApiInternalServerErrorException Default( ApiResponseException response )
         {
-            return null;
+            return new( response );
         }
 
         [MethodImpl( MethodImplOptions.NoInlining )]
@@ -28,7 +32,7 @@ namespace Ixsato.Licence.Services.Exceptions
         [ExceptionFactory( ExceptionType.InternalServerErrorException_MethodError )]
         private static ApiInternalServerErrorException MethodError( ApiResponseException response )
         {
-            return null;
+            return new( response );
         }
 
         /// <summary>

@@ -8,6 +8,10 @@ namespace Ixsato.Licence.Services.Exceptions
     /// </summary>
     public class ApiNotFoundException : ApiException
     {
+        private ApiNotFoundException( ApiResponseException response ) : base( response )
+        {
+        }
+
         #region Exceptions factories
 
         /// <summary>
@@ -17,7 +21,7 @@ namespace Ixsato.Licence.Services.Exceptions
         [ExceptionFactory( ExceptionType.NotFoundException_Default )]
         private static ApiNotFoundException Default( ApiResponseException response )
         {
-            return null;
+            return new( response );
         }
 
         /// <summary>
@@ -35,49 +39,49 @@ namespace Ixsato.Licence.Services.Exceptions
         [ExceptionFactory( ExceptionType.NotFoundException_ActionExpired )]
         public static ApiNotFoundException ActionExpired()
         {
-            return null;
+            return new( NewResponse( ExceptionType.NotFoundException_ActionExpired ) );
         }
 
         [ExceptionFactory( ExceptionType.NotFoundException_InvalidApiKeyName )]
         public static ApiNotFoundException InvalidApiKeyName()
         {
-            return null;
+            return new( NewResponse( ExceptionType.NotFoundException_InvalidApiKeyName ) );
         }
 
         [ExceptionFactory( ExceptionType.NotFoundException_InvalidApplicationId )]
         public static ApiNotFoundException InvalidApplicationId()
         {
-            return null;
+            return new( NewResponse( ExceptionType.NotFoundException_InvalidApplicationId ) );
         }
 
         [ExceptionFactory( ExceptionType.NotFoundException_InvalidGroupId )]
         public static ApiNotFoundException InvalidGroupId()
         {
-            return null;
+            return new( NewResponse( ExceptionType.NotFoundException_InvalidGroupId ) );
         }
 
         [ExceptionFactory( ExceptionType.NotFoundException_InvalidHardwareId )]
         public static ApiNotFoundException InvalidHardwareId()
         {
-            return null;
+            return new( NewResponse( ExceptionType.NotFoundException_InvalidHardwareId ) );
         }
 
         [ExceptionFactory( ExceptionType.NotFoundException_InvalidOrderId )]
         public static ApiNotFoundException InvalidOrderId()
         {
-            return null;
+            return new( NewResponse( ExceptionType.NotFoundException_InvalidOrderId ) );
         }
 
         [ExceptionFactory( ExceptionType.NotFoundException_InvalidOrganizationId )]
         public static ApiNotFoundException InvalidOrganizationId()
         {
-            return null;
+            return new( NewResponse( ExceptionType.NotFoundException_InvalidOrganizationId ) );
         }
 
         [ExceptionFactory( ExceptionType.NotFoundException_InvalidPackageId )]
         public static ApiNotFoundException InvalidPackageId()
         {
-            return null;
+            return new( NewResponse( ExceptionType.NotFoundException_InvalidPackageId ) );
         }
 
         /// <summary>
@@ -86,25 +90,25 @@ namespace Ixsato.Licence.Services.Exceptions
         [ExceptionFactory( ExceptionType.NotFoundException_InvalidUserId )]
         public static ApiNotFoundException InvalidUserId()
         {
-            return null;
+            return new( NewResponse( ExceptionType.NotFoundException_InvalidUserId ) );
         }
 
         [ExceptionFactory( ExceptionType.NotFoundException_LicenceExpired )]
         public static ApiNotFoundException LicenceExpired()
         {
-            return null;
+            return new( NewResponse( ExceptionType.NotFoundException_LicenceExpired ) );
         }
 
         [ExceptionFactory( ExceptionType.NotFoundException_NoLicence )]
         public static ApiNotFoundException NoLicence()
         {
-            return null;
+            return new( NewResponse( ExceptionType.NotFoundException_NoLicence ) );
         }
 
         [ExceptionFactory( ExceptionType.NotFoundException_PackageApplicationLink )]
         public static ApiNotFoundException PackageApplicationLink()
         {
-            return null;
+            return new( NewResponse( ExceptionType.NotFoundException_PackageApplicationLink ) );
         }
 
         #endregion

@@ -9,6 +9,10 @@ namespace Ixsato.Licence.Services.Exceptions
     /// </summary>
     public class ApiUnauthorizedException : ApiException
     {
+        private ApiUnauthorizedException( ApiResponseException response ) : base( response )
+        {
+        }
+
         #region Exceptions factories
 
         /// <summary>
@@ -17,37 +21,37 @@ namespace Ixsato.Licence.Services.Exceptions
         [ExceptionFactory( ExceptionType.UnauthorizedException_Default )]
         public static ApiUnauthorizedException Default()
         {
-            return null;
+            return new( NewResponse( ExceptionType.UnauthorizedException_Default ) );
         }
 
         [ExceptionFactory( ExceptionType.UnauthorizedException_AllLicenceAreUsed )]
         public static ApiUnauthorizedException AllLicenceAreUsed()
         {
-            return null;
+            return new( NewResponse( ExceptionType.UnauthorizedException_AllLicenceAreUsed ) );
         }
 
         [ExceptionFactory( ExceptionType.UnauthorizedException_CredentialsError )]
         public static ApiUnauthorizedException CredentialsError()
         {
-            return null;
+            return new( NewResponse( ExceptionType.UnauthorizedException_CredentialsError ) );
         }
 
         [ExceptionFactory( ExceptionType.UnauthorizedException_InvalidConnectionType )]
         public static ApiUnauthorizedException InvalidConnectionType()
         {
-            return null;
+            return new( NewResponse( ExceptionType.UnauthorizedException_InvalidConnectionType ) );
         }
 
         [ExceptionFactory( ExceptionType.UnauthorizedException_DeviceLimit )]
         public static ApiUnauthorizedException DeviceLimit()
         {
-            return null;
+            return new( NewResponse( ExceptionType.UnauthorizedException_DeviceLimit ) );
         }
 
         [ExceptionFactory( ExceptionType.UnauthorizedException_OrderLimitLicence )]
         public static ApiUnauthorizedException OrderLimitLicence()
         {
-            return null;
+            return new( NewResponse( ExceptionType.UnauthorizedException_OrderLimitLicence ) );
         }
 
         /// <summary>
@@ -65,7 +69,7 @@ namespace Ixsato.Licence.Services.Exceptions
         [ExceptionFactory( ExceptionType.UnauthorizedException_InvalidTargetUserRole )]
         private static ApiUnauthorizedException _invalidTargetUserRole( ApiResponseException response )
         {
-            return null;
+            return new( response );
         }
 
         #endregion

@@ -214,6 +214,27 @@ namespace Ixsato.Licence.UI.WPF.Controls
 
         public LicencePanel()
         {
+            this.InitShowConnectionDialogCommmand();
+            this.Loaded += this.LicencePanel_Loaded;
+            this.Unloaded += this.LicencePanel_Unloaded;
+        }
+
+        /// <summary>
+        /// The window that hosts the panel.
+        /// </summary>
+        public Ixsato.UI.WPF.Windows.Window Window { get; set; }
+
+        /// <summary>
+        /// Raised with QuitEvent, so the hosting window closes.
+        /// </summary>
+        public event EventHandler CloseWindow;
+
+        /// <summary>
+        /// Opens the sign-in and licence dialog over the content.
+        /// </summary>
+        public void Connect()
+        {
+            this.ShowConnectionDialog();
         }
 
         #region private methods
@@ -222,10 +243,22 @@ namespace Ixsato.Licence.UI.WPF.Controls
 
         private void AttachLicenceManager(ILicenceManager manager)
         {
+            if (manager != null)
+            {
+                manager.ConnectionEvent += this.licenceManager_ConnectionEvent;
+                manager.TokenChanged += this.licenceManager_TokenChanged;
+                manager.LicenceChanged += this.licenceManager_LicenceChanged;
+            }
         }
 
         private void DetachLicenceManager(ILicenceManager manager)
         {
+            if (manager != null)
+            {
+                manager.ConnectionEvent -= this.licenceManager_ConnectionEvent;
+                manager.TokenChanged -= this.licenceManager_TokenChanged;
+                manager.LicenceChanged -= this.licenceManager_LicenceChanged;
+            }
         }
 
         #endregion
@@ -382,6 +415,8 @@ namespace Ixsato.Licence.UI.WPF.Controls
                 this._licenceControl.InitializedConnection += this._licenceControl_InitializedConnection;
                 this._licenceControl.ReturnEvent -= this._licenceControl_ReturnEvent;
                 this._licenceControl.ReturnEvent += this._licenceControl_ReturnEvent;
+                this._licenceControl.QuitEvent -= this._licenceControl_QuitEvent;
+                this._licenceControl.QuitEvent += this._licenceControl_QuitEvent;
             }
             // Not awaited, because OnApplyTemplate cannot be async. The result lands later on the
             // UI thread.
@@ -457,6 +492,11 @@ namespace Ixsato.Licence.UI.WPF.Controls
             this.OnReturnEvent();
         }
 
+        private void _licenceControl_QuitEvent(object sender, EventArgs e)
+        {
+            this.OnQuitEvent();
+        }
+
         /// <summary>
         /// Return Event. Used by the LicenceControl object
         /// </summary>
@@ -475,6 +515,7 @@ namespace Ixsato.Licence.UI.WPF.Controls
         private void OnQuitEvent()
         {
             QuitEvent?.Invoke(this, EventArgs.Empty);
+            CloseWindow?.Invoke(this, EventArgs.Empty);
         }
 
 #endregion

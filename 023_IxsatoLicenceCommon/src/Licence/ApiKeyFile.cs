@@ -123,6 +123,7 @@ public class ApiKeyFile
     {
         if (_fileInfo != null)
         {
+            _fileInfo.Refresh();
             if (!_fileInfo.Exists)
             {
                 return null;

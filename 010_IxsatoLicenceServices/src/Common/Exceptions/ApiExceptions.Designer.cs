@@ -36,7 +36,10 @@ namespace Ixsato.Licence.Services.Common.Exceptions {
         public static global::System.Resources.ResourceManager ResourceManager {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                if (object.ReferenceEquals(resourceMan, null)) {
+                    resourceMan = new global::System.Resources.ResourceManager("Ixsato.Licence.Services.Common.Exceptions.ApiExceptions", typeof(ApiExceptions).Assembly);
+                }
+                return resourceMan;
             }
         }
         
@@ -48,10 +51,11 @@ namespace Ixsato.Licence.Services.Common.Exceptions {
         public static global::System.Globalization.CultureInfo Culture {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return resourceCulture;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set {
+                resourceCulture = value;
             }
         }
         
@@ -61,7 +65,7 @@ namespace Ixsato.Licence.Services.Common.Exceptions {
         public static string BadRequestException_ApiKeyHardwareIdRequired {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("BadRequestException_ApiKeyHardwareIdRequired", resourceCulture);
             }
         }
         
@@ -71,7 +75,7 @@ namespace Ixsato.Licence.Services.Common.Exceptions {
         public static string BadRequestException_ArgumentInvalid {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("BadRequestException_ArgumentInvalid", resourceCulture);
             }
         }
         
@@ -81,7 +85,7 @@ namespace Ixsato.Licence.Services.Common.Exceptions {
         public static string BadRequestException_ArgumentNull {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("BadRequestException_ArgumentNull", resourceCulture);
             }
         }
         
@@ -91,7 +95,7 @@ namespace Ixsato.Licence.Services.Common.Exceptions {
         public static string BadRequestException_BorrowLicenceDate {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("BadRequestException_BorrowLicenceDate", resourceCulture);
             }
         }
         
@@ -101,7 +105,7 @@ namespace Ixsato.Licence.Services.Common.Exceptions {
         public static string BadRequestException_BorrowSharedLicenceIsOutOrderExpiration {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("BadRequestException_BorrowSharedLicenceIsOutOrderExpiration", resourceCulture);
             }
         }
         
@@ -111,7 +115,7 @@ namespace Ixsato.Licence.Services.Common.Exceptions {
         public static string BadRequestException_BorrowSharedLicenceIsOutTokenExpiration {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("BadRequestException_BorrowSharedLicenceIsOutTokenExpiration", resourceCulture);
             }
         }
         
@@ -121,7 +125,7 @@ namespace Ixsato.Licence.Services.Common.Exceptions {
         public static string BadRequestException_Default {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("BadRequestException_Default", resourceCulture);
             }
         }
         
@@ -131,7 +135,7 @@ namespace Ixsato.Licence.Services.Common.Exceptions {
         public static string BadRequestException_InvalidAccount {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("BadRequestException_InvalidAccount", resourceCulture);
             }
         }
         
@@ -141,7 +145,7 @@ namespace Ixsato.Licence.Services.Common.Exceptions {
         public static string BadRequestException_InvalidApiKey {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("BadRequestException_InvalidApiKey", resourceCulture);
             }
         }
         
@@ -151,7 +155,7 @@ namespace Ixsato.Licence.Services.Common.Exceptions {
         public static string BadRequestException_InvalidEmail {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("BadRequestException_InvalidEmail", resourceCulture);
             }
         }
         
@@ -161,7 +165,7 @@ namespace Ixsato.Licence.Services.Common.Exceptions {
         public static string BadRequestException_InvalidLanguageCode {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("BadRequestException_InvalidLanguageCode", resourceCulture);
             }
         }
         
@@ -171,7 +175,7 @@ namespace Ixsato.Licence.Services.Common.Exceptions {
         public static string BadRequestException_InvalidLicence {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("BadRequestException_InvalidLicence", resourceCulture);
             }
         }
         
@@ -181,7 +185,7 @@ namespace Ixsato.Licence.Services.Common.Exceptions {
         public static string BadRequestException_InvalidOrderDate {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("BadRequestException_InvalidOrderDate", resourceCulture);
             }
         }
         
@@ -191,7 +195,7 @@ namespace Ixsato.Licence.Services.Common.Exceptions {
         public static string BadRequestException_InvalidPassword {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("BadRequestException_InvalidPassword", resourceCulture);
             }
         }
         
@@ -201,21 +205,21 @@ namespace Ixsato.Licence.Services.Common.Exceptions {
         public static string BadRequestException_InvalidPasswordCondition {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("BadRequestException_InvalidPasswordCondition", resourceCulture);
             }
         }
         
         public static string BadRequestException_InvalidRightAccess {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("BadRequestException_InvalidRightAccess", resourceCulture);
             }
         }
         
         public static string BadRequestException_InvalidSubGroup {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("BadRequestException_InvalidSubGroup", resourceCulture);
             }
         }
         
@@ -225,7 +229,7 @@ namespace Ixsato.Licence.Services.Common.Exceptions {
         public static string BadRequestException_PackageApplicationLinkAlreadyExist {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("BadRequestException_PackageApplicationLinkAlreadyExist", resourceCulture);
             }
         }
         
@@ -235,7 +239,7 @@ namespace Ixsato.Licence.Services.Common.Exceptions {
         public static string BadRequestException_PackageNotAcceptLicenceType {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("BadRequestException_PackageNotAcceptLicenceType", resourceCulture);
             }
         }
         
@@ -245,7 +249,7 @@ namespace Ixsato.Licence.Services.Common.Exceptions {
         public static string BadRequestException_SubGroupAlreadyExist {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("BadRequestException_SubGroupAlreadyExist", resourceCulture);
             }
         }
         
@@ -255,7 +259,7 @@ namespace Ixsato.Licence.Services.Common.Exceptions {
         public static string BadRequestException_SubUserAlreadyExist {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("BadRequestException_SubUserAlreadyExist", resourceCulture);
             }
         }
         
@@ -265,7 +269,7 @@ namespace Ixsato.Licence.Services.Common.Exceptions {
         public static string BadRequestException_UnsupportedApiVersion {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("BadRequestException_UnsupportedApiVersion", resourceCulture);
             }
         }
         
@@ -275,7 +279,7 @@ namespace Ixsato.Licence.Services.Common.Exceptions {
         public static string BadRequestException_userAgreement_GDPR_NotAccepted {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("BadRequestException_userAgreement_GDPR_NotAccepted", resourceCulture);
             }
         }
         
@@ -285,7 +289,7 @@ namespace Ixsato.Licence.Services.Common.Exceptions {
         public static string BadRequestException_UserAlreadyExist {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("BadRequestException_UserAlreadyExist", resourceCulture);
             }
         }
         
@@ -295,7 +299,7 @@ namespace Ixsato.Licence.Services.Common.Exceptions {
         public static string InternalServerErrorException_Default {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("InternalServerErrorException_Default", resourceCulture);
             }
         }
         
@@ -305,7 +309,7 @@ namespace Ixsato.Licence.Services.Common.Exceptions {
         public static string InternalServerErrorException_MethodError {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("InternalServerErrorException_MethodError", resourceCulture);
             }
         }
         
@@ -315,7 +319,7 @@ namespace Ixsato.Licence.Services.Common.Exceptions {
         public static string NotFoundException_ActionExpired {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("NotFoundException_ActionExpired", resourceCulture);
             }
         }
         
@@ -325,7 +329,7 @@ namespace Ixsato.Licence.Services.Common.Exceptions {
         public static string NotFoundException_Default {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("NotFoundException_Default", resourceCulture);
             }
         }
         
@@ -335,7 +339,7 @@ namespace Ixsato.Licence.Services.Common.Exceptions {
         public static string NotFoundException_InvalidApiKeyName {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("NotFoundException_InvalidApiKeyName", resourceCulture);
             }
         }
         
@@ -345,7 +349,7 @@ namespace Ixsato.Licence.Services.Common.Exceptions {
         public static string NotFoundException_InvalidApplicationId {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("NotFoundException_InvalidApplicationId", resourceCulture);
             }
         }
         
@@ -355,7 +359,7 @@ namespace Ixsato.Licence.Services.Common.Exceptions {
         public static string NotFoundException_InvalidGroupId {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("NotFoundException_InvalidGroupId", resourceCulture);
             }
         }
         
@@ -365,7 +369,7 @@ namespace Ixsato.Licence.Services.Common.Exceptions {
         public static string NotFoundException_InvalidHardwareId {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("NotFoundException_InvalidHardwareId", resourceCulture);
             }
         }
         
@@ -375,7 +379,7 @@ namespace Ixsato.Licence.Services.Common.Exceptions {
         public static string NotFoundException_InvalidOrderId {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("NotFoundException_InvalidOrderId", resourceCulture);
             }
         }
         
@@ -385,7 +389,7 @@ namespace Ixsato.Licence.Services.Common.Exceptions {
         public static string NotFoundException_InvalidOrganizationId {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("NotFoundException_InvalidOrganizationId", resourceCulture);
             }
         }
         
@@ -395,7 +399,7 @@ namespace Ixsato.Licence.Services.Common.Exceptions {
         public static string NotFoundException_InvalidPackageId {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("NotFoundException_InvalidPackageId", resourceCulture);
             }
         }
         
@@ -405,7 +409,7 @@ namespace Ixsato.Licence.Services.Common.Exceptions {
         public static string NotFoundException_InvalidUserId {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("NotFoundException_InvalidUserId", resourceCulture);
             }
         }
         
@@ -415,7 +419,7 @@ namespace Ixsato.Licence.Services.Common.Exceptions {
         public static string NotFoundException_LicenceExpired {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("NotFoundException_LicenceExpired", resourceCulture);
             }
         }
         
@@ -425,7 +429,7 @@ namespace Ixsato.Licence.Services.Common.Exceptions {
         public static string NotFoundException_NoLicence {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("NotFoundException_NoLicence", resourceCulture);
             }
         }
         
@@ -435,7 +439,7 @@ namespace Ixsato.Licence.Services.Common.Exceptions {
         public static string NotFoundException_PackageApplicationLink {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("NotFoundException_PackageApplicationLink", resourceCulture);
             }
         }
         
@@ -445,7 +449,7 @@ namespace Ixsato.Licence.Services.Common.Exceptions {
         public static string UnauthorizedException_AllLicenceAreUsed {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("UnauthorizedException_AllLicenceAreUsed", resourceCulture);
             }
         }
         
@@ -455,7 +459,7 @@ namespace Ixsato.Licence.Services.Common.Exceptions {
         public static string UnauthorizedException_CredentialsError {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("UnauthorizedException_CredentialsError", resourceCulture);
             }
         }
         
@@ -465,7 +469,7 @@ namespace Ixsato.Licence.Services.Common.Exceptions {
         public static string UnauthorizedException_Default {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("UnauthorizedException_Default", resourceCulture);
             }
         }
         
@@ -475,7 +479,7 @@ namespace Ixsato.Licence.Services.Common.Exceptions {
         public static string UnauthorizedException_DeviceLimit {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("UnauthorizedException_DeviceLimit", resourceCulture);
             }
         }
         
@@ -485,7 +489,7 @@ namespace Ixsato.Licence.Services.Common.Exceptions {
         public static string UnauthorizedException_InvalidConnectionType {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("UnauthorizedException_InvalidConnectionType", resourceCulture);
             }
         }
         
@@ -495,7 +499,7 @@ namespace Ixsato.Licence.Services.Common.Exceptions {
         public static string UnauthorizedException_InvalidTargetUserRole {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("UnauthorizedException_InvalidTargetUserRole", resourceCulture);
             }
         }
         
@@ -505,7 +509,7 @@ namespace Ixsato.Licence.Services.Common.Exceptions {
         public static string UnauthorizedException_OrderLimitLicence {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return ResourceManager.GetString("UnauthorizedException_OrderLimitLicence", resourceCulture);
             }
         }
     }

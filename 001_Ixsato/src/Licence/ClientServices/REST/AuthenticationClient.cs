@@ -8,7 +8,7 @@ namespace Ixsato.Licence.ClientServices.REST;
 /// Client for accessing the web service over ReST interface to hold authentication features.
 /// </summary>
 [ApiVersion("2.0")]
-class AuthenticationClient : ClientBase
+public class AuthenticationClient : ClientBase
 {
     /// <summary>
     /// Logs the user in and retrieves a session token to determine rights.

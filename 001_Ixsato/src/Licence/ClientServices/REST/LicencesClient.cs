@@ -14,7 +14,7 @@ using System.Threading.Tasks;
 namespace Ixsato.Licence.ClientServices.REST;
 
 [ApiVersion("2.0")]
-class LicencesClient : ClientBase
+public class LicencesClient : ClientBase
 {
     public Database.Models.Licence[] Get(Token token, int[] ids = null, int[] orderIds = null, string[] userIds = null, string[] hardwareIds = null, bool? includeOrder = null, bool? includeUser = null, bool? includePackage = null, int? skip = null, int? take = null)
     {
@@ -80,9 +80,8 @@ class LicencesClient : ClientBase
     /// </summary>
     public async Task UseSharedLicenceAsync(Token token, int appId ,DateTime expiredDateBorrowShareLicence)
     {
-        // The DateTime is formatted with the current culture and is not escaped, so slashes or
-        // colons in the date become extra path segments in the address.
-        await PutAsync(GetFullAddress($"shared/{appId}/{expiredDateBorrowShareLicence}"), token);
+        // The DateTime goes into the path in the invariant round-trip form, escaped.
+        await PutAsync(GetFullAddress($"shared/{appId}/{Uri.EscapeDataString(expiredDateBorrowShareLicence.ToString("o", System.Globalization.CultureInfo.InvariantCulture))}"), token);
     }
 
     /// <summary>

@@ -1,0 +1,12 @@
+namespace Ixsato.Licence.Common.Licence
+{
+    public enum LicenceState
+    {
+        NotWaited,
+        ValidLicence,
+        WrongKey,
+        WrongHardware,
+        WrongTokenHardware,
+        WrongExpirationDate
+    }
+}

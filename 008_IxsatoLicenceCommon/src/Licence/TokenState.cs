@@ -1,0 +1,12 @@
+namespace Ixsato.Licence.Common.Licence
+{
+    public enum TokenState
+    {
+        Undefined,
+        NotLoaded,
+        WaitCheck,
+        Valid,
+        Paused,
+        Failed
+    }
+}

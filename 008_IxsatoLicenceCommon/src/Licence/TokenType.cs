@@ -1,0 +1,9 @@
+namespace Ixsato.Licence.Common.Licence
+{
+    public enum TokenType
+    {
+        Undefined,
+        Trial,
+        WebToken
+    }
+}

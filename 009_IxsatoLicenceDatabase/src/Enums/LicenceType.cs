@@ -1,0 +1,10 @@
+namespace Ixsato.Licence.Database.Enums
+{
+    public enum LicenceType
+    {
+        None,
+        Invalid,
+        NetLicenseServer,
+        Shared
+    }
+}

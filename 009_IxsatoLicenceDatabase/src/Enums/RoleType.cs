@@ -1,0 +1,9 @@
+namespace Ixsato.Licence.Database.Enums
+{
+    public enum RoleType
+    {
+        Administrator,
+        Manager,
+        Client
+    }
+}
