@@ -32,7 +32,7 @@ namespace Ixsato.Quadri.TaskConnector.Extensions {
             }
 
             // Es ist eine Aufgabe ausgewählt, die auch das Ergebnis als FeatureTaskSet besitzt
-            if (selectedTasks.Any() && featureTaskSet != null)
+            if (selectedTasks.Any() && featureTaskSet != null && featureTaskSet.Any())
                     return CalculationBasisType.ByTask;
 
             // Where is never null, so the null test below always passes and only the map state

@@ -28,7 +28,7 @@ namespace Ixsato.Quadri.TaskConnector.Helpers
         {
             if (!Directory.Exists(templateDirectoryPath))
             {
-                throw new Exception(message: "template directory not found");
+                throw new System.Exception(message: "template directory not found");
             }
             var templateDirectoryInfo = new DirectoryInfo(templateDirectoryPath);
             // The registration runs inside a transaction and the connection is always closed

@@ -1,0 +1,9 @@
+namespace Ixsato.Quadri.TaskConnector.Geometry.Interfaces
+{
+    /// <summary>
+    /// Marks a geometry that may be a vertex of a polyline (PolilyneBase).
+    /// </summary>
+    public interface IPolylinableGeometry
+    {
+    }
+}
