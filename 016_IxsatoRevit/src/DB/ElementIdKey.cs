@@ -12,7 +12,7 @@ namespace Ixsato.Revit.DB
     /// Integer lookup key built from an element's own id. The element id is rebuilt from the stored
     /// integer each time it is read.
     /// </summary>
-    public class ElementIdKey : IntKey
+    public class ElementIdKey : LongKey
     {
         #region Properties
 

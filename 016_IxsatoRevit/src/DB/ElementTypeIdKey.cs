@@ -12,7 +12,7 @@ namespace Ixsato.Revit.DB
     /// Integer lookup key built from an element type id. Converting an element uses its type id,
     /// not its own id.
     /// </summary>
-    public class ElementTypeIdKey : IntKey
+    public class ElementTypeIdKey : LongKey
     {
         #region Properties
 

@@ -8,4 +8,5 @@ namespace Ixsato.Revit.DB;
 public sealed class LinkElement<T> : LinkElement, ILinkElement<T>
     where T : Element
 {
+    T ILinkElement<T>.Element => (T)Element;
 }

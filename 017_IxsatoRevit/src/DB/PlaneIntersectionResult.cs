@@ -5,7 +5,7 @@ namespace Ixsato.Revit.DB;
 
 /// <summary>
 /// Each constructor accepts only the result type that fits its payload: a Plane for Coplanar, a
-/// Line for Intersecting or Parallel, and an XYZ for Point. Any other pairing throws
+/// Line for Line or Coincicent, and an XYZ for Point. Any other pairing throws
 /// ArgumentException. Payload properties not set by the chosen constructor stay null.
 /// </summary>
 public class PlaneIntersectionResult
@@ -26,7 +26,7 @@ public class PlaneIntersectionResult
 	}
 	public PlaneIntersectionResult(PlaneIntersectionResultType intersectionResultType, Line intersectionLine)
 	{
-		if (intersectionResultType != PlaneIntersectionResultType.Intersecting && intersectionResultType != PlaneIntersectionResultType.Parallel)
+		if (intersectionResultType != PlaneIntersectionResultType.Line && intersectionResultType != PlaneIntersectionResultType.Coincicent)
 		{
 			throw new ArgumentException(nameof(intersectionResultType));
 		}

@@ -6,6 +6,8 @@ namespace Ixsato.Revit.DB
     public enum UpdaterFactoryMode
     {
         Delayed,
-        Auto
+        Auto,
+        // The updater instance is handed in later through RevitUpdaterService.RegisterUpdater.
+        Manual = Delayed
     }
 }

@@ -60,7 +60,7 @@ namespace Ixsato.Revit.DB
 		public bool IsValidConverter(Parameter parameter)
 		{
 			// Applies only to the built-in VIEW_DISCIPLINE parameter.
-			return (long)((InternalDefinition)parameter.Definition).BuiltInParameter == (long)BuiltInParameter.VIEW_DISCIPLINE;
+			return parameter.Definition is InternalDefinition { BuiltInParameter: BuiltInParameter.VIEW_DISCIPLINE };
 		}
 	}
 }

@@ -60,7 +60,7 @@ namespace Ixsato.Revit.DB
 		public bool IsValidConverter(Parameter parameter)
 		{
 			// Applies only to the built-in WALL_KEY_REF_PARAM parameter.
-			return (long)((InternalDefinition)parameter.Definition).BuiltInParameter == (long)BuiltInParameter.WALL_KEY_REF_PARAM;
+			return parameter.Definition is InternalDefinition { BuiltInParameter: BuiltInParameter.WALL_KEY_REF_PARAM };
 		}
 	}
 }

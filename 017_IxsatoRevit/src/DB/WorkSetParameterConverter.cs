@@ -33,7 +33,7 @@ namespace Ixsato.Revit.DB
 		}
 		public bool IsValidConverter(Parameter parameter)
 		{
-			return (long)((InternalDefinition)parameter.Definition).BuiltInParameter == (long)BuiltInParameter.ELEM_PARTITION_PARAM;
+			return parameter.Definition is InternalDefinition { BuiltInParameter: BuiltInParameter.ELEM_PARTITION_PARAM };
 		}
 	}
 }

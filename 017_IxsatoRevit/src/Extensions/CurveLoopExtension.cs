@@ -386,7 +386,7 @@ public static class CurveLoopExtension
         
         curveLoop = CurveLoop
             .Create(curveLoop
-                .SelectMany(c =>
+                .SelectMany<Curve, Curve>(c =>
                 {
                     // Splines are replaced by tessellated lines so the intersection checks below
                     // run on straight segments.

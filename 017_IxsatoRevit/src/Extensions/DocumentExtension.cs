@@ -337,6 +337,15 @@ namespace Ixsato.Revit.Extensions
             return element != null;
         }
 
+        /// <summary>
+        /// As TryGetElement, and false as well when the element is not a T.
+        /// </summary>
+        public static bool TryGetElement<T>(this Document document, ElementId elementId, out T element) where T : Element
+        {
+            element = document.TryGetElement(elementId, out Element found) ? found as T : null;
+            return element != null;
+        }
+
         public static string GetParameterLabel(this Document document, ElementId parameterId)
         {
             // Negative ids are built-in parameters and get their label from the enum; other ids

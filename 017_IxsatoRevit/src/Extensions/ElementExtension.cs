@@ -13,6 +13,14 @@ namespace Ixsato.Revit.Extensions
         }
 
         /// <summary>
+        /// The element's type as a T, or null when it has none or it is not a T.
+        /// </summary>
+        public static T GetElementType<T>(this Element element) where T : ElementType
+        {
+            return element.Document.GetElement(element.GetTypeId()) as T;
+        }
+
+        /// <summary>
         /// Swallows every exception from geometry extraction and reports false with null geometry.
         /// </summary>
         public static bool TryGetGeometry(this Element element, Options options, out GeometryElement geometryElement)

@@ -18,4 +18,18 @@ public static class ParameterExtension
     return UnitUtils.IsMeasurableSpec(parameter.Definition.GetDataType());
   }
 
+  /// <summary>
+  /// Determines whether the parameter is an occurrence or a type parameter: a parameter held by an
+  /// element type of the document is a type parameter, any other one an occurrence parameter.
+  /// </summary>
+  /// <param name="parameter">The parameter.</param>
+  /// <param name="document">The document the parameter's element belongs to.</param>
+  /// <param name="parameterApplicationType">The application type asked for.</param>
+  /// <returns>True, if the parameter has this application type, otherwise false.</returns>
+  public static bool IsParameterApplicationType(this Parameter parameter, Document document, Ixsato.Revit.DB.ParameterApplicationType parameterApplicationType)
+  {
+    var isType = document.GetElement(parameter.Element.Id) is ElementType;
+    return parameterApplicationType == (isType ? Ixsato.Revit.DB.ParameterApplicationType.Type : Ixsato.Revit.DB.ParameterApplicationType.Occurence);
+  }
+
 }

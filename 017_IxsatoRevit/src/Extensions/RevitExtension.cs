@@ -39,4 +39,14 @@ public static class RevitExtension
     // This reaches the host's main window through UIFramework rather than through the public API.
     return UIFramework.MainWindow.getMainWnd();
   }
+
+  /// <summary>
+  /// Returns the WPF window shown in the given window handle.
+  /// </summary>
+  /// <param name="handle">The window handle.</param>
+  /// <returns>The window, or null when the handle holds no WPF window.</returns>
+  public static System.Windows.Window GetWindowFromHandle(this IntPtr handle)
+  {
+    return System.Windows.Interop.HwndSource.FromHwnd(handle)?.RootVisual as System.Windows.Window;
+  }
 }

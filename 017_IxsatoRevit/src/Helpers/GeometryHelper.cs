@@ -114,7 +114,7 @@ public static class GeometryHelper
                                      // in an Enumerable will remain in the same order as in the source (IEnumerable on which OrderBy is executed)
                                      .OrderBy(at => at.Result.Min(xyz => xyz.DistanceTo(rayOrigin))).Select(at => at.ElementId)
                                      .DefaultIfEmpty(ElementId.InvalidElementId)
-                                     .FirstOrDefault(ElementId.InvalidElementId);
+                                     .FirstOrDefault();
 
         // InvalidElementId when no listed element's solids meet the ray.
         return closestElementId;

@@ -8,15 +8,13 @@ public static class RibbonHelper
 {
     public static bool RibbonTabExist(string ribbonTabName)
     {
-        // Matches by Name, while GetRibbonTab matches by Title, so the two agree only when a tab's
-        // name and title are equal.
         return UIFramework.RevitRibbonControl.RibbonControl.Tabs.Any(x => x.Name == ribbonTabName);
     }
 
     public static RibbonTab GetRibbonTab(string ribbonTabName)
     {
-        // Returns null when no tab has this title.
-        return UIFramework.RevitRibbonControl.RibbonControl.Tabs.FirstOrDefault(x => x.Title == ribbonTabName);
+        // Returns null when no tab has this name.
+        return UIFramework.RevitRibbonControl.RibbonControl.Tabs.FirstOrDefault(x => x.Name == ribbonTabName);
     }
 
     public static RibbonTab CreateRibbonTab(string ribbonTabName)
@@ -28,7 +26,7 @@ public static class RibbonHelper
 
         uiApplication.UIApplication.CreateRibbonTab(ribbonTabName);
         // The tab is created through the Revit API and then looked up again in the ribbon control
-        // by title.
+        // by name.
         return GetRibbonTab(ribbonTabName);
     }
 

@@ -248,9 +248,9 @@ namespace Ixsato.Revit.Helpers
          // declarations on the root element.
          var ns = new XmlSerializerNamespaces(new[] { XmlQualifiedName.Empty, });
 
-         // Unlike the readers above, this StreamWriter does not use leaveOpen, so disposing it
-         // also closes the caller's stream.
-         using (var writer = new StreamWriter(stream, encoding))
+         // Like the readers above, the writer is opened with leaveOpen true, so disposing it leaves
+         // the caller's stream open.
+         using (var writer = new StreamWriter(stream, encoding, 1024, true))
          {
             using (var xmlWriter = XmlWriter.Create(writer, settings))
             {

@@ -1,4 +1,4 @@
-using Ixsato.Revit.Interfaces;
+using Ixsato.Revit.DB;
 using Autodesk.Revit.DB;
 
 namespace Ixsato.Revit.Parameters;
@@ -6,7 +6,7 @@ namespace Ixsato.Revit.Parameters;
 /// <summary>
 /// Shows Yes/No parameters as the text "True" or "False" and sets them from that text.
 /// </summary>
-[ParameterConverter(ParameterConverterOrder.Recommended)]
+[ParameterConverter(10)]
 internal class BooleanParameterConverter : IParameterConverter
 {
     public string GetValue(Parameter parameter)

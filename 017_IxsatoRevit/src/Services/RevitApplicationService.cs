@@ -81,6 +81,7 @@ namespace Ixsato.Revit.Services
             _uiApplication.Application.DocumentChanged += _application_DocumentChanged;
             _uiApplication.Application.DocumentClosing += _application_DocumentClosing;
             _uiApplication.Application.DocumentClosed += _application_DocumentClosed;
+            _isInitilized = true;
         }
 
         private void _initializeDocumentWrappers()
@@ -174,8 +175,8 @@ namespace Ixsato.Revit.Services
 
         private void _throwIfNotInitialized()
         {
-            if (_isInitilized)
-                throw new InvalidOperationException($"{nameof(RevitApplicationService)} is already inizialized.");
+            if (!_isInitilized)
+                throw new InvalidOperationException($"{nameof(RevitApplicationService)} is not initialized.");
         }
         private void _tryAddDocument(Document document)
         {
@@ -270,24 +271,24 @@ namespace Ixsato.Revit.Services
         private void _application_DocumentCreating(object sender, DocumentCreatingEventArgs e)
         {
             // Creating a document is reported to listeners as opening, and creation as opened.
-            _onDocumentOpening(new Ixsato.Revit.DB.Events.DocumentOpeningEventArgs(e.DocumentType));
+            _onDocumentOpening(new Ixsato.Revit.DB.Events.DocumentOpeningEventArgs((Ixsato.Revit.DB.Events.DocumentType)e.DocumentType));
         }
 
         private void _application_DocumentOpening(object sender, DocumentOpeningEventArgs e)
         {
-            _onDocumentOpening(new Ixsato.Revit.DB.Events.DocumentOpeningEventArgs(e.DocumentType));
+            _onDocumentOpening(new Ixsato.Revit.DB.Events.DocumentOpeningEventArgs((Ixsato.Revit.DB.Events.DocumentType)e.DocumentType));
         }
 
         private void _application_DocumentCreated(object sender, DocumentCreatedEventArgs e)
         {
             _tryAddDocument(e.Document);
-            _onDocumentOpened(new Ixsato.Revit.DB.Events.DocumentOpenedEventArgs(e.Status, e.Document));
+            _onDocumentOpened(new Ixsato.Revit.DB.Events.DocumentOpenedEventArgs((Ixsato.Revit.DB.Events.EventStatus)e.Status, e.Document));
         }
 
         private void _application_DocumentOpened(object sender, DocumentOpenedEventArgs e)
         {
             _tryAddDocument(e.Document);
-            _onDocumentOpened(new Ixsato.Revit.DB.Events.DocumentOpenedEventArgs(e.Status, e.Document));
+            _onDocumentOpened(new Ixsato.Revit.DB.Events.DocumentOpenedEventArgs((Ixsato.Revit.DB.Events.EventStatus)e.Status, e.Document));
         }
 
         private void _application_DocumentClosing(object sender, DocumentClosingEventArgs e)
@@ -316,7 +317,7 @@ namespace Ixsato.Revit.Services
                     _onActiveDocumentChanged(new Ixsato.Revit.DB.Events.ActiveDocumentChangedEventArgs(null, _currentDocument.Value));
                 }
 
-                _onDocumentClosed(new Ixsato.Revit.DB.Events.DocumentClosedEventArgs(e.Status, _closingDocument.Key));
+                _onDocumentClosed(new Ixsato.Revit.DB.Events.DocumentClosedEventArgs((Ixsato.Revit.DB.Events.EventStatus)e.Status, _closingDocument.Key));
             }
             finally
             {
@@ -372,11 +373,11 @@ namespace Ixsato.Revit.Services
                     modifiedElementIds = Enumerable.Empty<ElementId>().ToList().AsReadOnly();
                 }
 
-                _onDocumentElementChanged(new Ixsato.Revit.DB.Events.ElementChangedEventArgs(e.GetDocument(), e.Operation, modifiedElementIds));
+                _onDocumentElementChanged(new Ixsato.Revit.DB.Events.ElementChangedEventArgs(e.GetDocument(), (Ixsato.Revit.DB.Events.TransactionOperation)e.Operation, modifiedElementIds));
 
                 if (_currentDocument.Key == documentId)
                 {
-                    _onActiveDocumentElementChanged(new Ixsato.Revit.DB.Events.ElementChangedEventArgs(e.GetDocument(), e.Operation, modifiedElementIds));
+                    _onActiveDocumentElementChanged(new Ixsato.Revit.DB.Events.ElementChangedEventArgs(e.GetDocument(), (Ixsato.Revit.DB.Events.TransactionOperation)e.Operation, modifiedElementIds));
                 }
             }
             else
@@ -407,11 +408,11 @@ namespace Ixsato.Revit.Services
                     }
                 }
 
-                _onDocumentElementChanged(new Ixsato.Revit.DB.Events.ElementChangedEventArgs(e.GetDocument(), e.Operation, addedElementIds, modifiedElementIds, deletedElementIds));
+                _onDocumentElementChanged(new Ixsato.Revit.DB.Events.ElementChangedEventArgs(e.GetDocument(), (Ixsato.Revit.DB.Events.TransactionOperation)e.Operation, addedElementIds, modifiedElementIds, deletedElementIds));
 
                 if (_currentDocument.Key == documentId)
                 {
-                    _onActiveDocumentElementChanged(new Ixsato.Revit.DB.Events.ElementChangedEventArgs(e.GetDocument(), e.Operation, addedElementIds, modifiedElementIds, deletedElementIds));
+                    _onActiveDocumentElementChanged(new Ixsato.Revit.DB.Events.ElementChangedEventArgs(e.GetDocument(), (Ixsato.Revit.DB.Events.TransactionOperation)e.Operation, addedElementIds, modifiedElementIds, deletedElementIds));
                 }
             }
 

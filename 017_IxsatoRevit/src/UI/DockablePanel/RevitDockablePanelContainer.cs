@@ -97,7 +97,7 @@ namespace Ixsato.Revit.UI.DockablePanel
             data.FrameworkElementCreator = this;
             // Hidden until shown explicitly.
             data.VisibleByDefault = false;
-            data.EditorInteraction.InteractionType = RevitDockablePanelAttribute.PanelInteractionType;
+            data.EditorInteraction.InteractionType = (EditorInteractionType)RevitDockablePanelAttribute.PanelInteractionType;
         }
 
         FrameworkElement IFrameworkElementCreator.CreateFrameworkElement()

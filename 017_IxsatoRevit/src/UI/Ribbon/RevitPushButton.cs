@@ -45,6 +45,11 @@ namespace Ixsato.Revit.UI.Ribbon
 
         #region public properties
 
+        /// <summary>
+        /// The running UI application, once the application service is initialized.
+        /// </summary>
+        public UIApplication Application => RevitApplicationService?.UIApplication;
+
         public virtual string RibbonCommandText
         {
             get => _ribbonCommandText;

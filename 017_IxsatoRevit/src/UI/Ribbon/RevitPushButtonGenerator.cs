@@ -223,7 +223,8 @@ namespace Ixsato.Revit.UI.Ribbon
 			 * Create a TypeReference to the PushButtonContainer class for which the dynamic child class should be generated
 			 */
 
-			TypeReference reference = module.ImportReference(Type.GetType(_getContainerTypeFulleName()));
+			Type containerType = Type.GetType(_getContainerTypeFulleName());
+			TypeReference reference = module.ImportReference(containerType);
 
 
 			/*
@@ -241,7 +242,7 @@ namespace Ixsato.Revit.UI.Ribbon
 			ILProcessor processor = constructor.Body.GetILProcessor();
 			// constructor body
 			processor.Append(processor.Create(OpCodes.Ldarg_0));
-			processor.Append(processor.Create(OpCodes.Call, module.ImportReference(typeof(object).GetConstructor(Type.EmptyTypes))));
+			processor.Append(processor.Create(OpCodes.Call, module.ImportReference(containerType.GetConstructor(Type.EmptyTypes))));
 			// end constructor body
 			processor.Append(processor.Create(OpCodes.Ret));
 			dynamicContainerType.Methods.Add(constructor);

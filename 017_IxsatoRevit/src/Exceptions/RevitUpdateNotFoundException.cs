@@ -1,0 +1,11 @@
+using System;
+
+namespace Ixsato.Revit.Exceptions
+{
+    public class RevitUpdateNotFoundException : Exception
+    {
+        public RevitUpdateNotFoundException() : base(Properties.Resources.RevitUpdateNotFoundException)
+        {
+        }
+    }
+}

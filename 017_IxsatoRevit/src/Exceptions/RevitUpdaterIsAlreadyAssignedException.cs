@@ -1,0 +1,11 @@
+using System;
+
+namespace Ixsato.Revit.Exceptions
+{
+    public class RevitUpdaterIsAlreadyAssignedException : Exception
+    {
+        public RevitUpdaterIsAlreadyAssignedException() : base(Properties.Resources.RevitUpdaterIsAlreadyAssignedException)
+        {
+        }
+    }
+}
