@@ -1,5 +1,6 @@
 using Ixsato.VaultPublisherConfiguration.Enums;
 using Ixsato.VaultPublisherConfiguration.Properties;
+using Ixsato.ADC.Common4VLT.VaultPublisher;
 using System;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using Ixsato.ADC.Common4VLT.CSConfig.Manager;
+using static Ixsato.ADC.Common4VLT.CSConfig.Manager;
 using Ixsato.FilePathBuilder;
 using Ixsato.VaultPublisherConfiguration.CentralConfig;
 using Ixsato.VaultPublisherConfiguration.Enums;

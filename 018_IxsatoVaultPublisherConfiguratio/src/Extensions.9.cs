@@ -11,7 +11,7 @@ namespace Ixsato.VaultPublisherConfiguration;
 /// GetDescription and its parser must stay in step: a member without a case makes GetDescription
 /// throw, and a member without a branch is never returned by the parser.
 /// </summary>
-public static class Extensions
+public static partial class Extensions
 {
     #region PublishModuleTypes
 

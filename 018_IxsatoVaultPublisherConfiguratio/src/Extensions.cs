@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Collections.Immutable;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO.Compression;
@@ -176,6 +175,9 @@ private static SerializableGeneralConfuration ToSerializableGeneralConfig(this G
         rv.LoggingPath = config.LoggingPath;
         rv.LoggingLevel = config.LoggingLevel;
         rv.SelectedLanguage = config.SelectedLanguage;
+        rv.KillAutoCadApplication = config.KillAutoCadApplication;
+        rv.KillInventorApplication = config.KillInventorApplication;
+        rv.KillOfficeApplications = config.KillOfficeApplications;
 
         return rv;
     }

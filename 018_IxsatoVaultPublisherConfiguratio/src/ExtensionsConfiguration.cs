@@ -431,24 +431,24 @@ public static partial class Extensions
             }
 
             //Source Entity
-            if (c.SynchronizeCategoryBySourceEntity != Enums.IpropertyName.NA)
+            if (c.SynchronizeCategoryBySourceEntity != Enums.EntityClassIds.NA)
             {
                 // NA means no source property was chosen, so the EntityParameter keeps its
                 // constructed value instead of one built from NA.
                 retVal.SynchronizePublishedFiles.SynchronizeCategoryBySourceEntity = new EntityParameter(c.SynchronizeCategoryBySourceEntity);
             }
 
-            if (c.SynchronizeLifecycleBySourceEntity != Enums.IpropertyName.NA)
+            if (c.SynchronizeLifecycleBySourceEntity != Enums.EntityClassIds.NA)
             {
                 retVal.SynchronizePublishedFiles.SynchronizeLifecycleBySourceEntity = new EntityParameter(c.SynchronizeLifecycleBySourceEntity);
             }
 
-            if (c.SynchronizeLifecycleStateBySourceEntity != Enums.IpropertyName.NA)
+            if (c.SynchronizeLifecycleStateBySourceEntity != Enums.EntityClassIds.NA)
             {
                 retVal.SynchronizePublishedFiles.SynchronizeLifecycleStateBySourceEntity = new EntityParameter(c.SynchronizeLifecycleStateBySourceEntity);
             }
 
-            if (c.SynchronizeRevisionIndexBySourceEntity != Enums.IpropertyName.NA)
+            if (c.SynchronizeRevisionIndexBySourceEntity != Enums.EntityClassIds.NA)
             {
                 retVal.SynchronizePublishedFiles.SynchronizeRevisionIndexBySourceEntity = new EntityParameter(c.SynchronizeRevisionIndexBySourceEntity);
             }

@@ -64,6 +64,9 @@ namespace Ixsato.VaultPublisherConfiguration.CentralConfig
         /// </summary>
         public AutoCadPublishingApplications PublishingApplication { get; set; }
 
+        /// <summary>The setting (environment variable) naming AutoCAD's folder on this machine, in place of the installed one.</summary>
+        public const string AutoCadInstallPathVariable = "VPC_AUTOCAD_INSTALL_PATH";
+
         /// <summary>
         /// Cesta k instalačnímu adresáři AutoCADu v závislosti na PublishingApplication a VAULT verzi.
         /// </summary>
@@ -71,6 +74,10 @@ namespace Ixsato.VaultPublisherConfiguration.CentralConfig
         {
             get
             {
+                if (Environment.GetEnvironmentVariable(AutoCadInstallPathVariable) is { Length: > 0 } folder)
+                {
+                    return folder;
+                }
                 // Every application other than TrueViewCoreConsole resolves to the AutoCAD folder.
                 // For example, with VaultVersion "2024", the path is "C:\Program
                 // Files\Autodesk\AutoCAD 2024".
@@ -129,6 +136,10 @@ namespace Ixsato.VaultPublisherConfiguration.CentralConfig
         {
             get
             {
+                if (Environment.GetEnvironmentVariable(AutoCadPdfSpecificConfiguration.AutoCadInstallPathVariable) is { Length: > 0 } folder)
+                {
+                    return folder;
+                }
                 // This uses the same path rule as the PDF settings. Anything except
                 // TrueViewCoreConsole points to the AutoCAD folder for VaultVersion.
                 if (PublishingApplication != AutoCadPublishingApplications.TrueViewCoreConsole)

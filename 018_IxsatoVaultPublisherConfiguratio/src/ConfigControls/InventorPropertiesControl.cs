@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Ixsato.VaultPublisherConfiguration.CentralConfig;
-using Ixsato.VaultPublisherConfiguration.Logging;
 using Ixsato.VaultPublisherConfiguration.PropertiesSelector;
 using Ixsato.VaultPublisherConfiguration.Properties;
 

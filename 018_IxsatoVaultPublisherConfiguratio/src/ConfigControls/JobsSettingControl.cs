@@ -5,8 +5,6 @@ using System.Windows.Forms;
 using Ixsato.VaultPublisherConfiguration.CentralConfig;
 using Ixsato.VaultPublisherConfiguration.Enums;
 using Ixsato.VaultPublisherConfiguration.Properties;
-using VPCCore;
-using Utils = VPCCore.Utils;
 
 namespace Ixsato.VaultPublisherConfiguration.ConfigControls
 {
@@ -193,7 +191,7 @@ namespace Ixsato.VaultPublisherConfiguration.ConfigControls
             {
                 DataGridViewRow dataGridViewRow = new DataGridViewRow()
                 {
-                    Height = Utils.DataGridRowHeight,
+                    Height = VPCCore.Utils.DataGridRowHeight,
                     Tag = ji
                 };
 

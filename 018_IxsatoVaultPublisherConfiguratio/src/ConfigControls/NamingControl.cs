@@ -8,7 +8,6 @@ using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using static Ixsato.VaultPublisherConfiguration.Base.Extensions;
 
 namespace Ixsato.VaultPublisherConfiguration.ConfigControls
 {

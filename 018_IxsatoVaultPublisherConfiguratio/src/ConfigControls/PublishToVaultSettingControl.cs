@@ -1,6 +1,5 @@
 using Ixsato.FilePathBuilder;
 using Ixsato.VaultPublisherConfiguration.CentralConfig;
-using Ixsato.VaultPublisherConfiguration.Constants;
 using Ixsato.VaultPublisherConfiguration.Enums;
 using Ixsato.VaultPublisherConfiguration.Forms;
 using Ixsato.VaultPublisherConfiguration.Interfaces;
@@ -10,10 +9,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using Vault.Forms.Extensions.Data;
 using VDF = Autodesk.DataManagement.Client.Framework;
 using VDFV = Autodesk.DataManagement.Client.Framework.Vault;
-using VDFVF = Autodesk.DataManagement.Client.Framework.Vault.Forms;
 using VDFVS = Autodesk.DataManagement.Client.Framework.Vault.Settings;
 
 

@@ -104,7 +104,7 @@ public partial class ResultsControl : BaseConfigControl
     /// Any severity other than Info, Warning or Error falls back to the grid background, which the
     /// designer sets to white.
     /// </summary>
-    private global::System.Drawing.Color GetBackGroundColor(Results riResult) => riResult switch
+    private global::System.Drawing.Color GetBackGroundColor(Enums.Result riResult) => riResult switch
     {
         Results.Info => VPCCore.Utils.DataGridViewRowInfo,
         Results.Warning => VPCCore.Utils.DataGridViewRowWarning,

@@ -328,7 +328,7 @@ namespace Ixsato.VaultPublisherConfiguration.ConfigControls
             try
             {
                 ResultItems.Clear();
-                return !ResultItems.Exists(ri => ri.Result > Enums.ResultType.Succeeded);
+                return !ResultItems.Exists(ri => ri.Result > Results.Success);
             }
             catch (Exception ex)
             {

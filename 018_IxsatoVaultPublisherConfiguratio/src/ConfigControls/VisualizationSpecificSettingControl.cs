@@ -10,7 +10,6 @@ namespace Ixsato.VaultPublisherConfiguration.ConfigControls
     using Ixsato.VaultPublisherConfiguration.CentralConfig;
     using Autodesk.Connectivity.WebServices;
     using Autodesk.DataManagement.Client.Framework.Vault.Currency.Properties;
-    using Autodesk.DataManagement.Client.Framework.Vault.Currency.VDF;
     using Properties;
 
     /// <summary>

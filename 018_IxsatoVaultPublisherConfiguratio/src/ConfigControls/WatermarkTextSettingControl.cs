@@ -1,8 +1,7 @@
 using Ixsato.VaultPublisherConfiguration.CentralConfig;
 using Ixsato.VaultPublisherConfiguration.Enums;
-using Ixsato.VaultPublisherConfiguration.Extensions;
+using static Ixsato.VaultPublisherConfiguration.Extensions;
 using Ixsato.VaultPublisherConfiguration.Forms;
-using Ixsato.VaultPublisherConfiguration.Managers;
 using Ixsato.VaultPublisherConfiguration.Properties;
 using System.Collections.Generic;
 using System.Drawing.Text;
@@ -368,7 +367,7 @@ namespace Ixsato.VaultPublisherConfiguration.ConfigControls
 					Dock = DockStyle.Fill
 				};
 
-				using (StandardForm form = new StandardForm(VPCCore, control) { FormIcon = IconManager.Configuration })
+				using (StandardForm form = new StandardForm(VPCCore, control, true) { FormIcon = IconManager.Configuration })
 				{
 					if (form.ShowDialog() == DialogResult.OK)
 					{
@@ -690,7 +689,7 @@ namespace Ixsato.VaultPublisherConfiguration.ConfigControls
 					Dock = DockStyle.Fill
 				};
 
-				using (StandardForm form = new StandardForm(VPCCore, control) { FormIcon = IconManager.Configuration })
+				using (StandardForm form = new StandardForm(VPCCore, control, true) { FormIcon = IconManager.Configuration })
 				{
 					if (form.ShowDialog() == DialogResult.OK)
 					{

@@ -90,7 +90,19 @@ namespace Ixsato.VaultPublisherConfiguration.Enums
         Model = (1 << 1),
         Layouts = (1 << 2),
         CustomLayoutSelection = (1 << 3),
+        // Ranges only the AutoCAD publishers name.
+        CurrentLayout = (1 << 4),
+        PublishUsingPageSetup = (1 << 5),
 
+        // The AutoCAD publishers' names for the ranges above.
+        Publish = All,
+        AllLayouts = All,
+        PublishModelSpace = Model,
+        ModelLayout = Model,
+        PublishAllLayouts = Layouts,
+        LayoutsWithoutModel = Layouts,
+        PublishSeparateLayout = CustomLayoutSelection,
+        Range = CustomLayoutSelection,
     }
 
     #endregion

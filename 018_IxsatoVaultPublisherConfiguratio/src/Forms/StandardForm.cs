@@ -4,7 +4,6 @@ using Ixsato.VaultPublisherConfiguration.Properties;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using Ixsato.VaultPublisherConfiguration.Settings;
 
 namespace Ixsato.VaultPublisherConfiguration.Forms
 {

@@ -185,7 +185,7 @@ namespace Ixsato.VaultPublisherConfiguration.Services
 
         #region METHODS FOR GETTING FILES ENTITY
 
-        internal List<Ixsato.VaultPublisherConfiguration.Services.EntityItem> GetFileEntityByEntityIds(IEnumerable<long> entityIds, FileIdTypes fileIdType = FileIdTypes.IterationId)
+        internal List<EntityItem> GetFileEntityByEntityIds(IEnumerable<long> entityIds, FileIdTypes fileIdType = FileIdTypes.IterationId)
         {
             var retval = new List<EntityItem>();
             try

@@ -10,7 +10,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
 using System.Reflection;
-using Ixsato.VaultPublisherConfiguration.Utilities.Config;
 using System.IO;
 
 namespace Ixsato.VaultPublisherConfiguration.Services

@@ -137,9 +137,10 @@ namespace Ixsato.VaultPublisherConfiguration.Services
 
 		/// <summary>
 		/// Files are shared by all users under the common documents folder and separated by Vault
-		/// version.
+		/// version. The setting VPC_COMMON_DOCUMENTS points it elsewhere (where the system has no
+		/// common documents folder).
 		/// </summary>
-		public static string VaultPublisherCommonPath => Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonDocuments), "IxsatoSystems", "Publisher4VLT", PublisherConfigurationCore.VaultVersion);
+		public static string VaultPublisherCommonPath => Path.Combine(Environment.GetEnvironmentVariable("VPC_COMMON_DOCUMENTS") is { Length: > 0 } documents ? documents : Environment.GetFolderPath(Environment.SpecialFolder.CommonDocuments), "IxsatoSystems", "Publisher4VLT", PublisherConfigurationCore.VaultVersion);
 
 		public static string GetLocalConfigPathByModule(string appName, string serverName, string vault)
 		{

@@ -317,7 +317,7 @@ namespace Ixsato.VaultPublisherConfiguration.Services
             {
                 // A file found on disk marks the target as published; a false value is never
                 // reset, so a flag already true stays true.
-                if (File.Exists(pf.FullFileName))
+                if (System.IO.File.Exists(pf.FullFileName))
                 {
                     pf.IsFilePublished = true;
                 }
@@ -605,20 +605,20 @@ namespace Ixsato.VaultPublisherConfiguration.Services
                 case PublishModuleTypes.AutoCadDwg:
                 case PublishModuleTypes.AutoCadPdf:
                 case PublishModuleTypes.AutoCadRaster:
-                    ItemFileLnkTypOpt typeOpt = ItemFileLnkTypOpt.eItemFileLnkTypOpt_Primary |
-                        ItemFileLnkTypOpt.eItemFileLnkTypOpt_PrimarySub;
+                    ItemFileLnkTypOpt typeOpt = ItemFileLnkTypOpt.Primary |
+                        ItemFileLnkTypOpt.PrimarySub;
                     associatedFiles.AddRange(VPCCore.ItemServices.GetAssociationEntityItemsByItemVdfEntity(vdfEntity, typeOpt));
                     associatedFiles.AddRange(VPCCore.ItemServices.GetAttachmentEntityItemsByItemVdfEntity(vdfEntity));
                     break;
                 case PublishModuleTypes.InventorDrawingToAutoCad:
                 case PublishModuleTypes.InventorPdf:
-                    typeOpt = ItemFileLnkTypOpt.eItemFileLnkTypOpt_Hard;
+                    typeOpt = ItemFileLnkTypOpt.Hard;
                     associatedFiles.AddRange(VPCCore.ItemServices.GetAssociationEntityItemsByItemVdfEntity(vdfEntity, typeOpt));
                     associatedFiles.AddRange(VPCCore.ItemServices.GetAttachmentEntityItemsByItemVdfEntity(vdfEntity));
                     break;
                 case PublishModuleTypes.InventorRaster:
-                    typeOpt = ItemFileLnkTypOpt.eItemFileLnkTypOpt_Hard |
-                        ItemFileLnkTypOpt.eItemFileLnkTypOpt_ReferenceAll;
+                    typeOpt = ItemFileLnkTypOpt.Hard |
+                        ItemFileLnkTypOpt.ReferenceAll;
                     associatedFiles.AddRange(VPCCore.ItemServices.GetAssociationEntityItemsByItemVdfEntity(vdfEntity, typeOpt));
                     associatedFiles.AddRange(VPCCore.ItemServices.GetAttachmentEntityItemsByItemVdfEntity(vdfEntity));
                     break;
@@ -629,44 +629,44 @@ namespace Ixsato.VaultPublisherConfiguration.Services
                 case PublishModuleTypes.InventorStl:
                 case PublishModuleTypes.InventorJt:
                 case PublishModuleTypes.InventorBom:
-                    typeOpt = ItemFileLnkTypOpt.eItemFileLnkTypOpt_Hard |
-                        ItemFileLnkTypOpt.eItemFileLnkTypOpt_Reference;
+                    typeOpt = ItemFileLnkTypOpt.Hard |
+                        ItemFileLnkTypOpt.Reference;
                     associatedFiles.AddRange(VPCCore.ItemServices.GetAssociationEntityItemsByItemVdfEntity(vdfEntity, typeOpt));
                     associatedFiles.AddRange(VPCCore.ItemServices.GetAttachmentEntityItemsByItemVdfEntity(vdfEntity));
                     break;
                 case PublishModuleTypes.OfficePdf:
-                    typeOpt = ItemFileLnkTypOpt.eItemFileLnkTypOpt_Primary |
-                        ItemFileLnkTypOpt.eItemFileLnkTypOpt_PrimarySub;
+                    typeOpt = ItemFileLnkTypOpt.Primary |
+                        ItemFileLnkTypOpt.PrimarySub;
                     associatedFiles.AddRange(VPCCore.ItemServices.GetAssociationEntityItemsByItemVdfEntity(vdfEntity, typeOpt));
                     associatedFiles.AddRange(VPCCore.ItemServices.GetAttachmentEntityItemsByItemVdfEntity(vdfEntity));
                     break;
                 case PublishModuleTypes.Eplan:
-                    typeOpt = ItemFileLnkTypOpt.eItemFileLnkTypOpt_Primary |
-                        ItemFileLnkTypOpt.eItemFileLnkTypOpt_PrimarySub;
+                    typeOpt = ItemFileLnkTypOpt.Primary |
+                        ItemFileLnkTypOpt.PrimarySub;
                     associatedFiles.AddRange(VPCCore.ItemServices.GetAssociationEntityItemsByItemVdfEntity(vdfEntity, typeOpt));
                     associatedFiles.AddRange(VPCCore.ItemServices.GetAttachmentEntityItemsByItemVdfEntity(vdfEntity));
                     break;
                 case PublishModuleTypes.CopyNativeFiles:
                     // The None flag is included together with Primary and Hard; the exact meaning
                     // of this combination is defined by the Vault item-file link API.
-                    typeOpt = ItemFileLnkTypOpt.eItemFileLnkTypOpt_Primary | 
-                              ItemFileLnkTypOpt.eItemFileLnkTypOpt_Hard | 
-                              ItemFileLnkTypOpt.eItemFileLnkTypOpt_None;
+                    typeOpt = ItemFileLnkTypOpt.Primary | 
+                              ItemFileLnkTypOpt.Hard | 
+                              ItemFileLnkTypOpt.None;
                     associatedFiles.AddRange(VPCCore.ItemServices.GetAssociationEntityItemsByItemVdfEntity(vdfEntity, typeOpt));
                     associatedFiles.AddRange(VPCCore.ItemServices.GetAttachmentEntityItemsByItemVdfEntity(vdfEntity));
                     break;
                 case PublishModuleTypes.UpdateVisualization:
                 case PublishModuleTypes.PublishingVisualization:
-                    typeOpt = ItemFileLnkTypOpt.eItemFileLnkTypOpt_Primary | 
-                              ItemFileLnkTypOpt.eItemFileLnkTypOpt_Hard | 
-                              ItemFileLnkTypOpt.eItemFileLnkTypOpt_None;
+                    typeOpt = ItemFileLnkTypOpt.Primary | 
+                              ItemFileLnkTypOpt.Hard | 
+                              ItemFileLnkTypOpt.None;
                     associatedFiles.AddRange(VPCCore.ItemServices.GetAssociationEntityItemsByItemVdfEntity(vdfEntity, typeOpt));
                     associatedFiles.AddRange(VPCCore.ItemServices.GetAttachmentEntityItemsByItemVdfEntity(vdfEntity));
                     break;
                 case PublishModuleTypes.PublishingThumbnail:
                     // Thumbnails use only primary links and, unlike the other modules, no
                     // attachments.
-                    typeOpt = ItemFileLnkTypOpt.eItemFileLnkTypOpt_Primary;
+                    typeOpt = ItemFileLnkTypOpt.Primary;
                     associatedFiles.AddRange(VPCCore.ItemServices.GetAssociationEntityItemsByItemVdfEntity(vdfEntity, typeOpt));
                     break;
                 case PublishModuleTypes.NA:
@@ -715,13 +715,15 @@ namespace Ixsato.VaultPublisherConfiguration.Services
                 ei.SourceVdfEntity.EntityClass.Id == EntityClassIds.File.ToVaultEntityClassId() && 
                 Path.GetExtension(ei.Name).Equals(EplanPublishingFiles.Zw1.GetFileExtension(), StringComparison.InvariantCultureIgnoreCase))
             {
-                var cmpEntities = VPCCore.FileServices.GetEplanFileEntitySourceEntityAndExtension(ei, EplanPublishingFiles.Zip.GetFileExtension());
+                var cmpEntities = VPCCore.FileServices.GetEplanFileEntitySourceEntityAndExtension(ei, EplanPublishingFiles.Zip.GetFileExtension(),
+                    (configs.Select(c => c.BaseSpecificConfig).OfType<EplanSpecificConfiguration>().FirstOrDefault() ?? new EplanSpecificConfiguration()).Separator);
                 foreach (var cmpEnt in cmpEntities)
                 {
                     requests.AddRange(GetPublishingRequests(pe, cmpEnt, configs));
                 }
 
-                var epdfEntities = VPCCore.FileServices.GetEplanFileEntitySourceEntityAndExtension(ei, EplanPublishingFiles.Pdf.GetFileExtension());
+                var epdfEntities = VPCCore.FileServices.GetEplanFileEntitySourceEntityAndExtension(ei, EplanPublishingFiles.Pdf.GetFileExtension(),
+                    (configs.Select(c => c.BaseSpecificConfig).OfType<EplanSpecificConfiguration>().FirstOrDefault() ?? new EplanSpecificConfiguration()).Separator);
                 foreach (var epdfEnt in epdfEntities)
                 {
                     requests.AddRange(GetPublishingRequests(pe, epdfEnt, configs));
@@ -805,7 +807,7 @@ namespace Ixsato.VaultPublisherConfiguration.Services
                     {
                         List<PublishFile> targetPublishingFiles = new List<PublishFile>();
                         List<PublishFile> publishingFullFileNames = VPCCore.NamingBuilder.GetPublishingFullFileNames(pr.PublishingSettingConfig, ei, pe.SourceEntity,
-                            pr.PublishingEntityItem);
+                            pr.PublishingEntityItem, null, null, null);
                         foreach (PublishFile pf in publishingFullFileNames)
                         {
                             // Out-of-vault targets are checked on disk, into-vault targets in the
@@ -1271,7 +1273,7 @@ namespace Ixsato.VaultPublisherConfiguration.Services
                 switch (pf.TargetType)
                 {
                     case PublishingTargetTypes.PublishingOutFromVault:
-                        retval = File.Exists(pf.FullFileName);
+                        retval = System.IO.File.Exists(pf.FullFileName);
                         if (retval)
                         {
                             VPCCore.VPLogger.Log(string.Format(Resources.PublishedFileWasFoundInLocalPath, pf.FullFileName), TraceLevel.Verbose);
@@ -1513,9 +1515,9 @@ namespace Ixsato.VaultPublisherConfiguration.Services
         {
             get
             {
-                return ItemFileLnkTypOpt.eItemFileLnkTypOpt_Primary 
-                       | ItemFileLnkTypOpt.eItemFileLnkTypOpt_Hard
-                       | ItemFileLnkTypOpt.eItemFileLnkTypOpt_None;
+                return ItemFileLnkTypOpt.Primary 
+                       | ItemFileLnkTypOpt.Hard
+                       | ItemFileLnkTypOpt.None;
             }
         }
 
@@ -1689,13 +1691,15 @@ namespace Ixsato.VaultPublisherConfiguration.Services
                 ei.SourceVdfEntity.EntityClass.Id == EntityClassIds.File.ToVaultEntityClassId() && 
                 Path.GetExtension(ei.Name).Equals(EplanPublishingFiles.Zw1.GetFileExtension(), StringComparison.InvariantCultureIgnoreCase))
             {
-                var cmpEntities = VPCCore.FileServices.GetEplanFileEntitySourceEntityAndExtension(ei, EplanPublishingFiles.Zip.GetFileExtension());
+                var cmpEntities = VPCCore.FileServices.GetEplanFileEntitySourceEntityAndExtension(ei, EplanPublishingFiles.Zip.GetFileExtension(),
+                    (configs.Select(c => c.BaseSpecificConfig).OfType<EplanSpecificConfiguration>().FirstOrDefault() ?? new EplanSpecificConfiguration()).Separator);
                 foreach (var cmpEnt in cmpEntities)
                 {
                     requests.AddRange(GetPublishingRequestsForPackAndGo(pe, cmpEnt, configs, folder, filePropInsts, itemPropInsts));
                 }
 
-                var epdfEntities = VPCCore.FileServices.GetEplanFileEntitySourceEntityAndExtension(ei, EplanPublishingFiles.Pdf.GetFileExtension());
+                var epdfEntities = VPCCore.FileServices.GetEplanFileEntitySourceEntityAndExtension(ei, EplanPublishingFiles.Pdf.GetFileExtension(),
+                    (configs.Select(c => c.BaseSpecificConfig).OfType<EplanSpecificConfiguration>().FirstOrDefault() ?? new EplanSpecificConfiguration()).Separator);
                 foreach (var epdfEnt in epdfEntities)
                 {
                     requests.AddRange(GetPublishingRequestsForPackAndGo(pe, epdfEnt, configs, folder, filePropInsts, itemPropInsts));
@@ -1915,14 +1919,14 @@ namespace Ixsato.VaultPublisherConfiguration.Services
                 case PublishModuleTypes.AutoCadDwg:
                 case PublishModuleTypes.AutoCadPdf:
                 case PublishModuleTypes.AutoCadRaster:
-                    return ItemFileLnkTypOpt.eItemFileLnkTypOpt_Primary
-                                 | ItemFileLnkTypOpt.eItemFileLnkTypOpt_PrimarySub;
+                    return ItemFileLnkTypOpt.Primary
+                                 | ItemFileLnkTypOpt.PrimarySub;
                 case PublishModuleTypes.InventorDrawingToAutoCad:
                 case PublishModuleTypes.InventorPdf:
-                    return ItemFileLnkTypOpt.eItemFileLnkTypOpt_Hard;
+                    return ItemFileLnkTypOpt.Hard;
                 case PublishModuleTypes.InventorRaster:
-                    return ItemFileLnkTypOpt.eItemFileLnkTypOpt_Hard 
-                                 | ItemFileLnkTypOpt.eItemFileLnkTypOpt_ReferenceAll;
+                    return ItemFileLnkTypOpt.Hard 
+                                 | ItemFileLnkTypOpt.ReferenceAll;
                 case PublishModuleTypes.InventorDxf:
                 case PublishModuleTypes.InventorSat:
                 case PublishModuleTypes.InventorStep:
@@ -1930,25 +1934,25 @@ namespace Ixsato.VaultPublisherConfiguration.Services
                 case PublishModuleTypes.InventorStl:
                 case PublishModuleTypes.InventorJt:
                 case PublishModuleTypes.InventorBom:
-                    return ItemFileLnkTypOpt.eItemFileLnkTypOpt_Hard 
-                                 | ItemFileLnkTypOpt.eItemFileLnkTypOpt_Reference;
+                    return ItemFileLnkTypOpt.Hard 
+                                 | ItemFileLnkTypOpt.Reference;
                 case PublishModuleTypes.OfficePdf:
-                    return ItemFileLnkTypOpt.eItemFileLnkTypOpt_Primary
-                                 | ItemFileLnkTypOpt.eItemFileLnkTypOpt_PrimarySub;
+                    return ItemFileLnkTypOpt.Primary
+                                 | ItemFileLnkTypOpt.PrimarySub;
                 case PublishModuleTypes.Eplan:
-                    return ItemFileLnkTypOpt.eItemFileLnkTypOpt_Primary
-                                 | ItemFileLnkTypOpt.eItemFileLnkTypOpt_PrimarySub;
+                    return ItemFileLnkTypOpt.Primary
+                                 | ItemFileLnkTypOpt.PrimarySub;
                 case PublishModuleTypes.CopyNativeFiles:
-                    return ItemFileLnkTypOpt.eItemFileLnkTypOpt_Primary |
-                           ItemFileLnkTypOpt.eItemFileLnkTypOpt_Hard |
-                           ItemFileLnkTypOpt.eItemFileLnkTypOpt_None;
+                    return ItemFileLnkTypOpt.Primary |
+                           ItemFileLnkTypOpt.Hard |
+                           ItemFileLnkTypOpt.None;
                 case PublishModuleTypes.UpdateVisualization:
                 case PublishModuleTypes.PublishingVisualization:
-                    return ItemFileLnkTypOpt.eItemFileLnkTypOpt_Primary |
-                           ItemFileLnkTypOpt.eItemFileLnkTypOpt_Hard |
-                           ItemFileLnkTypOpt.eItemFileLnkTypOpt_None;
+                    return ItemFileLnkTypOpt.Primary |
+                           ItemFileLnkTypOpt.Hard |
+                           ItemFileLnkTypOpt.None;
                 case PublishModuleTypes.PublishingThumbnail:
-                    return ItemFileLnkTypOpt.eItemFileLnkTypOpt_Primary;
+                    return ItemFileLnkTypOpt.Primary;
                 case PublishModuleTypes.NA:
                 default:
                     // Every module used for item configurations must have a case here; a new

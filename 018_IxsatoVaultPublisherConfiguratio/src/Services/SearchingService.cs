@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using Autodesk.Connectivity.WebServices;
 using VDF = Autodesk.DataManagement.Client.Framework;
 using Autodesk.DataManagement.Client.Framework.Vault.Currency.Entities;
+using Folder = Autodesk.DataManagement.Client.Framework.Vault.Currency.Entities.Folder;
 using Ixsato.VaultPublisherConfiguration.Enums;
 using System.Reflection;
 using Ixsato.VaultPublisherConfiguration.Properties;

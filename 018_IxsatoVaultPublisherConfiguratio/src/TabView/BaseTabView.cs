@@ -35,7 +35,7 @@ namespace Ixsato.VaultPublisherConfiguration.TabView
                 statusControl.Clear();
                 // Assigned before any rows are built, since row building uses VPCCore.Utils.
                 statusControl.VPCCore = this.VPCCore;
-                var publishingEntity = this.VPCCore.PublishingEntityServices.GetPublishingEntitiesByVdfEntity(ei);
+                var publishingEntity = this.VPCCore.PublishingEntityServices.GetPublishingEntitiesByVdfEntity(ei, null, null);
                 publishingEntity = this.VPCCore.PublishingEntityServices.ExcludeNoncompliantPublications(publishingEntity, true);
 
                 List<PublishFile> pfs = [];

@@ -1,0 +1,24 @@
+using Ixsato.VaultPublisherConfiguration.CentralConfig;
+using Ixsato.VaultPublisherConfiguration.Enums;
+
+namespace Ixsato.VaultPublisherConfiguration.ConfigControls
+{
+    /// <summary>
+    /// The settings page of the InventorGeo module. It shows no fields of its own: it keeps the module's
+    /// specific configuration and returns it unchanged.
+    /// </summary>
+    public class InventorGeoSpecificSettingControl : BaseConfigControl
+    {
+        public InventorGeoSpecificSettingControl(PublisherConfigurationCore vpcCore, BaseSpecificConfiguration config)
+            : base(vpcCore)
+        {
+            Config = config;
+            BaseControl = this;
+            DisplayName = PublishModuleTypes.InventorGeo.GetDescription();
+        }
+
+        private BaseSpecificConfiguration Config { get; }
+
+        public sealed override object GetValues() => Config;
+    }
+}

@@ -1,0 +1,11 @@
+using Ixsato.VaultPublisherConfiguration.Enums;
+
+namespace Ixsato.VaultPublisherConfiguration.Interfaces
+{
+    public interface IWatermarkConfiguration
+    {
+        bool Enable { get; set; }
+
+        WatermarkTypes WatermarkType { get; }
+    }
+}

@@ -1,0 +1,5 @@
+using System.Runtime.CompilerServices;
+
+// Pack and Go sets internal members of the configuration (EntityAssociationsLevelsConfig.EntitClassId).
+[assembly: InternalsVisibleTo("Ixsato.PackAndGo")]
+[assembly: InternalsVisibleTo("Ixsato.VaultPublisherConfiguration.Tests")]

@@ -1,0 +1,117 @@
+using System.Diagnostics;
+using Ixsato.ADC.Common4VLT.CSConfig;
+using Ixsato.FilePathBuilder;
+using Ixsato.VaultPublisherConfiguration.CentralConfig;
+using Ixsato.VaultPublisherConfiguration.Enums;
+using Ixsato.VaultPublisherConfiguration.Services;
+using Xunit;
+
+namespace Ixsato.VaultPublisherConfiguration.Tests;
+
+public class CentralConfigurationTests
+{
+    private static PublisherConfig SampleConfig()
+    {
+        var config = new PublisherConfig();
+        config.General.LoggingLevel = TraceLevel.Warning;
+        config.General.KillInventorApplication = true;
+        config.PublishersJobsConfig.Jobs.Add(new PublisherJobItem(false, PublishingJobTypes.InventorPdfPublishJob.JobTypeToString(), 5));
+        config.PackAndGoConfigs.Add(new PackAndGoConfiguration
+        {
+            Id = 3,
+            DisplayName = "Customer package",
+            PackAndGoPackageType = PackAndGoPackageTypes.ZipPackage,
+            PublishingOutSetting = new PublishingOutSettingConfiguration { RootPath = "/tmp/out", FolderStructure = TargetStructure.XX_XX_XXXXXXXX },
+        });
+        var files = new EntityTypeConfiguration(EntityClassIds.File);
+        var pdf = new InventorPdfConfiguration { Id = 1, DisplayName = "Drawings as PDF", TargetPublicationConfig = new PublishingOutSettingConfiguration { RootPath = "/tmp/pdf" } };
+        ((InventorPdfSpecificConfiguration)pdf.BaseSpecificConfig).PublishingRange = InventorDrawingPublishRanges.SheetRange;
+        ((InventorPdfSpecificConfiguration)pdf.BaseSpecificConfig).PublishToPage = 4;
+        files.InventorPdfs.Add(pdf);
+        config.EntityTypesConfigs.Add(files);
+        return config;
+    }
+
+    [Fact]
+    public void XmlRoundTripKeepsTheSettings()
+    {
+        var vault = new TestVault();
+        string xml = new SerializePublisherConfig().Serialize(SampleConfig().ToSerializablePublisherConfig());
+
+        PublisherConfig back = new SerializePublisherConfig().Deserialize(xml).ToPublisherConfig(vault.Core);
+
+        Assert.Equal(TraceLevel.Warning, back.General.LoggingLevel);
+        Assert.True(back.General.KillInventorApplication);
+        var job = Assert.Single(back.PublishersJobsConfig.Jobs);
+        Assert.Equal((PublishingJobTypes.InventorPdfPublishJob, 5), (job.JobType.ToJobTypeEnum(), job.Priority));
+        var pag = Assert.Single(back.PackAndGoConfigs);
+        Assert.Equal(("Customer package", PackAndGoPackageTypes.ZipPackage, TargetStructure.XX_XX_XXXXXXXX), (pag.DisplayName, pag.PackAndGoPackageType, pag.PublishingOutSetting.FolderStructure));
+        var pdf = Assert.Single(Assert.Single(back.EntityTypesConfigs).InventorPdfs);
+        Assert.Equal(("Drawings as PDF", PublishingTargetTypes.PublishingOutFromVault), (pdf.DisplayName, pdf.PublishingTargetType));
+        var spec = Assert.IsType<InventorPdfSpecificConfiguration>(pdf.BaseSpecificConfig);
+        Assert.Equal((InventorDrawingPublishRanges.SheetRange, 4), (spec.PublishingRange, spec.PublishToPage));
+    }
+
+    [Fact]
+    public void SavedConfigurationIsLoadedFromTheVault()
+    {
+        var vault = new TestVault();
+        vault.Core.CentralConfigurationIOServices.SaveConfiguration(SampleConfig());
+
+        PublisherConfig loaded = new TestVaultCore(vault).Core.CentralConfigurationIOServices.LoadConfiguration();
+
+        Assert.Equal(TraceLevel.Warning, loaded.General.LoggingLevel);
+        Assert.Equal("Customer package", Assert.Single(loaded.PackAndGoConfigs).DisplayName);
+        // Items are offered on Vault Professional next to files.
+        Assert.Equal(new[] { EntityClassIds.File, EntityClassIds.Item }, loaded.EntityTypesConfigs.Select(c => c.EntityClassId).ToArray());
+    }
+
+    [Fact]
+    public void OnlyAdministratorsSaveAndItemsNeedVaultProfessional()
+    {
+        var vault = new TestVault(admin: false, edition: "Autodesk Vault Workgroup");
+        vault.Core.CentralConfigurationIOServices.SaveConfiguration(SampleConfig());
+
+        Assert.Empty(vault.VaultOptions.Values);
+        Assert.False(vault.Core.AdminService.IsUserAdmin);
+        Assert.Equal(new[] { EntityClassIds.File }, vault.Core.CentralConfigurationIOServices.LoadConfiguration().EntityTypesConfigs.Select(c => c.EntityClassId).ToArray());
+    }
+
+    [Fact]
+    public void MigrationRunsOnceAndIsRecorded()
+    {
+        var vault = new TestVault();
+        var service = new CentralConfigurationMigrationService(vault.Core);
+
+        PublisherConfig migrated = service.Migrate(new PublisherConfig());
+        int optionsAfterFirst = vault.VaultOptions.Values.Count;
+        vault.VaultOptions.Values.Clear();
+        PublisherConfig again = service.Migrate(migrated);
+
+        Assert.Contains(migrated.HistoryOfMigrationConfigs, m => m.Name == "FixHybridLFCLAndRevisionSync");
+        Assert.True(optionsAfterFirst > 0);
+        Assert.Same(migrated, again);
+        Assert.Empty(vault.VaultOptions.Values);
+    }
+
+    [Fact]
+    public void ConfigurationStoreSplitsLongTextAndSwitchesType()
+    {
+        var vault = new TestVault();
+        var manager = new Manager(vault.Connection, typeof(CentralConfigurationTests).Assembly);
+        string text = new string('x', 9000) + "end";
+
+        manager.EditSave(text, Manager.ConfigType.MultiSite, false);
+        manager.SwitchConfigType(Manager.ConfigType.SingleSite);
+        ConfigData data = manager.GetConfig(false);
+
+        Assert.Equal((text, Manager.ConfigType.SingleSite), (data.CfgData, data.CfgType));
+        Assert.DoesNotContain(vault.VaultOptions.Values.Keys, k => k.StartsWith(manager.Name + ".Cfg."));
+    }
+
+    /// <summary>A second session on the same vault.</summary>
+    private sealed class TestVaultCore(TestVault vault)
+    {
+        public PublisherConfigurationCore Core { get; } = new(vault.Connection, InitializationApplications.JobProcessor);
+    }
+}
