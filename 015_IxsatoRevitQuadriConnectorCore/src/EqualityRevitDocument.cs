@@ -34,7 +34,7 @@ namespace Ixsato.Revit.QuadriConnector.Core
         bool IEqualityComparer<RevitDocument>.Equals(RevitDocument x, RevitDocument y)
         {
             // A null operand never matches, not even another null.
-            if(x != null && y != null)
+            if(x is not null && y is not null)
             {
                 return (new FileInfo(x.DocumentPath).FullName == new FileInfo(y.DocumentPath).FullName);
             }

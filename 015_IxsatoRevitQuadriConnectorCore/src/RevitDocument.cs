@@ -1,6 +1,5 @@
 using System.IO;
 using System.Linq;
-using Ixsato.Revit.QuadriConnector.Resources.Localize;
 
 using Autodesk.Revit.ApplicationServices;
 using Autodesk.Revit.DB;
@@ -47,6 +46,10 @@ namespace Ixsato.Revit.QuadriConnector.Core
         public string DocumentPath => _documentPath ?? _document.PathName;
         
         public FileInfo DocumentFileInfo => new FileInfo(DocumentPath);
+
+        public Ixsato.Revit.DB.Events.DocumentType Type => Document?.IsFamilyDocument == true ? Ixsato.Revit.DB.Events.DocumentType.Family : Ixsato.Revit.DB.Events.DocumentType.Project;
+
+        public bool IsValid() => Document is { IsValidObject: true };
         
         public Document Document
         {

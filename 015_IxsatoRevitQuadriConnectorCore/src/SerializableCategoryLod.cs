@@ -1,4 +1,5 @@
 using System;
+using Ixsato.Revit.QuadriConnector.Core.DB;
 
 namespace Ixsato.Revit.QuadriConnector.Core
 {

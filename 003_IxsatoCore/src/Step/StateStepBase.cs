@@ -13,13 +13,15 @@ public abstract class StateStepBase
     public IReadOnlyList<Exception> Exceptions => _exceptions.AsReadOnly();
 
     /// <summary>
-    /// Exception keeps the first error ever recorded; later errors only go into Exceptions.
+    /// Exception keeps the first error ever recorded; later errors only go into Exceptions. The state is faulted from
+    /// then on.
     /// </summary>
     public void SetException(Exception exception)
     {
         if (!_exceptions.Any())
             Exception = exception;
         _exceptions.Add(exception);
+        IsFaulted = true;
     }
 
     private readonly List<Exception> _exceptions = [];

@@ -8,7 +8,6 @@ using System.Xml.Serialization;
 using Ixsato.Core;
 using Ixsato.Core.Events;
 using Ixsato.Revit.QuadriConnector.Core.Exceptions;
-using Ixsato.Revit.QuadriConnector.Resources.Localize;
 
 using Autodesk.Revit.DB;
 
@@ -34,6 +33,7 @@ namespace Ixsato.Revit.QuadriConnector.Core.DB
 
         #region Properties
 
+        [XmlIgnore]
         public string Path
         {get
             {

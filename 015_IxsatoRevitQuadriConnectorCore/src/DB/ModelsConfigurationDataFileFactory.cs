@@ -5,6 +5,9 @@ namespace Ixsato.Revit.QuadriConnector.Core.DB
     [ModelsConfigurationDataFactoryAttribute(typeof(ModelsConfigurationDataFile))]
     public class ModelsConfigurationDataFileFactory : ModelsConfigurationDataFactory
     {
+        public ModelsConfigurationDataFileFactory(ModelsConfigurationDataFactoryAttribute attribute) : base(attribute)
+        {
+        }
 
         /// <summary>
         /// Nothing to set up for file-based configurations.

@@ -16,9 +16,9 @@ namespace Ixsato.Revit.QuadriConnector.Core.DB
     public Dispatcher UIDispatcher { get; }
 
     /// <summary>
-    /// Steps start out connected unless a caller clears this.
+    /// Set by the connect steps once the connection is made.
     /// </summary>
-    public bool IsConnected { get; set; } = true;
+    public bool IsConnected { get; set; }
 
     public RefPointType BasePoint { get; set; }
   }

@@ -19,6 +19,27 @@ public class ExportStateStep : StateStepBase
 {
     #region Constructor
 
+    /// <summary>
+    /// The documents come from the models configuration (its document and the links it knows), the link
+    /// instances from the main document; each definition zone is exported on its own.
+    /// </summary>
+    public ExportStateStep(System.Windows.Threading.Dispatcher uIDispatcher, ModelsConfigurationData modelsConfigurationData,
+        Task task, IEnumerable<ElementId> definitionsZoneIds) : base(uIDispatcher)
+    {
+        RevitDocumentInformation.Generate(modelsConfigurationData, out var mainDocument, out var documents);
+        MainDocument = mainDocument;
+        Documents = documents;
+        RevitLinkInstances = mainDocument is null
+            ? new List<RevitLinkInstance>()
+            : new FilteredElementCollector(mainDocument.Document).OfClass(typeof(RevitLinkInstance)).Cast<RevitLinkInstance>()
+                .Where(rli => documents.Any(d => d.Document == rli.GetLinkDocument())).ToList();
+        DefinitionsZoneIds = definitionsZoneIds.ToList();
+        Task = task;
+        ModelsConfigurationData = modelsConfigurationData;
+        ElementIdOnError = new List<string>();
+        _features = new Dictionary<Tuple<int, long, long>, IDictionary<long, FeatureWrapper>>();
+    }
+
     #endregion
 
     #region Fields
@@ -39,6 +60,8 @@ public class ExportStateStep : StateStepBase
     public IReadOnlyList<ElementId> DefinitionsZoneIds { get; }
     public Task Task { get; set; }
     public bool DeleteAllElements { get; set; } = true;
+
+    public ModelsConfigurationData ModelsConfigurationData { get; }
 
     public QuadriSession Session { get; internal set; }
     
@@ -102,6 +125,15 @@ public class ExportStateStep : StateStepBase
         var key = _getKey(revitDocument, revitLinkInstance, definitionZoneId);
 
         return _features.TryGetValue(key, out featureList);
+    }
+
+    /// <summary>
+    /// Stores the features generated for a document, link instance and definition zone.
+    /// </summary>
+    internal void SetFeaturesList(RevitDocument revitDocument, RevitLinkInstance revitLinkInstance, ElementId definitionZoneId,
+        IDictionary<long, FeatureWrapper> featureList)
+    {
+        _features[_getKey(revitDocument, revitLinkInstance, definitionZoneId)] = featureList;
     }
 
     private void _throwIfInvalidDocument(RevitDocument revitDocument)

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Novapoint.Service.TaskConnector;
 using Cyvovo.Novapoint.Service.Geometry;
-using Ixsato.Core.Extensions.Linq;
 using System.Threading;
 using Ixsato.Revit.QuadriConnector.Core.Mapper;
 using Document = Autodesk.Revit.DB.Document;
@@ -64,7 +63,8 @@ internal class GeometryFeatureGenerator
 
         var features = new Dictionary<long, Feature>();
 
-        progression?.BeginTask((uint)context.LodByElementIds.Count, "Step 2 (1/4)");
+        progression?.RaiseBegin();
+        var done = 0;
 
         try
         {
@@ -81,7 +81,7 @@ internal class GeometryFeatureGenerator
                     features.Add(id, feature);
                 }
 
-                progression?.ReportProgress(1);
+                progression?.RaiseProgressChanged((double)++done / context.LodByElementIds.Count);
                 cancellationToken.ThrowIfCancellationRequested();
             }
 
@@ -90,7 +90,7 @@ internal class GeometryFeatureGenerator
 
         finally
         {
-            progression?.EndTask();
+            progression?.RaiseCompleted();
         }
     }
 

@@ -17,6 +17,11 @@ internal class GeometryFeatureGeneratorOptions
     /// </summary>
     public Transform Transform { get; set; }
 
+    /// <summary>
+    /// The geometry options the elements are read with: their finest geometry.
+    /// </summary>
+    public Options ConvertToOptions() => new Options { DetailLevel = ViewDetailLevel.Fine };
+
     #endregion
 
 }

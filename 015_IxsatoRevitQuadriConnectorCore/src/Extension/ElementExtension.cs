@@ -1,3 +1,4 @@
+using Ixsato.Core.Extensions;
 using Autodesk.Revit.DB;
 
 namespace Ixsato.Revit.QuadriConnector.Core.Extension;
@@ -30,6 +31,6 @@ public static class ElementExtension
 
   internal static bool IsPerpendicular(XYZ vector)
   {
-    return (vector.X * vector.Y + vector.Y * vector.Z + vector.Z * vector.X).IsEqualWithTolerance(0.0);
+    return (vector.X * vector.Y + vector.Y * vector.Z + vector.Z * vector.X).IsEqualTo(0.0);
   }
 }

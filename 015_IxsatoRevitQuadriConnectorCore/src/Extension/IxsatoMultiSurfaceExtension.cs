@@ -14,7 +14,7 @@ internal static class IxsatoMultiSurfaceExtension
   internal static IEnumerable<GeometryObject> ToRevitGeometryObjects(this IxsatoMultiSurface multiSurface,
     Transform transform)
   {
-    foreach (var triangleSet in multiSurface.TriangleSets)
+    foreach (var triangleSet in multiSurface)
       foreach (var goGo in triangleSet.ToRevitGeometryObjects(transform).ToList())
         yield return goGo;
   }

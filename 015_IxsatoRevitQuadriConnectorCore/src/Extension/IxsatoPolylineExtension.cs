@@ -16,11 +16,11 @@ internal static class IxsatoPolylineExtension
     Transform transform)
   {
     List<XYZ> coordinates = new();
-    foreach (var ixsatoPoint in polyline.Points)
+    foreach (var ixsatoPoint in polyline)
       coordinates.Add(ixsatoPoint.ToXYZ(transform));
 
     if (coordinates.Count == 1)
-      yield return Point.Create(coordinates[0]);
+      yield return Autodesk.Revit.DB.Point.Create(coordinates[0]);
     else
     {
       PolyLine polyLine = null;

@@ -13,9 +13,9 @@ internal static class IxsatoTriangleExtension
   {
     List<XYZ> triangleVertices = new()
     {
-      triangle.A.ToXYZ(transform),
-      triangle.B.ToXYZ(transform),
-      triangle.C.ToXYZ(transform)
+      triangle.Point1.ToXYZ(transform),
+      triangle.Point2.ToXYZ(transform),
+      triangle.Point3.ToXYZ(transform)
     };
 
     return triangleVertices;

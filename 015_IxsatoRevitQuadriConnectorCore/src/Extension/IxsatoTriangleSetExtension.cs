@@ -37,24 +37,24 @@ internal static class IxsatoTriangleSetExtension
         Fallback = TessellatedShapeBuilderFallback.Mesh
       };
       builder.OpenConnectedFaceSet(true);
-      foreach (var triangle in triangleSetSet.Triangles)
+      foreach (var triangle in triangleSetSet)
       {
         try
         {
           // A triangle is added only when all three corners convert and the first corner lies in
           // the plane through all three.
-          var curveIsInPlane = triangle.A.TryToXYZ(out var xyzA, transform)
-                               && triangle.B.TryToXYZ(out var xyzB, transform)
-                               && triangle.C.TryToXYZ(out var xyzC, transform)
+          var curveIsInPlane = triangle.Point1.TryToXYZ(out var xyzA, transform)
+                               && triangle.Point2.TryToXYZ(out var xyzB, transform)
+                               && triangle.Point3.TryToXYZ(out var xyzC, transform)
                                && xyzA.ToPoint().CurveIsInPlane(Line.CreateBound(xyzB, xyzC),
                                  Plane.CreateByThreePoints(xyzA, xyzB, xyzC));
 
           if (curveIsInPlane)
           {
             IList<XYZ> triangleVertices = new List<XYZ>();
-            triangleVertices.Add(triangle.A.ToXYZ(transform));
-            triangleVertices.Add(triangle.B.ToXYZ(transform));
-            triangleVertices.Add(triangle.C.ToXYZ(transform));
+            triangleVertices.Add(triangle.Point1.ToXYZ(transform));
+            triangleVertices.Add(triangle.Point2.ToXYZ(transform));
+            triangleVertices.Add(triangle.Point3.ToXYZ(transform));
 
             builder.AddFace(new TessellatedFace(triangleVertices, ElementId.InvalidElementId));
           }

@@ -48,6 +48,21 @@ public class ImportStateStep : StateStepBase
 
   #endregion
 
+  #region Constructors
+
+  public ImportStateStep(System.Windows.Threading.Dispatcher uIDispatcher, Document document, IEnumerable<Task> quadriTasks, double lodValue, bool groupByTask = false)
+    : base(uIDispatcher)
+  {
+    _document = document;
+    _quadriTasks = new List<Task>(quadriTasks);
+    _lodValue = lodValue;
+    _groupByTask = groupByTask;
+    _taskResults = new List<TaskResult>();
+    _conversionResults = new List<GeometryConvertionResult>();
+  }
+
+  #endregion
+
   #region Public properties
 
   public Document Document => _document;

@@ -1,6 +1,5 @@
 using System.ComponentModel;
 using Ixsato.Core.Collections.Generic;
-using Ixsato.Core.DisposeModel;
 using Ixsato.Revit.QuadriConnector.Core.DB;
 using Autodesk.Revit.DB;
 

@@ -66,6 +66,10 @@ internal partial class ModelsConfigurationService
       _document = document;
       _factoryinstanceCollection = new List<ModelsConfigurationDataFactory>();
       _initializeFactoryinstanceCollection();
+      // The configurations of all factories, as one collection.
+      _configurationCollection = new CompositeObservableCollection<ModelsConfigurationData>(_factoryinstanceCollection.Select(f => f.Collection));
+      _roConfigurationCollection = new ReadOnlyObservableCollection<ModelsConfigurationData>(_configurationCollection);
+      _configurationCollection.CollectionChanged += this._configurationCollection_CollectionChanged;
     }
 
     private void _initializeFactoryinstanceCollection()
@@ -215,7 +219,7 @@ internal partial class ModelsConfigurationService
           {
             foreach (var configuration in toBeRemoved)
             {
-              _configurationCollection.Remove(configuration);
+              _factoryinstanceCollection.ForEach(f => f.Collection.Remove(configuration));
             }
           }
         }

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
 
 using Ixsato.Core.Collections.Generic;
 using Ixsato.Revit.DB.Events;
@@ -45,6 +46,13 @@ internal partial class ModelsConfigurationService : IModelsConfigurationService,
   public ModelsConfigurationService()
   {
     _storedModelConfigurationsByDocument = new SortedList<int, StoredModelsConfigurations>();
+    Ixsato.Core.ServiceManager.OnInitialized<IRevitApplicationService>(s =>
+    {
+      _revitApplicationService = s;
+      s.ActiveDocumentChanged += _application_ActiveDocumentChanged;
+      s.DocumentClosed += _application_DocumentClosed;
+    });
+    Ixsato.Core.ServiceManager.OnInitialized<IRevitContextService>(s => _revitContextService = s);
   }
 
   #endregion
@@ -147,7 +155,7 @@ internal partial class ModelsConfigurationService : IModelsConfigurationService,
 
   private void _application_ActiveDocumentChanged(object sender, ActiveDocumentChangedEventArgs e)
   {
-    var document = e.Document;
+    var document = e.NewActiveDocument;
     // Clears the public document and state first, so listeners briefly see an empty state even
     // when the new document has cached state.
     Document = null;
@@ -166,12 +174,14 @@ internal partial class ModelsConfigurationService : IModelsConfigurationService,
 
   private void _application_DocumentClosed(object sender, DocumentClosedEventArgs e)
   {
-    var document = e.Document;
-    // Drops the cached state for the closed document; reopening it starts again with a fresh
-    // selection.
-    _storedModelConfigurationsByDocument.Remove(document.GetHashCode());
+    // Drops the cached state of the closed document (the event names it by id only, so by the
+    // documents that are no longer valid); reopening it starts again with a fresh selection.
+    foreach (var key in _storedModelConfigurationsByDocument.Where(kvp => !kvp.Value.Document.IsValidObject).Select(kvp => kvp.Key).ToList())
+    {
+      _storedModelConfigurationsByDocument.Remove(key);
+    }
 
-    if (_document == e.Document)
+    if (_document is { IsValidObject: false })
     {
       _document = null;
     }

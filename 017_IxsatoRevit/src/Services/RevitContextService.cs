@@ -399,11 +399,10 @@ namespace Ixsato.Revit.Services
 #pragma warning disable CA2012 // Utilisez ValueTasks avec prudence
             // BeginInvoke is fire-and-forget. Completion and errors reach the caller only through
             // the returned task, which runs on the dispatcher thread at the given priority.
-            _mainDispatcher.BeginInvoke(() =>
+            _mainDispatcher.BeginInvoke(dispatcherPriority, new Action(() =>
             {
                 task.RunSynchronously();
-            },
-            dispatcherPriority);
+            }));
 #pragma warning restore CA2012 // Utilisez ValueTasks avec prudence
         }
 

@@ -5,6 +5,7 @@ using System.Windows;
 using System.Windows.Controls;
 
 using Ixsato.Core.Collections.Generic;
+using Ixsato.Core.Extensions;
 using Ixsato.Quadri.TaskConnector.Wrapper;
 using Ixsato.Revit.QuadriConnector.Core.DB;
 
@@ -36,7 +37,7 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.ViewModels
         /// <summary>
         /// New contexts use the survey point as reference until the user picks another.
         /// </summary>
-        private RefPointType _basePoint = RefPointType.SurveyPoint;
+        private RefPointType _basePoint = RefPointType.Topography;
         private bool _isRunning;
         private bool _hasFailed;
 
@@ -49,7 +50,7 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.ViewModels
             this.document = document;
             // The wrapper is made once, so QuadriTasks always returns the same instance over the
             // same list.
-            quadriTasks = _quadriTasks.AsReadOnly();
+            quadriTasks = _quadriTasks.ToReadOnly();
         }
 
         #endregion Constructors

@@ -19,6 +19,7 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.ViewModels
 
         private void Initialize()
         {
+            _updateDisplayName();
         }
 
         #region Properties
@@ -35,11 +36,15 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.ViewModels
 
         private void _updateDisplayName()
         {
-
+            DisplayText = _configurationData.Name;
         }
 
         private void ConfigurationData_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
         {
+            if (e.PropertyName == nameof(ModelsConfigurationData.Name))
+            {
+                _updateDisplayName();
+            }
         }
 
 

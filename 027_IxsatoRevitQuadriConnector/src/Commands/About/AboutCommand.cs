@@ -14,6 +14,8 @@ namespace Ixsato.Revit.QuadriConnector.Commands.About
   {
     protected override void OnInitialized()
     {
+      RibbonCommandText = Ixsato.Revit.QuadriConnector.Core.Resources.AboutCommand_Text;
+      RibbonImages.SetPlaceholder(this);
     }
 
     /// <summary>
@@ -22,6 +24,14 @@ namespace Ixsato.Revit.QuadriConnector.Commands.About
     protected override bool IsCommandAvailable(UIApplication applicationData, CategorySet selectedCategories)
     {
       return true;
+    }
+
+    protected override Result Execute(ExternalCommandData commandData, ref string message, ElementSet elements)
+    {
+      var assemblyName = typeof(AboutCommand).Assembly.GetName();
+      TaskDialog.Show(Ixsato.Revit.QuadriConnector.Core.Resources.AboutCommand_Text,
+        $"{Ixsato.Revit.QuadriConnector.Core.Resources.AppName} {assemblyName.Version}");
+      return Result.Succeeded;
     }
   }
 }

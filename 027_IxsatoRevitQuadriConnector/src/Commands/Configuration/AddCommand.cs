@@ -18,12 +18,18 @@ namespace Ixsato.Revit.QuadriConnector.Commands.Configuration
 
     protected override void OnInitialized()
     {
+      RibbonCommandText = Ixsato.Revit.QuadriConnector.Core.Resources.AddCommand_Text;
+      RibbonImages.SetPlaceholder(this);
     }
 
     protected override Result Execute(ExternalCommandData commandData, ref string message, ElementSet elements)
     {
-      // Only shows the message. No template list is changed and the result is always Succeeded.
-      MessageBox.Show("The selected template should be added to the available templates.");
+      // A new configuration from the document's default factory becomes the selected one.
+      var document = commandData.Application.ActiveUIDocument.Document;
+      _modelsConfigurationService = document.ModelsConfigurationService();
+      var factory = _modelsConfigurationService.GetDefaultModelsConfigurationDataFactory(document);
+      var name = string.Format(Ixsato.Revit.QuadriConnector.Core.Resources.NewConfiguration_Name, factory.Collection.Count + 1);
+      _modelsConfigurationService.SelectedConfiguration = factory.CreateModelsConfigurationData(document, name);
 
       return Result.Succeeded;
     }

@@ -10,6 +10,7 @@ namespace Ixsato.Revit.QuadriConnector.Commands.Configuration
   {
     protected override void OnInitialized()
     {
+      Text = Ixsato.Revit.QuadriConnector.Core.Resources.ComboBoxConfigurationLabel_Text;
     }
   }
 }

@@ -18,6 +18,8 @@ namespace Ixsato.Revit.QuadriConnector.Commands.Configuration
 
     protected override void OnInitialized()
     {
+      RibbonCommandText = Ixsato.Revit.QuadriConnector.Core.Resources.ConfigureCommand_Text;
+      RibbonImages.SetPlaceholder(this);
     }
 
     protected override bool IsCommandAvailable(UIApplication applicationData, CategorySet selectedCategories)

@@ -1,3 +1,4 @@
+using Ixsato.Revit.QuadriConnector.Core.DB;
 using Ixsato.Revit.QuadriConnector.Core.Services;
 using Ixsato.Revit.UI.Ribbon;
 using Autodesk.Revit.Attributes;
@@ -17,18 +18,44 @@ namespace Ixsato.Revit.QuadriConnector.Commands.Configuration
 
     protected override void OnInitialized()
     {
+      RibbonCommandText = Ixsato.Revit.QuadriConnector.Core.Resources.RemoveCommand_Text;
+      RibbonImages.SetPlaceholder(this);
     }
 
     protected override bool IsCommandAvailable(UIApplication applicationData, CategorySet selectedCategories)
     {
       // Enabled only while at least one configuration exists. Count() enumerates the whole
       // sequence on each availability check.
-      return this._modelsConfigurationService.ModelsConfigurationsData.Count() > 0;
+      _modelsConfigurationService = applicationData.ActiveUIDocument?.Document.ModelsConfigurationService();
+      return this._modelsConfigurationService?.ConfigurationCollection?.Count() > 0;
     }
 
     protected override Result Execute(ExternalCommandData commandData, ref string message, ElementSet elements)
     {
-      // Returns Succeeded without changing anything.
+      // The selected configuration is removed by the factory that holds it; the first one left
+      // becomes the selected one.
+      var document = commandData.Application.ActiveUIDocument.Document;
+      _modelsConfigurationService = document.ModelsConfigurationService();
+      var configuration = _modelsConfigurationService.SelectedConfiguration;
+      if (configuration is null)
+      {
+        return Result.Cancelled;
+      }
+
+      var factory = _modelsConfigurationService.GetModelsConfigurationDataFactory<ModelsConfigurationDataFactory>(document);
+      foreach (var f in new ModelsConfigurationDataFactory[]
+               {
+                 _modelsConfigurationService.GetDefaultModelsConfigurationDataFactory(document),
+                 _modelsConfigurationService.GetModelsConfigurationDataFactory<ModelsConfigurationDataFileFactory>(document)
+               })
+      {
+        if (f.Collection.Contains(configuration))
+        {
+          f.RemoveModelsConfigurationData(configuration);
+        }
+      }
+
+      _modelsConfigurationService.SelectedConfiguration = _modelsConfigurationService.ConfigurationCollection.FirstOrDefault();
       return Result.Succeeded;
     }
 

@@ -2,6 +2,8 @@ namespace Ixsato.Revit.QuadriConnector.Commands.Configuration
 {
   using Ixsato.Revit.QuadriConnector.Core.Services;
   using Ixsato.Revit.UI.Ribbon;
+  using Ixsato.Revit.QuadriConnector.Core.DB;
+  using Ixsato.Revit.QuadriConnector.Core.UI.Windows;
 
   using Autodesk.Revit.Attributes;
   using Autodesk.Revit.DB;
@@ -18,6 +20,8 @@ namespace Ixsato.Revit.QuadriConnector.Commands.Configuration
 
     protected override void OnInitialized()
     {
+      RibbonCommandText = Ixsato.Revit.QuadriConnector.Core.Resources.SaveCommand_Text;
+      RibbonImages.SetPlaceholder(this);
     }
 
     /// <summary>
@@ -26,6 +30,25 @@ namespace Ixsato.Revit.QuadriConnector.Commands.Configuration
     protected override bool IsCommandAvailable(UIApplication applicationData, CategorySet selectedCategories)
     {
       return true;
+    }
+
+    protected override Result Execute(ExternalCommandData commandData, ref string message, ElementSet elements)
+    {
+      var document = commandData.Application.ActiveUIDocument.Document;
+      _modelsConfigurationService = document.ModelsConfigurationService();
+      if (_modelsConfigurationService.SelectedConfiguration is not ModelsConfigurationDataFile configuration)
+      {
+        return Result.Cancelled;
+      }
+
+      var window = new SaveConfigurationWindow(configuration);
+      if (window.ShowDialog() != true || string.IsNullOrEmpty(window.SelectedPath))
+      {
+        return Result.Cancelled;
+      }
+
+      configuration.SaveAs(window.SelectedPath);
+      return Result.Succeeded;
     }
   }
 }

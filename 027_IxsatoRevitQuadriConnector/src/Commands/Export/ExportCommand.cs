@@ -1,5 +1,4 @@
 using Ixsato.Core;
-using Ixsato.Core.Logging;
 using Ixsato.Revit.QuadriConnector.Core.UI.Windows;
 using Autodesk.Revit.Attributes;
 using Autodesk.Revit.DB;
@@ -8,18 +7,16 @@ using System.Windows.Threading;
 
 namespace Ixsato.Revit.QuadriConnector.Commands.Export
 {
-  using Ixsato.Revit.QuadriConnector.Core.UI.ViewModels.EditConfigurationWindow;
-  using Ixsato.Revit.QuadriConnector.Core.UI.ViewModels.ExportStates;
-  using Ixsato.Revit.QuadriConnector.Core.UI.Windows.EditConfigurationWindow;
   using Ixsato.Revit.UI.Ribbon;
   using Extensions;
-  using Novapoint.Service.TaskConnector.Logging;
 
   [Transaction(TransactionMode.Manual)]
   public class ExportCommand : RevitPushButton
   {
     protected override void OnInitialized()
     {
+      RibbonCommandText = Ixsato.Revit.QuadriConnector.Core.Resources.ExportCommand_Text;
+      RibbonImages.SetPlaceholder(this);
     }
 
     protected override Result Execute(ExternalCommandData commandData, ref string message, ElementSet elements)

@@ -1,5 +1,4 @@
 using Ixsato.Core;
-using Ixsato.Core.Logging;
 using Ixsato.Revit.QuadriConnector.Core.UI.Windows;
 using Autodesk.Revit.Attributes;
 using Autodesk.Revit.DB;
@@ -9,15 +8,15 @@ using System.Windows.Threading;
 namespace Ixsato.Revit.QuadriConnector.Commands.Import
 {
   using Ixsato.Revit.UI.Ribbon;
-  using Ixsato.Revit.QuadriConnector.Core.UI.ViewModels.ImportStates;
   using Extensions;
-  using Novapoint.Service.TaskConnector.Logging;
 
   [Transaction(TransactionMode.Manual)]
   public class ImportCommand : RevitPushButton
   {
     protected override void OnInitialized()
     {
+      RibbonCommandText = Ixsato.Revit.QuadriConnector.Core.Resources.ImportCommand_Text;
+      RibbonImages.SetPlaceholder(this);
     }
 
     protected override Result Execute(ExternalCommandData commandData, ref string message, ElementSet elements)

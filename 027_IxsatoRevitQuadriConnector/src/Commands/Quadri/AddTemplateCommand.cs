@@ -12,7 +12,6 @@ namespace Ixsato.Revit.QuadriConnector.Commands.Quadri
   using Ixsato.Revit.QuadriConnector.Core.SharedParameter;
   using System.Windows.Controls;
   using System.Windows;
-  using Autodesk.Revit.DB.Electrical;
   using Autodesk.Revit.UI.Selection;
   using Revit.QuadriConnector.Core.Extensions;
 
@@ -25,11 +24,17 @@ namespace Ixsato.Revit.QuadriConnector.Commands.Quadri
   {
     protected override void OnInitialized()
     {
+      RibbonCommandText = Ixsato.Revit.QuadriConnector.Core.Resources.AddTemplateCommand_Text;
+      RibbonImages.SetPlaceholder(this);
     }
 
     protected override Result Execute(ExternalCommandData commandData, ref string message, ElementSet elements)
     {
-      return Result.Succeeded;
+      // Registers the connector's general design task template, shipped in the add-in's Template folder.
+      return Ixsato.Quadri.TaskConnector.Helpers.QuadriTemplateHelper.TryRegisterConnectorTemplate(
+        System.IO.Path.Combine(System.IO.Path.GetDirectoryName(typeof(AddTemplateCommand).Assembly.Location), "Template"))
+        ? Result.Succeeded
+        : Result.Failed;
     }
 
     protected override bool IsCommandAvailable(UIApplication applicationData, CategorySet selectedCategories)

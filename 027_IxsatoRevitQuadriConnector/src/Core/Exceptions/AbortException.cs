@@ -5,7 +5,7 @@ namespace Ixsato.Revit.QuadriConnector.Core.Exceptions
   /// <summary>
   /// An exception thrown to abort a running export or import.
   /// </summary>
-  public class AbortException: Exception
+  public partial class AbortException: Exception
   {
   }
 }

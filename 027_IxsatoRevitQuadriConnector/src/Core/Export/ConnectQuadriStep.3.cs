@@ -2,6 +2,7 @@ using System;
 using System.Threading;
 
 using Novapoint.Service.TaskConnector;
+using Exception = System.Exception;
 
 using Ixsato.Core.Step;
 using Ixsato.Core.Progress;

@@ -2,6 +2,7 @@ using System;
 using System.Threading;
 
 using Novapoint.Service.TaskConnector;
+using Exception = System.Exception;
 
 using Ixsato.Core.Step;
 using Ixsato.Core.Progress;
@@ -40,11 +41,7 @@ namespace Ixsato.Revit.QuadriConnector.Core.Export
             {
                 if (state.IsFaulted)
                 {
-                    state.UIDispatcher.Invoke(
-                        delegate ()
-                        {
-                            return FlatMessageBox.ShowError(state.Exception.Message);
-                        });
+                    _showError(state);
                 }
             }
         }
@@ -52,7 +49,7 @@ namespace Ixsato.Revit.QuadriConnector.Core.Export
         private void _disconnect(ExportStateStep state)
         {
             // The session is disposed before disconnecting so it never outlives the connection.
-            if (!state.Session.IsDisposed)
+            if (state.Session is { IsDisposed: false })
             {
                 state.Session.Dispose();
             }
@@ -64,6 +61,18 @@ namespace Ixsato.Revit.QuadriConnector.Core.Export
 
             // Cleared unconditionally so a later run does not disconnect twice.
             state.IsConnected = false;
+        }
+
+        /// <summary>
+        /// Shows the error on the UI thread (kept apart, since a runtime without WPF cannot compile this call).
+        /// </summary>
+        private static void _showError(ExportStateStep state)
+        {
+            state.UIDispatcher.Invoke(
+                delegate ()
+                {
+                    return FlatMessageBox.ShowError(state.Exception.Message);
+                });
         }
 
         #endregion Method

@@ -2,6 +2,7 @@ using System;
 using System.Threading;
 
 using Novapoint.Service.TaskConnector;
+using Exception = System.Exception;
 
 using Autodesk.Revit.DB;
 
@@ -101,19 +102,22 @@ namespace Ixsato.Revit.QuadriConnector.Core.Export
         }
 
         /// <summary>
-        /// Each link instance gets a child progression; features are added only when
-        /// TryGetFeaturesList finds some for the document, instance and zone.
+        /// The host (no link instance) and each link instance get a child progression; features are
+        /// added only when TryGetFeaturesList finds some for the document, instance and zone.
         /// </summary>
         private void _addRevitLinkInstance(ExportStateStep state, RevitDocumentInformation document, ElementId definitionsZoneId, CompositeProgression documentProgression, CancellationToken token)
         {
-            for (int _ = 0; _ < state.RevitLinkInstances.Count; _++)
+            var instances = new System.Collections.Generic.List<RevitLinkInstance> { null };
+            instances.AddRange(state.RevitLinkInstances);
+
+            for (int _ = 0; _ < instances.Count; _++)
             {
                 documentProgression.Add(new Progression());
             }
 
-            for (int idx = 0; idx < state.RevitLinkInstances.Count; idx++)
+            for (int idx = 0; idx < instances.Count; idx++)
             {
-                RevitLinkInstance instance = state.RevitLinkInstances[idx];
+                RevitLinkInstance instance = instances[idx];
                 Progression progression = ((Progression)documentProgression[idx]);
 
                 try

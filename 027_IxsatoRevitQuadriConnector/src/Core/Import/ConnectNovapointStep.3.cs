@@ -48,7 +48,7 @@ namespace Ixsato.Revit.QuadriConnector.Core.Import
                     state.BeginBatchUpdateIsStarted = true;
                 }
             }
-            catch (Novapoint.Service.TaskConnector.Exception ex)
+            catch (System.Exception ex)
             {
                 state.SetException(ex);
                 Progression.RaiseAborted(string.Empty);

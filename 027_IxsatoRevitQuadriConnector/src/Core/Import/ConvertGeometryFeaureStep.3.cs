@@ -72,13 +72,21 @@ namespace Ixsato.Revit.QuadriConnector.Core.Import
                 // the early return too.
                 if (state.IsFaulted)
                 {
-                    state.UIDispatcher.Invoke(
-                        delegate ()
-                        {
-                            return FlatMessageBox.ShowError(state.Exception.Message);
-                        });
+                    _showError(state);
                 }
             }
+        }
+
+        /// <summary>
+        /// Shows the error on the UI thread (kept apart, since a runtime without WPF cannot compile this call).
+        /// </summary>
+        private static void _showError(ImportStateStep state)
+        {
+            state.UIDispatcher.Invoke(
+                delegate ()
+                {
+                    return FlatMessageBox.ShowError(state.Exception.Message);
+                });
         }
 
         #endregion Methodes

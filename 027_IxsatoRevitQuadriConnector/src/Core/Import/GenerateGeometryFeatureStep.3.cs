@@ -3,13 +3,14 @@ using System.Linq;
 using System.Threading;
 
 using Novapoint.Service.TaskConnector;
+using Exception = System.Exception;
+using Task = Novapoint.Service.TaskConnector.Task;
 
 using Ixsato.Core.Step;
 using Ixsato.Core.Progress;
 using Ixsato.Quadri.TaskConnector.GeometryExtractor;
 using Ixsato.Quadri.TaskConnector.DB;
 using Ixsato.Quadri.TaskConnector.Extensions;
-using Ixsato.Quadri.TaskConnector.Params;
 
 namespace Ixsato.Revit.QuadriConnector.Core.Import
 {

@@ -1,7 +1,4 @@
-using Ixsato.Quadri.TaskConnector.Interfaces;
 using Ixsato.Core.Extensions;
-using Ixsato.Quadri.TaskConnector.Model;
-using Ixsato.Quadri.TaskConnector.QuadriFile;
 using Ixsato.Revit.QuadriConnector.Core.DB;
 
 namespace Ixsato.Revit.QuadriConnector.Core.UI.ViewModels.ExportWindow
@@ -19,6 +16,10 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.ViewModels.ExportWindow
         #endregion
 
         #region Constructor
+
+        public ExportContext(Autodesk.Revit.DB.Document document) : base(document)
+        {
+        }
 
         #endregion
 

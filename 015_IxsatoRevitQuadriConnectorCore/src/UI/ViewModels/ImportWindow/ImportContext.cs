@@ -1,5 +1,4 @@
 using Ixsato.Core.Extensions;
-using Ixsato.Quadri.TaskConnector.Model;
 
 namespace Ixsato.Revit.QuadriConnector.Core.UI.ViewModels.ImportWindow
 {
@@ -16,6 +15,10 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.ViewModels.ImportWindow
         #endregion
 
         #region Constructor
+
+        public ImportContext(Autodesk.Revit.DB.Document document) : base(document)
+        {
+        }
         #endregion
         #region Properties
 

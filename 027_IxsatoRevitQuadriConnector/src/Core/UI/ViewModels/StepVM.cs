@@ -46,7 +46,7 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.ViewModels
             get => _progression;
             private set => _progression = value;
         }
-        public string Text => _step.Text;
+        public string Text => _step.Title;
 
         public double Progress
         {

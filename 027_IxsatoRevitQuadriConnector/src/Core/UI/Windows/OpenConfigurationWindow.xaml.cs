@@ -1,11 +1,10 @@
 using Autodesk.Revit.DB;
 
 using Ixsato.Core.ObjectModels;
-using Ixsato.Core.Services;
 using Ixsato.Revit.QuadriConnector.Core.Services;
 using Ixsato.UI.WPF.Windows;
 using Ixsato.UI.WPF;
-using Ixsato.Revit.QuadriConnector.Core.Resources;
+using static Ixsato.Revit.QuadriConnector.Core.Resources;
 
 namespace Ixsato.Revit.QuadriConnector.Core.UI.Windows
 {
@@ -77,10 +76,10 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.Windows
         {
             // The WinForms dialog is used from WPF and is not disposed here.
             System.Windows.Forms.OpenFileDialog projectPathDialog = new System.Windows.Forms.OpenFileDialog();
-            projectPathDialog.Filter = Configuration.OpenConfigurationWindow_Filter;
+            projectPathDialog.Filter = Core.Resources.Configuration.OpenConfigurationWindow_Filter;
             // The suggested name is the document title plus the configuration extension, e.g.
             // "Bridge" and ".cfg" give "Bridge.cfg".
-            projectPathDialog.FileName = $"{_document.Title}{Configuration.DefaultFileExtension}";
+            projectPathDialog.FileName = $"{_document.Title}{Core.Resources.Configuration.DefaultFileExtension}";
             projectPathDialog.InitialDirectory = _document.ProjectPath();
             // The check resolves a bare file name against the current working directory, not
             // InitialDirectory.

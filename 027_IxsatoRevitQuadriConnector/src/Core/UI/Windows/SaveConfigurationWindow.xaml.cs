@@ -2,7 +2,7 @@ using Autodesk.Revit.DB;
 
 using Ixsato.Core.ObjectModels;
 using Ixsato.Revit.QuadriConnector.Core.DB;
-using Ixsato.Revit.QuadriConnector.Core.Resources;
+using static Ixsato.Revit.QuadriConnector.Core.Resources;
 using Ixsato.Revit.QuadriConnector.Core.UI.Controls;
 using Ixsato.UI.WPF;
 using Ixsato.UI.WPF.Windows;
@@ -50,7 +50,7 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.Windows
 
         private string _getFileNameFromDocument(Document document)
         {
-            return $"{document.Title}{Configuration.DefaultFileExtension}";
+            return $"{document.Title}{Core.Resources.Configuration.DefaultFileExtension}";
         }
 
         // Commands
@@ -77,7 +77,7 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.Windows
         private void _filePathMoreExecute(object parameter)
         {
             System.Windows.Forms.SaveFileDialog projectPathDialog = new System.Windows.Forms.SaveFileDialog();
-            projectPathDialog.Filter = Configuration.OpenConfigurationWindow_Filter;
+            projectPathDialog.Filter = Core.Resources.Configuration.OpenConfigurationWindow_Filter;
 
             projectPathDialog.FileName = _getFileNameFromDocument(_configurationDataFile.Document);
 

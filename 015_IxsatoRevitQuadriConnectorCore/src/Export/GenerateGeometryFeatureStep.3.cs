@@ -1,0 +1,100 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+
+using Ixsato.Core.Progress;
+using Ixsato.Core.Step;
+using Ixsato.Quadri.TaskConnector.Wrapper;
+using Ixsato.Revit.QuadriConnector.Core.DB;
+
+using Autodesk.Revit.DB;
+
+namespace Ixsato.Revit.QuadriConnector.Core.Export
+{
+    /// <summary>
+    /// For each definition zone and document (the host, and each link through its instances): the elements the models
+    /// configuration selects (by category or workset, with their level of detail) become geometry features.
+    /// </summary>
+    public class GenerateGeometryFeatureStep : Step<ExportStateStep, CompositeProgression>
+    {
+        public GenerateGeometryFeatureStep(string title) : base(title)
+        { }
+
+        protected override void _execute(ExportStateStep state, CompositeProgression Progression, CancellationToken token)
+        {
+            if (state.IsFaulted)
+            {
+                Progression.RaiseAborted(string.Empty);
+                return;
+            }
+
+            try
+            {
+                foreach (var definitionZoneId in state.DefinitionsZoneIds)
+                {
+                    foreach (var document in state.Documents)
+                    {
+                        var lodByElementIds = _getLodByElementIds(document);
+                        foreach (var instance in _getInstances(state, document))
+                        {
+                            token.ThrowIfCancellationRequested();
+                            var options = new GeometryFeatureGeneratorOptions
+                            {
+                                ViewId = instance is null ? definitionZoneId : _getLinkViewId(document, definitionZoneId),
+                                Transform = instance?.GetTotalTransform()
+                            };
+                            var features = new GeometryFeatureGenerator(document.Document).Generate(lodByElementIds, options, null, token);
+                            state.SetFeaturesList(document, instance, definitionZoneId,
+                                features.ToDictionary(kvp => kvp.Key, kvp => (FeatureWrapper)kvp.Value));
+                        }
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                state.SetException(ex);
+                Progression.RaiseAborted(string.Empty);
+            }
+        }
+
+        /// <summary>
+        /// The host document is exported as itself (no instance), a linked document through each of its instances.
+        /// </summary>
+        private static IEnumerable<RevitLinkInstance> _getInstances(ExportStateStep state, RevitDocumentInformation document) =>
+            document.Document == state.MainDocument?.Document
+                ? new RevitLinkInstance[] { null }
+                : state.RevitLinkInstances.Where(rli => rli.GetLinkDocument() == document.Document);
+
+        /// <summary>
+        /// A linked document is exported through its first 3D view.
+        /// </summary>
+        private static ElementId _getLinkViewId(RevitDocumentInformation document, ElementId definitionZoneId) =>
+            new FilteredElementCollector(document.Document).OfClass(typeof(View3D)).Cast<View3D>()
+                .FirstOrDefault(v => !v.IsTemplate)?.Id ?? definitionZoneId;
+
+        /// <summary>
+        /// The level of detail of each element of the document that its model configuration exports: that of its
+        /// category, else that of its workset.
+        /// </summary>
+        private static IDictionary<long, double> _getLodByElementIds(RevitDocumentInformation document)
+        {
+            var configuration = document.ModelConfiguration;
+            var result = new Dictionary<long, double>();
+            if (configuration is null)
+                return result;
+
+            foreach (var element in new FilteredElementCollector(document.Document).WhereElementIsNotElementType().ToElements())
+            {
+                var category = element.Category is null ? null : configuration.Categories.FirstOrDefault(c => c.Id == element.Category.Id.Value);
+                var workset = configuration.Worksets.FirstOrDefault(w => w.Id == element.WorksetId.IntegerValue);
+                if (category is not null)
+                    result[element.Id.Value] = category.LodValue;
+                else if (workset is not null)
+                    result[element.Id.Value] = workset.LodValue;
+            }
+
+            return result;
+        }
+    }
+}

@@ -1,0 +1,124 @@
+using Autodesk.Revit.DB;
+using Autodesk.Revit.Runner;
+using Ixsato.Revit.QuadriConnector.Core;
+using Ixsato.Revit.QuadriConnector.Core.DB;
+using Ixsato.Revit.QuadriConnector.Core.Exceptions;
+using Ixsato.Revit.QuadriConnector.Core.Export;
+using Ixsato.Revit.QuadriConnector.Core.Import;
+using Ixsato.Revit.QuadriConnector.Core.Services;
+using Novapoint.Service.TaskConnector;
+using Xunit;
+
+namespace Ixsato.Revit.QuadriConnector.Tests;
+
+/// <summary>
+/// The export and import jobs, through their steps as the step generators chain them.
+/// </summary>
+public class JobTests : IDisposable
+{
+    private const string Model = """
+        <quadri version="2.1">
+          <category name="TASKCATEGORY_GENERAL_DESIGN">
+            <task id="target" name="Target">
+              <feature id="99"><attribute key="OBJ_NAME" value="Old"/><multi/></feature>
+            </task>
+            <task id="terrain" name="Terrain">
+              <basis bySelectedTask="false">
+                <feature id="7"><attribute key="OBJ_NAME" value="Ground"/><multi><tin indexes="0 1 2 2 3 0"><v x="0" y="0" z="0"/><v x="10" y="0" z="0"/><v x="10" y="10" z="1"/><v x="0" y="10" z="0"/></tin></multi></feature>
+                <feature id="8"><attribute key="OBJ_NAME" value="Axis"/><multi><polyline><v x="0" y="0" z="0"/><v x="5" y="0" z="0"/><v x="5" y="5" z="0"/></polyline></multi></feature>
+              </basis>
+            </task>
+          </category>
+        </quadri>
+        """;
+
+    private readonly string _directory = Path.Combine(Path.GetTempPath(), "quadri-connector-" + Guid.NewGuid().ToString("N"));
+    private readonly QuadriModelFolder _quadri = new(Model);
+    private readonly Document _document;
+
+    public JobTests()
+    {
+        Directory.CreateDirectory(_directory);
+        var model = Path.Combine(_directory, "model.rvtx");
+        File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "sample.rvtx"), model);
+        _document = new Runner().OpenModel(model);
+    }
+
+    public void Dispose()
+    {
+        _quadri.Dispose();
+        Directory.Delete(_directory, true);
+    }
+
+    private ExportStateStep _exportState(Novapoint.Service.TaskConnector.Task task)
+    {
+        var configuration = (ModelsConfigurationDataFile)_document.ModelsConfigurationService()
+            .GetDefaultModelsConfigurationDataFactory(_document).CreateModelsConfigurationData(_document, "Walls");
+        configuration.ModelsConfiguration.Add(new ModelConfiguration
+        {
+            DocumentGuid = configuration.MainDocumentGuid,
+            Categories = { new SerializableCategoryLod { Id = -2000011, LodValue = 1 } }
+        });
+        var view = new FilteredElementCollector(_document).OfClass(typeof(View3D)).First();
+        return new ExportStateStep(null, configuration, task, new[] { view.Id });
+    }
+
+    [Fact]
+    public void TheConfiguredElementsAreExportedIntoTheTask()
+    {
+        var state = _exportState(QuadriModelFolder.Find("Target"));
+
+        QuadriExportStepGenerator.Generate().RunStepAsync(state).Wait();
+
+        Assert.False(state.IsFaulted, state.Exception?.ToString());
+        Assert.False(state.IsConnected);
+        var features = QuadriModelFolder.Find("Target").Features;
+        Assert.Equal(new[] { "Wall 1", "Wall 2" }, features.Select(f => f.Attributes.Single(a => a.Key == "OBJ_NAME").Value).OrderBy(n => n));
+        Assert.All(features, f => Assert.NotEmpty(((Cyvovo.Novapoint.Service.Geometry.NDAPI_MultiGeometry)f.Geometry).Geometries));
+    }
+
+    [Fact]
+    public void TheFeaturesOfATaskAreImportedAsDirectShapes()
+    {
+        var state = new ImportStateStep(null, _document, new[] { QuadriModelFolder.Find("Terrain") }, 1);
+
+        QuadriImportStepGenerator.Generate().RunStepAsync(state).Wait();
+
+        Assert.False(state.IsFaulted, state.Exception?.ToString());
+        Assert.False(state.IsConnected);
+        var shapes = new FilteredElementCollector(_document).OfClass(typeof(DirectShape)).Cast<DirectShape>().ToList();
+        Assert.Equal(new[] { "Axis", "Ground" }, shapes.Select(s => s.Name).OrderBy(n => n));
+    }
+
+    [Fact]
+    public void WithoutQuadriBothJobsStopAtTheConnectionAndReportIt()
+    {
+        var task = QuadriModelFolder.Find("Target");
+        TaskConnectionManager.Disconnect();
+        Environment.SetEnvironmentVariable("QUADRI_MODEL_DIR", Path.Combine(_directory, "no-quadri"));
+        var exportState = _exportState(task);
+        var importState = new ImportStateStep(null, _document, new[] { task }, 1);
+
+        new ConnectQuadriStep().Execute(exportState, new Ixsato.Core.Progress.Progression(), default);
+        new ConnectNovapointStep().Execute(importState, new Ixsato.Core.Progress.Progression(), default);
+
+        Assert.True(exportState.IsFaulted);
+        Assert.IsType<AbortException>(importState.Exception);
+        Assert.False(exportState.IsConnected || importState.IsConnected);
+    }
+
+    [Fact]
+    public void AFailedExportStepStopsTheLaterOnesBeforeTheTaskChanges()
+    {
+        var state = _exportState(null);
+
+        new ConnectQuadriStep().Execute(state, new Ixsato.Core.Progress.Progression(), default);
+        new InitializeQuadriStep("Initialize").Execute(state, new Ixsato.Core.Progress.Progression(), default);
+        new Core.Export.GenerateGeometryFeatureStep("Geometry").Execute(state, new Ixsato.Core.Progress.CompositeProgression(), default);
+        new FinalizeQuadriStep().Execute(state, new Ixsato.Core.Progress.CompositeProgression(), default);
+
+        Assert.True(state.IsFaulted);
+        Assert.IsType<InvalidOperationException>(state.Exception);
+        Assert.Equal(new[] { "Old" }, QuadriModelFolder.Find("Target").Features.Select(f => f.Attributes.Single(a => a.Key == "OBJ_NAME").Value));
+    }
+}

@@ -1,0 +1,75 @@
+using Autodesk.Revit.DB;
+using Autodesk.Revit.Runner;
+using Autodesk.Revit.UI;
+using Ixsato.Revit.QuadriConnector.Commands.Configuration;
+using Ixsato.Revit.QuadriConnector.Core.Services;
+using Ixsato.Revit.QuadriConnector.Core.UI.ViewModels;
+using Ixsato.Revit.UI.Ribbon;
+using Xunit;
+
+namespace Ixsato.Revit.QuadriConnector.Tests;
+
+/// <summary>
+/// The add-in started once by the Revit stand-in runner, on a copy of the sample model.
+/// </summary>
+public sealed class StartedAddIn : IDisposable
+{
+    private readonly string _directory = Path.Combine(Path.GetTempPath(), "quadri-connector-" + Guid.NewGuid().ToString("N"));
+
+    public StartedAddIn()
+    {
+        Directory.CreateDirectory(_directory);
+        var model = Path.Combine(_directory, "model.rvtx");
+        File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "sample.rvtx"), model);
+        Runner = new Runner();
+        Result = Runner.StartAddIn(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Ixsato.Revit.QuadriConnector.addin"));
+        Document = Runner.OpenModel(model);
+    }
+
+    public Runner Runner { get; }
+    public Document Document { get; }
+    public Result Result { get; }
+
+    public void Dispose() => Directory.Delete(_directory, true);
+}
+
+public class StartTests : IClassFixture<StartedAddIn>
+{
+    private readonly StartedAddIn _addIn;
+
+    public StartTests(StartedAddIn addIn) => _addIn = addIn;
+
+    [Fact]
+    public void OnStartupBuildsTheRibbonWithEveryCommand()
+    {
+        Assert.Equal(Result.Succeeded, _addIn.Result);
+        var tab = Assert.Single(_addIn.Runner.Tabs, t => t.Title == "Quadri");
+        var items = tab.Panels.ToDictionary(p => p.Source.Title, p => p.Source.Items.ToList());
+        Assert.Equal(new[] { "Quadri", "Models configuration", "Help" }, items.Keys);
+        Assert.Equal(new[] { "Export", "AddTemplate" }, items["Quadri"].Select(i => i.Id));
+        Assert.Equal(new[] { "Add", "Open", "Save", "Rename", "Remove", "Configure" },
+            items["Models configuration"].OfType<Autodesk.Windows.RibbonButton>().Select(i => i.Id));
+        Assert.Single(items["Models configuration"].OfType<Autodesk.Windows.RibbonLabel>());
+        Assert.Single(items["Models configuration"].OfType<Autodesk.Windows.RibbonCombo>());
+        Assert.Equal(new[] { "About" }, items["Help"].Select(i => i.Id));
+    }
+
+    [Fact]
+    public void TheConfigurationComboBoxFollowsTheActiveDocumentsConfigurations()
+    {
+        var service = _addIn.Document.ModelsConfigurationService();
+        var factory = service.GetDefaultModelsConfigurationDataFactory(_addIn.Document);
+        var first = factory.CreateModelsConfigurationData(_addIn.Document, "First");
+        var second = factory.CreateModelsConfigurationData(_addIn.Document, "Second");
+        var comboBox = new RevitRibbonItemContainer<ComboBoxConfiguration>().Item;
+
+        comboBox.SelectedItem = comboBox.Items.Single(i => i.DisplayText == "Second");
+        second.Name = "Renamed";
+
+        Assert.Same(second, service.SelectedConfiguration);
+        Assert.True(comboBox.IsEnabled);
+        Assert.Equal(new[] { "First", "Renamed" }, comboBox.Items.Select(i => i.DisplayText));
+        service.SelectedConfiguration = first;
+        Assert.Same(first, ((ModelsConfigurationDataVM)comboBox.SelectedItem).ConfigurationData);
+    }
+}
