@@ -21,6 +21,7 @@ internal abstract class CommonAutoCadPublisher : Interfaces.IAutoCadPublisher
     public CommonAutoCadPublisher(AutoCadPublisherCore autoCadPublisherCore)
     {
         ACPublisherCore = autoCadPublisherCore;
+        Logger = autoCadPublisherCore.VPCoreLogger;
         InitializeComponents();
     }
 
@@ -194,7 +195,10 @@ internal abstract class CommonAutoCadPublisher : Interfaces.IAutoCadPublisher
 
     var psi = new ProcessStartInfo
     {
-        FileName = @"C:\Program Files\Autodesk\AutoCAD 2027\accoreconsole.exe",
+        // The setting that names AutoCAD's folder on this machine replaces the installed console.
+        FileName = Environment.GetEnvironmentVariable(VaultPublisherConfiguration.CentralConfig.AutoCadPdfSpecificConfiguration.AutoCadInstallPathVariable) is { Length: > 0 } folder
+            ? Path.Combine(folder, "accoreconsole.exe")
+            : AcCoreConsoleExe,
         Arguments = args,
         UseShellExecute = false,
         RedirectStandardOutput = true,
@@ -217,8 +221,9 @@ internal abstract class CommonAutoCadPublisher : Interfaces.IAutoCadPublisher
         using (var sr = new StreamReader(p.StandardOutput.BaseStream, System.Text.Encoding.Unicode))
         using (var er = new StreamReader(p.StandardError.BaseStream, System.Text.Encoding.Unicode))
         {
+            var stdErrReading = er.ReadToEndAsync();
             stdOut = sr.ReadToEnd();
-            stdErr = er.ReadToEnd();
+            stdErr = stdErrReading.Result;
         }
 
         p.WaitForExit();
@@ -284,7 +289,7 @@ internal abstract class CommonAutoCadPublisher : Interfaces.IAutoCadPublisher
             throw new Exception(string.Format(Properties.Resources.CommonAutoCadPublisher_RunAutoCadScript_UnableRunScriptInPath,
                                               GetType().Name,
                                               System.Reflection.MethodBase.GetCurrentMethod()!.Name,
-                                              scriptFullFileNames,
+                                              string.Join(", ", scriptFullFileNames),
                                               ex.Message));
         }
     }

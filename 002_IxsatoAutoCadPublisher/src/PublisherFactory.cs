@@ -115,7 +115,7 @@ namespace Ixsato.AutoCadPublisher
             catch (Exception ex)
             {
                 string message =
-                    string.Format(Properties.Resources.PublisherFactory_GetAutoCadDwgPublisher_CanNotGetAutoCadDwgPublisher,
+                    string.Format(Properties.Resources.PublisherFactory_GetAutoCadPdfPublisher_CanNotGetAutoCadPdfPublisher,
                                   GetType().Name,
                                   System.Reflection.MethodBase.GetCurrentMethod()!.Name);
 

@@ -1,6 +1,5 @@
 using Ixsato.InventorPublisher.Interfaces;
 using Ixsato.InventorPublisher.Properties;
-using Ixsato.PdfExtension;
 using Ixsato.VaultPublisherConfiguration;
 using Ixsato.VaultPublisherConfiguration.CentralConfig;
 using Ixsato.VaultPublisherConfiguration.Enums;
@@ -302,9 +301,10 @@ namespace Ixsato.InventorPublisher
 
             foreach (string rf in rulfiles)
             {
-                // A script is skipped without notice when its file is missing or when no rule
-                // arguments are given. Reading InvApp can connect to the application on first use.
-                if (System.IO.File.Exists(rf) && InvApp != null && ruleArgs != null)
+                // A script is skipped without notice when no rule arguments are given (the server
+                // variants) or its file is missing. Reading InvApp can connect to the application on
+                // first use, so it is read last.
+                if (ruleArgs != null && System.IO.File.Exists(rf) && InvApp != null)
                 {
                     InvPublisherCore.VPCCore.VPLogger.Log(string.Format(Resources.RuniLogicScript, rf), TraceLevel.Verbose);
 

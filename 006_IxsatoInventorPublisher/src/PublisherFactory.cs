@@ -11,7 +11,6 @@ using Ixsato.InventorPublisher.Step;
 using Ixsato.InventorPublisher.Stl;
 using Ixsato.VaultPublisherConfiguration;
 using Ixsato.VaultPublisherConfiguration.CentralConfig;
-using Ixsato.VaultPublisherConfiguration.Core;
 using Ixsato.VaultPublisherConfiguration.Enums;
 using System;
 using System.Diagnostics;
@@ -436,10 +435,7 @@ namespace Ixsato.InventorPublisher
             }
             catch (Exception ex)
             {
-                // The format string is a literal here rather than a resource lookup. It contains
-                // no placeholders, so the class and method name arguments do not appear in the
-                // text.
-                string message = string.Format("CanNotGetPublisherInventorBOM", (object)this.GetType().Name, (object)MethodBase.GetCurrentMethod().Name);
+                string message = string.Format(Properties.Resources.CanNotGetPublisherInventorBOM, (object)this.GetType().Name, (object)MethodBase.GetCurrentMethod().Name);
                 if (publishingRequest != null)
                     message += string.Format(Properties.Resources.forEntityInConfiguration, (object)publishingRequest.SourceEntityItem, (object)((ConfigIdentification)publishingRequest.PublishingSettingConfig).DisplayName);
                 string str = message + string.Format(".\r\n{0}", (object)ex.Message);

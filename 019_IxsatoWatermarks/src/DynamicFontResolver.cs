@@ -8,6 +8,9 @@ namespace Ixsato.Watermarks;
 /// </summary>
 public class DynamicFontResolver : IFontResolver
 {
+    /// <summary>Environment variable naming the fonts folder to search instead of the Windows Fonts folder.</summary>
+    public const string FontsFolderVariable = "IXSATO_FONTS";
+
     private readonly Dictionary<string, string> cache = new();
 
     public FontResolverInfo? ResolveTypeface(string familyName, bool isBold, bool isItalic)
@@ -46,8 +49,10 @@ public class DynamicFontResolver : IFontResolver
 
     private string? FindFontFile(string familyName, bool isBold, bool isItalic)
     {
-        // Search system fonts dynamically (e.g., in C:\Windows\Fonts)
-        var systemFontsFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Windows), "Fonts");
+        // Search system fonts dynamically (e.g., in C:\Windows\Fonts, or the folder the setting names)
+        var systemFontsFolder = Environment.GetEnvironmentVariable(FontsFolderVariable) is { Length: > 0 } folder
+            ? folder
+            : Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Windows), "Fonts");
         // Only .ttf files in the top-level folder are considered; .otf and .ttc files are never
         // found.
         var fontFiles = Directory.GetFiles(systemFontsFolder, "*.ttf", SearchOption.TopDirectoryOnly);

@@ -117,8 +117,9 @@ namespace Ixsato.Watermarks
                 if (wtc.EnableSpecificFormatSettings && !IsPageInCorrectFormat(page, wtc.Format)) return;
                 var font = GetXFont(wtc);
                 // Rotates around the page centre: move the origin to the centre, rotate, then move
-                // it back. The transform persists on gfx, so a later watermark on the same page
-                // inherits this rotation.
+                // it back. The state is restored after drawing, so the next watermark on the page
+                // starts unrotated.
+                var state = gfx.Save();
                 gfx.TranslateTransform(page.Width / 2, page.Height / 2);
                 gfx.RotateTransform(GetAngle(page, wtc));
                 gfx.TranslateTransform(-page.Width / 2, -page.Height / 2);
@@ -135,6 +136,7 @@ namespace Ixsato.Watermarks
                 gfx.DrawString(text, font, brush,
                     new XPoint(GetPosition(wtc.LocationType, page.Width, size.Width, wtc.SpecificLocationAxisX),
                         GetPosition(wtc.LocationType, page.Height, size.Height, wtc.SpecificLocationAxisY)), format);
+                gfx.Restore(state);
             }
             catch (Exception e)
             {
@@ -176,10 +178,9 @@ namespace Ixsato.Watermarks
                 var image = OpenImage(wpc);
                 if (image == null) throw new ArgumentNullException(string.Format(Resources.TheImageFileDoesNotExist, wpc.PictureFileName));
                 // Converts pixels to points at 72 per inch. For example, 300 px at 150 dpi gives
-                // 144 pt. The height also uses the horizontal resolution, which assumes square
-                // pixels.
+                // 144 pt; the height uses the vertical resolution.
                 var xWidth = image.PixelWidth * 72 / image.HorizontalResolution;
-                var xHeight = image.PixelHeight * 72 / image.HorizontalResolution;
+                var xHeight = image.PixelHeight * 72 / image.VerticalResolution;
                 gfx.DrawImage(
                         image,
                         GetPosition(wpc.LocationType, page.Width, xWidth, wpc.SpecificLocationAxisX), GetPosition(wpc.LocationType, page.Height, xHeight, wpc.SpecificLocationAxisY),
@@ -248,7 +249,7 @@ namespace Ixsato.Watermarks
             {
                 if (!FileLibrary.IsExistingFileInLocalDirectory(imageName))
                 {
-                    throw new ArgumentException(string.Format(Resources.ThePdfFileDoesNotExist, imageName));
+                    throw new ArgumentException(string.Format(Resources.TheImageFileDoesNotExist, imageName));
                 }
                 return XImage.FromFile(imageName);
             }

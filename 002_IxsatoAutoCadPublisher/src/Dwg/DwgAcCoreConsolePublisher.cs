@@ -46,7 +46,9 @@ internal class DwgAcCoreConsolePublisher : CommonAutoCadPublisher
                         SaveBatchScript(PublishingRequest.SourceFullFileName,
                             SpecificConfiguration.AutoCadInstallPath);
                         FolderLibrary.LocalFolderAvailable(tempFullFileName, true);
-                        PublishAcadFileByAutoCadCoreConsole(PublishingRequest.SourceFullFileName);
+                        if (!PublishAcadFileByAutoCadCoreConsole(PublishingRequest.SourceFullFileName))
+                            throw new Exception(string.Format(Resources.CommonAutoCadPublisher_PublishAcadFileByAutoCadCoreConsole_ErrorPublishinPdfUsingAutoCadCoreConsole,
+                                GetType().Name, nameof(Publishing), tempFullFileName));
                     }
                     else
                     {

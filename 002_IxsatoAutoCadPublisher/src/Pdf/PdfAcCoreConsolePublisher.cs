@@ -48,7 +48,9 @@ namespace Ixsato.AutoCadPublisher.Pdf
                     if(Directory.Exists(SpecificConfiguration.AutoCadInstallPath))
                     {
                         SaveBatchScript(PublishingRequest.SourceFullFileName, SpecificConfiguration.AutoCadInstallPath);
-                        PublishAcadFileByAutoCadCoreConsole(PublishingRequest.SourceFullFileName);
+                        if (!PublishAcadFileByAutoCadCoreConsole(PublishingRequest.SourceFullFileName))
+                            throw new Exception(string.Format(Resources.CommonAutoCadPublisher_PublishAcadFileByAutoCadCoreConsole_ErrorPublishinPdfUsingAutoCadCoreConsole,
+                                                              GetType().Name, nameof(Publishing), tempFullFileName));
 
                         SendPdfToTrgetDirectories(PublishingRequest.SourceFullFileName, tempFullFileName);
                     }

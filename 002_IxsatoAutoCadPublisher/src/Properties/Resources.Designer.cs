@@ -259,6 +259,15 @@ namespace Ixsato.AutoCadPublisher.Properties {
         }
 
         /// <summary>
+        ///   Looks up a localized resource of type System.String.
+        /// </summary>
+        internal static string PublisherFactory_GetAutoCadPdfPublisher_CanNotGetAutoCadPdfPublisher {
+            get {
+                return ResourceManager.GetString("PublisherFactory_GetAutoCadPdfPublisher_CanNotGetAutoCadPdfPublisher", resourceCulture);
+            }
+        }
+
+        /// <summary>
         ///  Looks up a localized resource of type System.String.
         /// </summary>
         internal static string PublisherFactory_GetAutoCadDwgPublisher_forEntityInConfiguration {

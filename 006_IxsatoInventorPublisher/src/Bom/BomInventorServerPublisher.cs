@@ -36,9 +36,7 @@ namespace Ixsato.InventorPublisher.Bom
             }
             catch (Exception ex)
             {
-                // The format string has no placeholders, so the type, method and inner message are
-                // all dropped from the error.
-                throw new Exception(string.Format("Error in BOM configuration", GetType().Name, System.Reflection.MethodBase.GetCurrentMethod().Name, ex.Message));
+                throw new Exception(string.Format("{0}.{1}: Error in BOM configuration: {2}", GetType().Name, System.Reflection.MethodBase.GetCurrentMethod().Name, ex.Message));
             }
         }
     }

@@ -158,7 +158,7 @@ namespace Ixsato.InventorPublisher.Bom
             catch (Exception ex)
             {
                 throw new
-                    Exception(string.Format("Error in BOM publication", GetType().Name,
+                    Exception(string.Format("{0}.{1}: Error in BOM publication: {2}", GetType().Name,
                         MethodBase.GetCurrentMethod().Name, ex.Message));
             }
         }
@@ -227,7 +227,7 @@ namespace Ixsato.InventorPublisher.Bom
             catch (Exception ex)
             {
                 throw new
-                    Exception(String.Format("Error in BOM CSV publication", GetType().Name,
+                    Exception(String.Format("{0}.{1}: Error in BOM CSV publication: {2}", GetType().Name,
                         MethodBase.GetCurrentMethod().Name, ex.Message));
             }
         }
@@ -299,7 +299,7 @@ namespace Ixsato.InventorPublisher.Bom
             catch (Exception ex)
             {
                 throw new
-                    Exception(string.Format("Error in BOM XML publication", GetType().Name,
+                    Exception(string.Format("{0}.{1}: Error in BOM XML publication: {2}", GetType().Name,
                         MethodBase.GetCurrentMethod().Name, ex.Message));
             }
         }

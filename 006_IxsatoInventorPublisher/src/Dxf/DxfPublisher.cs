@@ -43,7 +43,7 @@ namespace Ixsato.InventorPublisher.Dxf
 
                 // The server object is required only when the configuration selects the headless
                 // server.
-                if (SpecificConfiguration.InventorPublishingApplication == Enums.InventorPublishingApplications.WithinInventorServer && InvServer == null)
+                if (SpecificConfiguration.InventorPublishingApplication == VaultPublisherConfiguration.Enums.InventorPublishingApplications.WithinInventorServer && InvServer == null)
                 {
                     throw new ArgumentNullException(Properties.Resources.ObjectInventorServerIsNULL);
                 }

@@ -43,7 +43,7 @@ namespace Ixsato.InventorPublisher.Geo
 
                 // The server object is required only when the configuration selects the headless
                 // server.
-                if (SpecificConfiguration.InventorPublishingApplication == Enums.InventorPublishingApplications.WithinInventorServer && InvServer == null)
+                if (SpecificConfiguration.InventorPublishingApplication == VaultPublisherConfiguration.Enums.InventorPublishingApplications.WithinInventorServer && InvServer == null)
                 {
                     throw new ArgumentNullException(Properties.Resources.ObjectInventorServerIsNULL_);
                 }
@@ -66,7 +66,7 @@ namespace Ixsato.InventorPublisher.Geo
 
                 // Options are passed only for stored publish settings. For any other type the map
                 // stays empty.
-                if (SpecificConfiguration.GeoPublishingType != Enums.GeoPublishSettingsTypes.InventorStoredPublishSettings)
+                if (SpecificConfiguration.GeoPublishingType != VaultPublisherConfiguration.Enums.GeoPublishSettingsTypes.InventorStoredPublishSettings)
                 {
                     return;
                 }

@@ -1,6 +1,5 @@
 using System;
 using Inventor;
-using Ixsato.VaultPublisherConfiguration.PublishSettings;
 using Ixsato.VaultPublisherConfiguration.Services;
 using System.Collections.Generic;
 using Ixsato.VaultPublisherConfiguration.CentralConfig;

@@ -2,7 +2,6 @@ using System;
 using Inventor;
 using System.IO;
 using System.Linq;
-using Ixsato.VaultPublisherConfiguration.PublishSettings;
 using System.Collections.Generic;
 using Ixsato.VaultPublisherConfiguration.CentralConfig;
 using Ixsato.VaultPublisherConfiguration.Enums;

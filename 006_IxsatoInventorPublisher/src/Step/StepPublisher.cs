@@ -40,7 +40,7 @@ namespace Ixsato.InventorPublisher.Step
                     }
                     // The server is required only when the configuration selects the server
                     // application.
-                    if (SpecificConfiguration.InventorPublishingApplication == Enums.InventorPublishingApplications.Server && InvServer == null)
+                    if (SpecificConfiguration.InventorPublishingApplication == VaultPublisherConfiguration.Enums.InventorPublishingApplications.Server && InvServer == null)
                     {
                          throw new ArgumentNullException(Ixsato.InventorPublisher.Properties.Resources.InventorServerIsNULL);
                     }

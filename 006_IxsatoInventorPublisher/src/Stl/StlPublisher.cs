@@ -41,7 +41,7 @@ namespace Ixsato.InventorPublisher.Stl
                     }
                     // A missing server fails only when the configuration asks for the server,
                     // since the desktop path does not use it.
-                    if (SpecificConfiguration.InventorPublishingApplication == Enums.InventorPublishingApplications.Server && InvServer == null)
+                    if (SpecificConfiguration.InventorPublishingApplication == VaultPublisherConfiguration.Enums.InventorPublishingApplications.Server && InvServer == null)
                     {
                          throw new ArgumentNullException(Ixsato.InventorPublisher.Properties.Resources.InventorServerIsNULL);
                     }

@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using Ixsato.VaultPublisherConfiguration.CentralConfig;
 using Ixsato.VaultPublisherConfiguration.Enums;
 using Ixsato.VaultPublisherConfiguration.Interfaces;
+using Ixsato.VaultPublisherConfiguration.Properties;
 
 namespace Ixsato.VaultPublisherConfiguration.ConfigControls
 {
@@ -16,7 +17,7 @@ namespace Ixsato.VaultPublisherConfiguration.ConfigControls
 
         public CustomNameControl(string value, bool readOnly)
         {
-            lblName = new Label { Text = "Text", Dock = DockStyle.Left, Width = 120, TextAlign = ContentAlignment.MiddleLeft };
+            lblName = new Label { Text = Resources.CustomNameControl_Text, Dock = DockStyle.Left, Width = 120, TextAlign = ContentAlignment.MiddleLeft };
             txbValue = new TextBox { Dock = DockStyle.Fill };
             txbValue.Text = value ?? string.Empty;
             txbValue.ReadOnly = readOnly;

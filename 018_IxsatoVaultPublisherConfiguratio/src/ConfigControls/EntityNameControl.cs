@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using Ixsato.VaultPublisherConfiguration.CentralConfig;
 using Ixsato.VaultPublisherConfiguration.Enums;
 using Ixsato.VaultPublisherConfiguration.Interfaces;
+using Ixsato.VaultPublisherConfiguration.Properties;
 
 namespace Ixsato.VaultPublisherConfiguration.ConfigControls
 {
@@ -16,7 +17,7 @@ namespace Ixsato.VaultPublisherConfiguration.ConfigControls
 
         public EntityNameControl(PublisherConfigurationCore vpcCore, EntityItem entityItem)
         {
-            lblName = new Label { Text = "Entity", Dock = DockStyle.Left, Width = 120, TextAlign = ContentAlignment.MiddleLeft };
+            lblName = new Label { Text = Resources.EntityNameControl_Entity, Dock = DockStyle.Left, Width = 120, TextAlign = ContentAlignment.MiddleLeft };
             txbEntity = new TextBox { Dock = DockStyle.Fill, ReadOnly = true };
             EntityItem = entityItem;
             txbEntity.Text = entityItem?.Name ?? string.Empty;

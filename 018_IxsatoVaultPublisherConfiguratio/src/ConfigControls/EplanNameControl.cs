@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using Ixsato.VaultPublisherConfiguration.CentralConfig;
 using Ixsato.VaultPublisherConfiguration.Enums;
 using Ixsato.VaultPublisherConfiguration.Interfaces;
+using Ixsato.VaultPublisherConfiguration.Properties;
 
 namespace Ixsato.VaultPublisherConfiguration.ConfigControls
 {
@@ -16,7 +17,7 @@ namespace Ixsato.VaultPublisherConfiguration.ConfigControls
 
         public EplanNameControl(PublisherConfigurationCore vpcCore)
         {
-            lblName = new Label { Text = "Eplan revision", Dock = DockStyle.Left, Width = 120, TextAlign = ContentAlignment.MiddleLeft };
+            lblName = new Label { Text = Resources.Eplan, Dock = DockStyle.Left, Width = 120, TextAlign = ContentAlignment.MiddleLeft };
             cbNamingType = new ComboBox { Dock = DockStyle.Fill, DropDownStyle = ComboBoxStyle.DropDownList };
             cbNamingType.Items.AddRange(new object[] { EplanNamingTypes.RevisionByPdfFile.GetDescription(), EplanNamingTypes.RevisionByZw1File.GetDescription() });
             cbNamingType.SelectedIndex = 0;

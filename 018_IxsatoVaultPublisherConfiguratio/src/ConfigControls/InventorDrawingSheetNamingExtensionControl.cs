@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using Ixsato.VaultPublisherConfiguration.CentralConfig;
 using Ixsato.VaultPublisherConfiguration.Enums;
 using Ixsato.VaultPublisherConfiguration.Interfaces;
+using Ixsato.VaultPublisherConfiguration.Properties;
 
 namespace Ixsato.VaultPublisherConfiguration.ConfigControls
 {
@@ -12,19 +13,19 @@ namespace Ixsato.VaultPublisherConfiguration.ConfigControls
     public class InventorDrawingSheetNamingExtensionControl : UserControl, INamingExtension
     {
         private readonly Label lblName;
-        private readonly ComboBox cbNamingType;
+        private readonly EnumComboBox2<InventorDrawingSheetNamingTypes> cbNamingType;
 
         public InventorDrawingSheetNamingExtensionControl(PublisherConfigurationCore vpcCore)
         {
-            lblName = new Label { Text = "Sheet", Dock = DockStyle.Left, Width = 120, TextAlign = ContentAlignment.MiddleLeft };
-            cbNamingType = new ComboBox { Dock = DockStyle.Fill, DropDownStyle = ComboBoxStyle.DropDownList };
-            cbNamingType.Items.AddRange(new object[] { InventorDrawingSheetNamingTypes.ByNameOfSheet, InventorDrawingSheetNamingTypes.ByNumberOfSheet });
+            lblName = new Label { Text = Resources.InventorDrawingSheet, Dock = DockStyle.Left, Width = 120, TextAlign = ContentAlignment.MiddleLeft };
+            cbNamingType = ConfigControlLayout.EnumCombo<InventorDrawingSheetNamingTypes>(v => v.GetDescription(), InventorDrawingSheetNamingTypes.ByNameOfSheet, InventorDrawingSheetNamingTypes.ByNumberOfSheet);
+            cbNamingType.Dock = DockStyle.Fill;
             cbNamingType.SelectedIndex = 0;
             Controls.Add(cbNamingType);
             Controls.Add(lblName);
             Size = new Size(400, 28);
         }
 
-        public object GetValues => new InventorDrawingSheetNamingItem { InventorSheetNamingType = (InventorDrawingSheetNamingTypes)cbNamingType.SelectedItem };
+        public object GetValues => new InventorDrawingSheetNamingItem { InventorSheetNamingType = cbNamingType.SelectedEnumValue };
     }
 }

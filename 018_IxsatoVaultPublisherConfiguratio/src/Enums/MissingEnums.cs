@@ -688,10 +688,11 @@ namespace Ixsato.VaultPublisherConfiguration.Enums
         Vertical,
         Diagonal,
         SpecificLocation,
-        TopLeft,
-        TopRight,
-        BottomLeft,
-        BottomRight,
+        // The watermark builder's names: upright and centred, turned -90°, along the diagonal, none.
+        TopLeft = Horizontal,
+        BottomLeft = Vertical,
+        BottomRight = Diagonal,
+        TopRight = NA,
         Specific = SpecificLocation,
     }
     #endregion Watermark

@@ -2065,5 +2065,208 @@ namespace Ixsato.VaultPublisherConfiguration.Properties
         /// <summary>Rror getting change order entity by iteration id: {0}, {1}, {2}, {3}</summary>
         public static string rrorGettingChangeOrderEntityByIterationId => Get(nameof(rrorGettingChangeOrderEntityByIterationId));
 
+        /// <summary>Logging level</summary>
+        public static string GeneralConfigControl_LoggingLevel => Get(nameof(GeneralConfigControl_LoggingLevel));
+
+        /// <summary>Logging path</summary>
+        public static string GeneralConfigControl_LoggingPath => Get(nameof(GeneralConfigControl_LoggingPath));
+
+        /// <summary>Language</summary>
+        public static string GeneralConfigControl_Language => Get(nameof(GeneralConfigControl_Language));
+
+        /// <summary>Close AutoCAD processes left running by the publisher</summary>
+        public static string GeneralConfigControl_KillAutoCadApplication => Get(nameof(GeneralConfigControl_KillAutoCadApplication));
+
+        /// <summary>Close Inventor processes left running by the publisher</summary>
+        public static string GeneralConfigControl_KillInventorApplication => Get(nameof(GeneralConfigControl_KillInventorApplication));
+
+        /// <summary>Close Microsoft Office processes left running by the publisher</summary>
+        public static string GeneralConfigControl_KillOfficeApplications => Get(nameof(GeneralConfigControl_KillOfficeApplications));
+
+        /// <summary>Do not publish if an unchanged published file already exists</summary>
+        public static string BehavioursConfigControl_DoNotPublishIfPublishedFileAlreadyExists => Get(nameof(BehavioursConfigControl_DoNotPublishIfPublishedFileAlreadyExists));
+
+        /// <summary>Join the files of a publishing command into one job</summary>
+        public static string BehavioursConfigControl_DecomposeCommonPublishJob => Get(nameof(BehavioursConfigControl_DecomposeCommonPublishJob));
+
+        /// <summary>Split a job for items into related parts</summary>
+        public static string BehavioursConfigControl_DecomposeJobForVaultItem => Get(nameof(BehavioursConfigControl_DecomposeJobForVaultItem));
+
+        /// <summary>Publish only the latest version in the revision</summary>
+        public static string BehavioursConfigControl_LatestEntityVersionInRevision => Get(nameof(BehavioursConfigControl_LatestEntityVersionInRevision));
+
+        /// <summary>Replace illegal characters in file names</summary>
+        public static string BehavioursConfigControl_ReplaceIllegalCharacters => Get(nameof(BehavioursConfigControl_ReplaceIllegalCharacters));
+
+        /// <summary>Replacement string</summary>
+        public static string BehavioursConfigControl_ReplacementString => Get(nameof(BehavioursConfigControl_ReplacementString));
+
+        /// <summary>Commands</summary>
+        public static string EntityTypeConfigControl_Commands => Get(nameof(EntityTypeConfigControl_Commands));
+
+        /// <summary>Show the command that publishes by job</summary>
+        public static string EntityTypeConfigControl_ShowJobPublishCommand => Get(nameof(EntityTypeConfigControl_ShowJobPublishCommand));
+
+        /// <summary>Show the command that publishes locally</summary>
+        public static string EntityTypeConfigControl_ShowLocalPublishCommand => Get(nameof(EntityTypeConfigControl_ShowLocalPublishCommand));
+
+        /// <summary>Show the command for published files</summary>
+        public static string EntityTypeConfigControl_ShowPublishedFilesCommand => Get(nameof(EntityTypeConfigControl_ShowPublishedFilesCommand));
+
+        /// <summary>Show the Pack and Go command</summary>
+        public static string EntityTypeConfigControl_ShowPackAndGoCommand => Get(nameof(EntityTypeConfigControl_ShowPackAndGoCommand));
+
+        /// <summary>Show the tab of published files</summary>
+        public static string EntityTypeConfigControl_ShowTabOfPublishedFiles => Get(nameof(EntityTypeConfigControl_ShowTabOfPublishedFiles));
+
+        /// <summary>Publishing application</summary>
+        public static string CommonControls_PublishingApplication => Get(nameof(CommonControls_PublishingApplication));
+
+        /// <summary>Target DWG version</summary>
+        public static string CommonControls_TargetAutoCadDwgVersion => Get(nameof(CommonControls_TargetAutoCadDwgVersion));
+
+        /// <summary>Plot style table</summary>
+        public static string CommonControls_StyleSheetName => Get(nameof(CommonControls_StyleSheetName));
+
+        /// <summary>Vector resolution (DPI)</summary>
+        public static string CommonControls_VectorResolution => Get(nameof(CommonControls_VectorResolution));
+
+        /// <summary>Create the flat pattern automatically</summary>
+        public static string CommonControls_CreateFlatPatternAutomatically => Get(nameof(CommonControls_CreateFlatPatternAutomatically));
+
+        /// <summary>Export options</summary>
+        public static string CommonControls_DxfExportOptions => Get(nameof(CommonControls_DxfExportOptions));
+
+        /// <summary>Configuration method</summary>
+        public static string CommonControls_DwgDxfPublicationConfigMethod => Get(nameof(CommonControls_DwgDxfPublicationConfigMethod));
+
+        /// <summary>Export options</summary>
+        public static string CommonControls_DwgDxfExportOptions => Get(nameof(CommonControls_DwgDxfExportOptions));
+
+        /// <summary>Template file</summary>
+        public static string CommonControls_TemplateFileName => Get(nameof(CommonControls_TemplateFileName));
+
+        /// <summary>Use a configuration file</summary>
+        public static string CommonControls_UseConfigurationFile => Get(nameof(CommonControls_UseConfigurationFile));
+
+        /// <summary>Configuration file</summary>
+        public static string CommonControls_ConfigurationFile => Get(nameof(CommonControls_ConfigurationFile));
+
+        /// <summary>Work planes</summary>
+        public static string CommonControls_WorkPlanes => Get(nameof(CommonControls_WorkPlanes));
+
+        /// <summary>Work axes</summary>
+        public static string CommonControls_WorkAxes => Get(nameof(CommonControls_WorkAxes));
+
+        /// <summary>Work points</summary>
+        public static string CommonControls_WorkPoints => Get(nameof(CommonControls_WorkPoints));
+
+        /// <summary>Product manufacturing information</summary>
+        public static string CommonControls_ProductManufacturingInformation => Get(nameof(CommonControls_ProductManufacturingInformation));
+
+        /// <summary>Output file type</summary>
+        public static string CommonControls_OutputFileType => Get(nameof(CommonControls_OutputFileType));
+
+        /// <summary>XT B-rep</summary>
+        public static string CommonControls_XTBrep => Get(nameof(CommonControls_XTBrep));
+
+        /// <summary>JT B-rep</summary>
+        public static string CommonControls_JTBrep => Get(nameof(CommonControls_JTBrep));
+
+        /// <summary>File structure</summary>
+        public static string CommonControls_FileStructure => Get(nameof(CommonControls_FileStructure));
+
+        /// <summary>JT version</summary>
+        public static string CommonControls_JtVersion => Get(nameof(CommonControls_JtVersion));
+
+        /// <summary>Link of the file to the item</summary>
+        public static string CommonControls_FileLinkToItem => Get(nameof(CommonControls_FileLinkToItem));
+
+        /// <summary>Separator</summary>
+        public static string CommonControls_Separator => Get(nameof(CommonControls_Separator));
+
+        /// <summary>Raster size</summary>
+        public static string CommonControls_RasterSize => Get(nameof(CommonControls_RasterSize));
+
+        /// <summary>JPEG quality</summary>
+        public static string CommonControls_JpegQuality => Get(nameof(CommonControls_JpegQuality));
+
+        /// <summary>Write the icon when no thumbnail is available</summary>
+        public static string CommonControls_WriteIconWhenThumbnailNotAvailable => Get(nameof(CommonControls_WriteIconWhenThumbnailNotAvailable));
+
+        /// <summary>BOM view</summary>
+        public static string CommonControls_BomViewToExport => Get(nameof(CommonControls_BomViewToExport));
+
+        /// <summary>Levels of the structured view</summary>
+        public static string CommonControls_BomStructuredViewLevel => Get(nameof(CommonControls_BomStructuredViewLevel));
+
+        /// <summary>File extension</summary>
+        public static string CommonControls_BomExtension => Get(nameof(CommonControls_BomExtension));
+
+        /// <summary>Item number delimiter</summary>
+        public static string CommonControls_ItemDelimiter => Get(nameof(CommonControls_ItemDelimiter));
+
+        /// <summary>Export virtual components</summary>
+        public static string CommonControls_ExportVirtualComponents => Get(nameof(CommonControls_ExportVirtualComponents));
+
+        /// <summary>BOM columns</summary>
+        public static string CommonControls_BomColumns => Get(nameof(CommonControls_BomColumns));
+
+        /// <summary>Remove column</summary>
+        public static string CommonControls_RemoveBomColumn => Get(nameof(CommonControls_RemoveBomColumn));
+
+        /// <summary>Category rules</summary>
+        public static string CategoryRulesSettingControl_DisplayName => Get(nameof(CategoryRulesSettingControl_DisplayName));
+
+        /// <summary>Category</summary>
+        public static string CategoryRulesSettingControl_Category => Get(nameof(CategoryRulesSettingControl_Category));
+
+        /// <summary>Condition rules</summary>
+        public static string ConditionRulesSettingControl_DisplayName => Get(nameof(ConditionRulesSettingControl_DisplayName));
+
+        /// <summary>Property</summary>
+        public static string ConditionRulesSettingControl_Property => Get(nameof(ConditionRulesSettingControl_Property));
+
+        /// <summary>Condition</summary>
+        public static string ConditionRulesSettingControl_Condition => Get(nameof(ConditionRulesSettingControl_Condition));
+
+        /// <summary>Value</summary>
+        public static string ConditionRulesSettingControl_Value => Get(nameof(ConditionRulesSettingControl_Value));
+
+        /// <summary>Add</summary>
+        public static string CommonControls_Add => Get(nameof(CommonControls_Add));
+
+        /// <summary>Remove</summary>
+        public static string CommonControls_Remove => Get(nameof(CommonControls_Remove));
+
+        /// <summary>Custom processes</summary>
+        public static string CustomProcessesControl_DisplayName => Get(nameof(CustomProcessesControl_DisplayName));
+
+        /// <summary>Enable</summary>
+        public static string CustomProcessesControl_Enable => Get(nameof(CustomProcessesControl_Enable));
+
+        /// <summary>Application or script</summary>
+        public static string CustomProcessesControl_ApplicationPath => Get(nameof(CustomProcessesControl_ApplicationPath));
+
+        /// <summary>Parameters</summary>
+        public static string CustomProcessesControl_Parameters => Get(nameof(CustomProcessesControl_Parameters));
+
+        /// <summary>Run</summary>
+        public static string CustomProcessesControl_EventType => Get(nameof(CustomProcessesControl_EventType));
+
+        /// <summary>Job</summary>
+        public static string CustomProcessesControl_JobName => Get(nameof(CustomProcessesControl_JobName));
+
+        /// <summary>Priority</summary>
+        public static string CustomProcessesControl_Priority => Get(nameof(CustomProcessesControl_Priority));
+
+        /// <summary>Edit</summary>
+        public static string CommonControls_Edit => Get(nameof(CommonControls_Edit));
+
+        /// <summary>Text</summary>
+        public static string CustomNameControl_Text => Get(nameof(CustomNameControl_Text));
+
+        /// <summary>Entity</summary>
+        public static string EntityNameControl_Entity => Get(nameof(EntityNameControl_Entity));
     }
 }

@@ -7,12 +7,10 @@ namespace Ixsato.VaultPublisherConfiguration.Services
 {
     /// <summary>
     /// Reads Inventor documents without Inventor: opens a document through Inventor's Apprentice
-    /// server (late bound, by its program id) and answers its sheets and whether it is sheet metal.
+    /// server (late bound) and answers its sheets and whether it is sheet metal.
     /// </summary>
     public class InventorApprenticeServices
     {
-        private const string ApprenticeProgId = "Inventor.ApprenticeServer";
-
         /// <summary>The component definition type of a sheet metal part (ObjectTypeEnum of the type library).</summary>
         private const int SheetMetalComponentDefinitionObject = 150995200;
 
@@ -24,8 +22,7 @@ namespace Ixsato.VaultPublisherConfiguration.Services
         {
             if (apprentice == null)
             {
-                Type type = Type.GetTypeFromProgID(ApprenticeProgId, true);
-                apprentice = Activator.CreateInstance(type);
+                apprentice = new InventorApprentice.ApprenticeServer();
             }
             document?.Close();
             document = apprentice.Open(fullFileName);

@@ -55,6 +55,7 @@ namespace Ixsato.AutoCadPublisher.Pdf.TrueViewCoreConsole
                 acCoreConsole.Start();
                 // Escape is sent at startup to cancel a pending prompt so the script can proceed.
                 PressEscape(acCoreConsole.StandardInput);
+                var output = acCoreConsole.StandardOutput.ReadToEndAsync();
                 var finished = acCoreConsole.WaitForExit(Timeout);
                 string console = "";
                
@@ -62,9 +63,8 @@ namespace Ixsato.AutoCadPublisher.Pdf.TrueViewCoreConsole
                 {
                     LogDebug("AcCoreConsole process finished.");
 
-                    // Output is only read after exit; a process that fills the pipe buffer before
-                    // exiting will block until the timeout and be killed.
-                    console = acCoreConsole.StandardOutput.ReadToEnd();
+                    // Output is read while the process runs, so a full pipe buffer cannot stall it.
+                    console = output.Result;
 
                     LogDebug("Console output:\r\n" + console);
                 }

@@ -40,7 +40,7 @@ public class PdfAutoCadPublisher2 : IAutoCadPublisher
 
         var exe = Path.Combine(SpecificConfiguration.AutoCadInstallPath, "accoreconsole.exe");
 
-        // Only the first temp output name is used; further names are ignored.
+        // The console publishes to the first temp output name; the others get copies of it.
         var tempOutputFullFileName = PublishingRequest.TempPublishingFullFileNames.FirstOrDefault();
 
         if (!File.Exists(dwgFile))
@@ -79,7 +79,18 @@ public class PdfAutoCadPublisher2 : IAutoCadPublisher
         string dsdFileName = CreateDsdFile(dwgFile, layoutsToPublish, tempOutputFullFileName);
 
         LogDebug("Start publishing...");
-        acad.PublishPdf(dwgFile, dsdFileName);
+        if (!acad.PublishPdf(dwgFile, dsdFileName))
+        {
+            var msg = "AcCoreConsole publishing failed.";
+            LogError(msg + " '" + dwgFile + "'");
+            throw new InvalidOperationException(msg + " '" + dwgFile + "'");
+        }
+
+        foreach (var other in PublishingRequest.TempPublishingFullFileNames.Skip(1))
+        {
+            VaultPublisherConfiguration.Services.FolderLibrary.LocalFolderAvailable(other, true);
+            File.Copy(tempOutputFullFileName, other, true);
+        }
 
         LogDebug("Successful");
     }
