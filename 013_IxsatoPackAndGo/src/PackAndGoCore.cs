@@ -88,7 +88,7 @@ namespace Ixsato.PackAndGo
                 List<PublishingModule> retval = new List<PublishingModule>();
 
                 // 1 - Gets all Publish Module Types
-                foreach (PublishModuleTypes pmType in Enum.GetValues(typeof(PublishModuleTypes)))
+                foreach (PublishModuleTypes pmType in Enum.GetValues(typeof(PublishModuleTypes)).Cast<PublishModuleTypes>().Distinct())
                 {
                     try
                     {
@@ -188,12 +188,11 @@ namespace Ixsato.PackAndGo
                     EntityAssociationsLevelsConfig associationsLevel = null;
                     if (associationsLevels != null)
                     {
-                        // First throws when no level config matches the entity's class, and the
-                        // whole call then fails, so every source class needs an entry when levels
-                        // are given.
-                        associationsLevel = associationsLevels.First(l => l.EntitClassId == sourceEntity.EntityClassId);
+                        // A class without a level config gets null: the entity alone, without
+                        // associations.
+                        associationsLevel = associationsLevels.FirstOrDefault(l => l.EntitClassId == sourceEntity.EntityClassId);
                     }
-                    List<PublishingEntity> publishedPublishingEntities = VPCCore.PublishingEntityServices.GetPublishingIdsByVdfEntityAndAssociationsLevelConfig(sourceEntity, associationsLevel);
+                    List<PublishingEntity> publishedPublishingEntities = VPCCore.PublishingEntityServices.GetPublishingIdsByVdfEntityAndAssociationsLevelConfig(sourceEntity, associationsLevel, null);
                     if (publishedPublishingEntities?.Count > 0)
                     {
                         publishedPublishingEntities.ForEach(pe =>
@@ -352,7 +351,7 @@ namespace Ixsato.PackAndGo
         private PackAndGoJobRequest GetPackAndGoJobRequest(EntityItem sourceEntity, PublishModuleTypes publishModuleType)
         {
             PackAndGoJobRequest retval = new PackAndGoJobRequest();
-            VPCCore.JobServices.GetPublishingJobItems(new List<EntityItem> { sourceEntity })?.ForEach(ji =>
+            VPCCore.JobServices.GetPublishingJobItems(new List<EntityItem> { sourceEntity }, null)?.ForEach(ji =>
             {
                 // If several jobs share the module type, the last one wins.
                 if (ji.PublishEntity.PublishModuleType == publishModuleType)

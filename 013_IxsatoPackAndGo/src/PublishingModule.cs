@@ -49,7 +49,7 @@ namespace Ixsato.PackAndGo
                     ex.Message); // 4
                 // Once the box is shown, the object remains usable, but DirectionTypes, and
                 // possibly PublishingModuleSettings, stay null.
-                Messages.ShowErrorMessageBox(msg: msg);
+                Messages.ShowErrorMessageBox(message: msg);
             }
         }
 

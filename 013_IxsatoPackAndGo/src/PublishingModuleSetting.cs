@@ -26,10 +26,10 @@ namespace Ixsato.PackAndGo
                 // && binds tighter than ||, so each direction is checked as its own three-part
                 // group. A null Config yields false rather than throwing.
                 return publishingDirectionType == PublishingTargetTypes.ToVault &&
-                       Config?.PublishingOutConfig != null &&
+                       Config?.PublishingIntoVaultConfig != null &&
                        Config.TargetPublicationConfig.PublishingTargetType == PublishingTargetTypes.ToVault ||
                        publishingDirectionType == PublishingTargetTypes.FromVault &&
-                       Config?.PublishingIntoVaultConfig != null &&
+                       Config?.PublishingOutConfig != null &&
                        Config.TargetPublicationConfig.PublishingTargetType == PublishingTargetTypes.FromVault;
             }
             catch (Exception ex)

@@ -68,6 +68,14 @@ public static partial class Extensions
                 return "Publishing thumbnail";
             case PublishModuleTypes.PublishingVisualization:
                 return "Publishing visualizations";
+            // The members other parts name (Pack and Go's, the Eplan PDF, DeepView and thumbnail
+            // ones) are no publishing module of a file; loops over every member log them by name.
+            case PublishModuleTypes.EplanPdf:
+            case PublishModuleTypes.DeepView:
+            case PublishModuleTypes.Thumbnail:
+            case PublishModuleTypes.PackAndGo:
+            case PublishModuleTypes.NbPtRules:
+                return value.ToString();
         }
 
         // Reached for any value without a case, such as an integer cast to the enum or a newly

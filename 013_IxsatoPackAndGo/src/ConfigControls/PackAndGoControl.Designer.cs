@@ -139,7 +139,7 @@ namespace Ixsato.PackAndGo.ConfigControls
                 BaseControl = this;
                 dgv.AutoSizeRowsMode = DataGridViewAutoSizeRowsMode.AllCells;
                 dgv.RowsDefaultCellStyle.WrapMode = DataGridViewTriState.True;
-                dgvAssociationsColumn.Visible = this.PAGCore.SourceEntityClassId == EntityClassIds.ItemMaster;
+                dgvAssociationsColumn.Visible = this.PAGCore.SourceEntityClassId == EntityClassIds.Items;
                 dgvResultColumn.Visible = false;
                 InitializePublishingModuleControls();
                 this.AddRows();
@@ -248,7 +248,7 @@ namespace Ixsato.PackAndGo.ConfigControls
                 row.Cells[dgvCheckColumn.Index].Value = pe.Checked;
                 row.Cells[dgvCheckColumn.Index].ToolTipText = string.Format(Resources.TheEntityWillBeProcessed, pe.SourceEntity,
                     pe.Checked ? " " : Resources.Not);
-                row.Cells[dgvIconColumn.Index].Value = pe.EntityIcon;
+                row.Cells[dgvIconColumn.Index].Value = pe.EntityIcon?.ToBitmap();
                 row.Cells[dgvIconColumn.Index].ToolTipText = PAGCore.VPCCore.PublishingEntityServices.GetToolTipExtension(pe.SourceEntity);
                 row.Cells[dgvEntityNameColumn.Index].Value = pe.SourceEntity.ToString();
                 row.Cells[dgvSourceCategoryNameColumn.Index].Value = pe.SourceEntity.CategoryName;
@@ -687,17 +687,15 @@ namespace Ixsato.PackAndGo.ConfigControls
         {
             try
             {
-                EntityAssociationsLevelsConfig eac1 = new EntityAssociationsLevelsConfig()
+                EntityAssociationsLevelsConfig eac1 = new EntityAssociationsLevelsConfig(EntityClassIds.FileEntity, false)
                 {
-                    EntitClassId = EntityClassIds.FileEntity,
-                    ChildAssociationLevel = AssociationLevels.Zero,
-                    PerentAssociationLevel = AssociationLevels.One,
+                    ChildAssociationLevel = AssociationLevels.NoAssociations,
+                    PerentAssociationLevel = AssociationLevels.OneLevel,
                 };
-                EntityAssociationsLevelsConfig eac2 = new EntityAssociationsLevelsConfig()
+                EntityAssociationsLevelsConfig eac2 = new EntityAssociationsLevelsConfig(EntityClassIds.Items, false)
                 {
-                    EntitClassId = EntityClassIds.ItemMaster,
-                    ChildAssociationLevel = AssociationLevels.Zero,
-                    PerentAssociationLevel = AssociationLevels.One,
+                    ChildAssociationLevel = AssociationLevels.NoAssociations,
+                    PerentAssociationLevel = AssociationLevels.OneLevel,
                 };
                 List<EntityAssociationsLevelsConfig> associationLevels = new List<EntityAssociationsLevelsConfig>() { eac1, eac2 };
                 this.AddEntitiesByAssociationsLevelsConfig(associationLevels);
@@ -717,17 +715,15 @@ namespace Ixsato.PackAndGo.ConfigControls
         {
             try
             {
-                EntityAssociationsLevelsConfig eac3 = new EntityAssociationsLevelsConfig()
+                EntityAssociationsLevelsConfig eac3 = new EntityAssociationsLevelsConfig(EntityClassIds.FileEntity, false)
                 {
-                    EntitClassId = EntityClassIds.FileEntity,
-                    ChildAssociationLevel = AssociationLevels.Zero,
-                    PerentAssociationLevel = AssociationLevels.Infinite,
+                    ChildAssociationLevel = AssociationLevels.NoAssociations,
+                    PerentAssociationLevel = AssociationLevels.AllLevels,
                 };
-                EntityAssociationsLevelsConfig eac4 = new EntityAssociationsLevelsConfig()
+                EntityAssociationsLevelsConfig eac4 = new EntityAssociationsLevelsConfig(EntityClassIds.Items, false)
                 {
-                    EntitClassId = EntityClassIds.ItemMaster,
-                    ChildAssociationLevel = AssociationLevels.Zero,
-                    PerentAssociationLevel = AssociationLevels.Infinite,
+                    ChildAssociationLevel = AssociationLevels.NoAssociations,
+                    PerentAssociationLevel = AssociationLevels.AllLevels,
                 };
                 List<EntityAssociationsLevelsConfig> associationLevels = new List<EntityAssociationsLevelsConfig>() { eac3, eac4 };
                 this.AddEntitiesByAssociationsLevelsConfig(associationLevels);
@@ -747,17 +743,15 @@ namespace Ixsato.PackAndGo.ConfigControls
         {
             try
             {
-                EntityAssociationsLevelsConfig eac1 = new EntityAssociationsLevelsConfig()
+                EntityAssociationsLevelsConfig eac1 = new EntityAssociationsLevelsConfig(EntityClassIds.FileEntity, false)
                 {
-                    EntitClassId = EntityClassIds.FileEntity,
-                    ChildAssociationLevel = AssociationLevels.One,
-                    PerentAssociationLevel = AssociationLevels.Zero
+                    ChildAssociationLevel = AssociationLevels.OneLevel,
+                    PerentAssociationLevel = AssociationLevels.NoAssociations
                 };
-                EntityAssociationsLevelsConfig eac2 = new EntityAssociationsLevelsConfig()
+                EntityAssociationsLevelsConfig eac2 = new EntityAssociationsLevelsConfig(EntityClassIds.Items, false)
                 {
-                    EntitClassId = EntityClassIds.ItemMaster,
-                    ChildAssociationLevel = AssociationLevels.One,
-                    PerentAssociationLevel = AssociationLevels.Zero,
+                    ChildAssociationLevel = AssociationLevels.OneLevel,
+                    PerentAssociationLevel = AssociationLevels.NoAssociations,
                 };
                 List<EntityAssociationsLevelsConfig> associationLevels = new List<EntityAssociationsLevelsConfig>() { eac1, eac2 };
                 this.AddEntitiesByAssociationsLevelsConfig(associationLevels);
@@ -777,17 +771,15 @@ namespace Ixsato.PackAndGo.ConfigControls
         {
             try
             {
-                EntityAssociationsLevelsConfig eac1 = new EntityAssociationsLevelsConfig()
+                EntityAssociationsLevelsConfig eac1 = new EntityAssociationsLevelsConfig(EntityClassIds.FileEntity, false)
                 {
-                    EntitClassId = EntityClassIds.FileEntity,
-                    ChildAssociationLevel = AssociationLevels.Infinite,
-                    PerentAssociationLevel = AssociationLevels.Zero
+                    ChildAssociationLevel = AssociationLevels.AllLevels,
+                    PerentAssociationLevel = AssociationLevels.NoAssociations
                 };
-                EntityAssociationsLevelsConfig eac2 = new EntityAssociationsLevelsConfig()
+                EntityAssociationsLevelsConfig eac2 = new EntityAssociationsLevelsConfig(EntityClassIds.Items, false)
                 {
-                    EntitClassId = EntityClassIds.ItemMaster,
-                    ChildAssociationLevel = AssociationLevels.Infinite,
-                    PerentAssociationLevel = AssociationLevels.Zero,
+                    ChildAssociationLevel = AssociationLevels.AllLevels,
+                    PerentAssociationLevel = AssociationLevels.NoAssociations,
                 };
                 List<EntityAssociationsLevelsConfig> associationLevels = new List<EntityAssociationsLevelsConfig>() { eac1, eac2 };
                 this.AddEntitiesByAssociationsLevelsConfig(associationLevels);
@@ -838,7 +830,7 @@ namespace Ixsato.PackAndGo.ConfigControls
             try
             {
                 List<EntityItem> entities = this.GetEntitiesFromSelectedRows();
-                AddEntitiesControl ucAdd = new AddEntitiesControl(PAGCore, entities, AddingEntitiesTypes.Entities);
+                AddEntitiesControl ucAdd = new AddEntitiesControl(PAGCore, entities, AddingEntitiesTypes.AddEntities);
                 StandardForm frmAddGeneralEntities = new StandardForm(PAGCore.VPCCore, ucAdd, false)
                 {
                     FormTitle = string.IsNullOrWhiteSpace(ucAdd.DisplayName) ? PAGCore.ModuleName : ucAdd.DisplayName,
@@ -857,7 +849,7 @@ namespace Ixsato.PackAndGo.ConfigControls
                                    if (!PAGCore.PackAndGoEntities.Exists(p => p.SourceEntity.VdfEntity.EntityIterationId.Equals(pagEntity.SourceEntity.VdfEntity.EntityIterationId)))
                                    {
                                        PAGCore?.PackAndGoEntities.Add(pagEntity);
-                                       this.AddRow(pagEntity);
+                                       dgv.Rows.Add(this.AddRow(pagEntity));
                                        this.SearchPublishedFiles();
                                    }
                                });
@@ -892,7 +884,7 @@ namespace Ixsato.PackAndGo.ConfigControls
                            if (!PAGCore.PackAndGoEntities.Exists(p => p.SourceEntity.VdfEntity.EntityIterationId.Equals(pagEntity.SourceEntity.VdfEntity.EntityIterationId)))
                            {
                                PAGCore?.PackAndGoEntities.Add(pagEntity);
-                               this.AddRow(pagEntity);
+                               dgv.Rows.Add(this.AddRow(pagEntity));
                                this.SearchPublishedFiles();
                            }
                        });
@@ -924,7 +916,7 @@ namespace Ixsato.PackAndGo.ConfigControls
                     var ents = entities.Where(w => w.EntityClassId == clsId).ToList();
                     var olc = PAGCore.VPCCore.VPLocalConfig.PackAndGoLocalConfig.EntitiesAssociationsLevelsConfigs.FirstOrDefault(w => w.EntitClassId == clsId);
                     var attachments = base.VPCCore.EntityService.GetEntitiesAttachments(ents);
-                    if (olc.OnlyNotPublisherAttachments)
+                    if (olc?.OnlyNotPublisherAttachments == true)
                     {
                         attachments?.ForEach(itm =>
                         {
@@ -936,7 +928,7 @@ namespace Ixsato.PackAndGo.ConfigControls
                     }
                     else
                     {
-                        attachmentsEntities = attachments;
+                        attachmentsEntities.AddRange(attachments);
                     }
                     PAGCore.GetPackAndGoEntities(attachmentsEntities, default, PackAndGoEntityTypes.Attachments)
                            ?.ForEach(pagEntity =>
@@ -944,7 +936,7 @@ namespace Ixsato.PackAndGo.ConfigControls
                                if (!PAGCore.PackAndGoEntities.Exists(p => p.SourceEntity.VdfEntity.EntityIterationId.Equals(pagEntity.SourceEntity.VdfEntity.EntityIterationId)))
                                {
                                    PAGCore?.PackAndGoEntities.Add(pagEntity);
-                                   this.AddRow(pagEntity);
+                                   dgv.Rows.Add(this.AddRow(pagEntity));
                                    this.SearchPublishedFiles();
                                }
                            });
@@ -1074,7 +1066,7 @@ namespace Ixsato.PackAndGo.ConfigControls
                 {
                     base.ResultItems.Add(new ResultItem(DisplayName, Resources.HaveNotBeenCheckedAnyPublishingConfigurationInModule, Results.Critical, null));
                 }
-                return !base.ResultItems.Exists(ri => ri.Result > default(Results));
+                return !base.ResultItems.Exists(ri => ri.Result > default(Result));
             }
             catch (Exception ex)
             {
@@ -1153,7 +1145,7 @@ namespace Ixsato.PackAndGo.ConfigControls
                     FormTitle = string.IsNullOrWhiteSpace(ppc.DisplayName) ? PAGCore.ModuleName : ppc.DisplayName,
                     FormIcon = new Icon(IconManager.PackAndGoIconLightUI, new Size(16, 16)),
                     ButtonOkText = Resources.Publishing,
-                    ButtonOkToolTipText = string.Format(PAGCore.ModuleName, Resources.Publishing),
+                    ButtonOkToolTipText = string.Format(Resources.Publishing, PAGCore.ModuleName),
                 };
                 using (frmPublishing)
                 {
@@ -1223,7 +1215,7 @@ namespace Ixsato.PackAndGo.ConfigControls
                         string trg = PAGCore.CentralPackAndGoConfig.PackAndGoPackageType == PackAndGoPackageTypes.Zip ?
                             this.GetZipPackAndGoPath(pagEntity.TargetPublishingFiles[index].FullFileName) : pagEntity.TargetPublishingFiles[index].FullFileName;
 
-                        if (pagEntity.TargetPublishingFiles[index].TargetType == PublishingTargetTypes.VaultFile)
+                        if (pagEntity.TargetPublishingFiles[index].PublishedFile != null)
                         {
                             string downloadedFileName = Path.Combine(FolderLibrary.GetRootTempFolder, Path.GetFileName(trg));
                             downloadedFileName = PAGCore.VPCCore.FileServices.DownloadFileEntity(pagEntity.TargetPublishingFiles[index].PublishedFile, downloadedFileName);
@@ -1241,7 +1233,7 @@ namespace Ixsato.PackAndGo.ConfigControls
                 catch (Exception ex)
                 {
                     throw new Exception(string.Format(Resources.IsNotPossibleCopyFileFromTo,
-                        pagEntity.SourcePublishedFiles[index], pagEntity.TargetPublishingFiles[index], ex.Message));
+                        pagEntity.FoundedPublishingFiles[index], pagEntity.TargetPublishingFiles[index], ex.Message));
                 }
             }
         }
@@ -1258,7 +1250,7 @@ namespace Ixsato.PackAndGo.ConfigControls
             string filePath = Path.GetDirectoryName(fullFileName);
             if (!string.IsNullOrWhiteSpace(fileName))
             {
-                string subDirectories = filePath?.Replace(PAGCore.CentralPackAndGoConfig.PublishingOutSetting.RootPath, string.Empty).TrimEnd('\\').TrimStart('\\');
+                string subDirectories = filePath?.Replace(PAGCore.CentralPackAndGoConfig.PublishingOutSetting.RootPath, string.Empty).Trim('\\', Path.DirectorySeparatorChar);
                 result = string.IsNullOrWhiteSpace(subDirectories) ?
                     Path.Combine(FolderLibrary.GetPackAndGoTemporaryFolder, fileName) :
                     Path.Combine(FolderLibrary.GetPackAndGoTemporaryFolder, subDirectories, fileName);
@@ -1380,7 +1372,7 @@ namespace Ixsato.PackAndGo.ConfigControls
                     FormTitle = string.IsNullOrWhiteSpace(poc.DisplayName) ? PAGCore.ModuleName : poc.DisplayName,
                     FormIcon = new Icon(IconManager.PackAndGoIconLightUI, new Size(16, 16)),
                     ButtonOkText = Resources.SaveChanges,
-                    ButtonCancelToolTipText = Resources.SavesChangesToLocalConfiguration,
+                    ButtonOkToolTipText = Resources.SavesChangesToLocalConfiguration,
                 };
                 using (frmOptions)
                 {

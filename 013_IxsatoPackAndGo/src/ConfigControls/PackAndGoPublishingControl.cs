@@ -37,7 +37,7 @@ namespace Ixsato.PackAndGo.ConfigControls
       {
         this.Initializing = true;
         this.InitializeComponent();
-        this.DisplayName = string.Format(this.PAGCore.ModuleName, Resources.Publishing);
+        this.DisplayName = string.Format(Resources.Publishing, this.PAGCore.ModuleName);
         this.BaseControl = this;
         // PackAndGoConfig must exist before the combo boxes are filled, because their change
         // handlers write into it. The rules handler then replaces it with a clone of the selected
@@ -145,7 +145,7 @@ namespace Ixsato.PackAndGo.ConfigControls
       try
       {
         List<string> allPathModeValues = new List<string>();
-        foreach (var targetStructure in Enum.GetValues(typeof(TargetStructure)))
+        foreach (var targetStructure in Enum.GetValues(typeof(TargetStructure)).Cast<TargetStructure>().Distinct())
         {
           // MetaInfo is never offered as a path mode, so the MetaInfo branch of
           // GetTargetStructureByName is not reached from this combo box.
@@ -328,7 +328,7 @@ namespace Ixsato.PackAndGo.ConfigControls
 
         // Cells are addressed by column index. The six cells added above must match the six
         // designer columns, with the image cell first.
-        row.Cells[this.dgvIconColumn.Index].Value = pe.EntityIcon;
+        row.Cells[this.dgvIconColumn.Index].Value = pe.EntityIcon?.ToBitmap();
         row.Cells[this.dgvIconColumn.Index].ToolTipText = this.PAGCore.VPCCore.PublishingEntityServices.GetToolTipExtension(pe.SourceEntity);
 
         row.Cells[this.dgvEntityNameColumn.Index].Value = pe.SourceEntity.ToString();

@@ -30,8 +30,7 @@ namespace Ixsato.PackAndGo.ConfigControls
             try
             {
                 InitializeComponent();
-                // ModuleName is used as a format string, and the panel title is put into it.
-                DisplayName = string.Format(PAGCore.ModuleName, Properties.Resources.CreatePublishingJobs);
+                DisplayName = string.Format(Properties.Resources.CreatePublishingJobs, PAGCore.ModuleName);
                 this.BaseControl = this;
                 AddRows();
                 SetTextInControl();
@@ -118,7 +117,7 @@ namespace Ixsato.PackAndGo.ConfigControls
                 row.Cells[dgvCheckColumn.Index].Value = pagJobRequest.Checked;
                 // The format gets " " when the job is checked and the Not text when it is not.
                 row.Cells[dgvCheckColumn.Index].ToolTipText = string.Format(Properties.Resources.ForEntityWillBeCreateJob, pagJobRequest.PublisherJob.PublishEntity.SourceEntity, pagJobRequest.Checked ? " " : Properties.Resources.Not);
-                row.Cells[dgvIconColumn.Index].Value = IconManager.GetEntityIcon(pagJobRequest.PublisherJob.PublishEntity.SourceEntity);
+                row.Cells[dgvIconColumn.Index].Value = IconManager.GetEntityIcon(pagJobRequest.PublisherJob.PublishEntity.SourceEntity)?.ToBitmap();
                 row.Cells[dgvIconColumn.Index].ToolTipText = PAGCore.VPCCore.PublishingEntityServices.GetToolTipExtension(pagJobRequest.PublisherJob.PublishEntity.SourceEntity);
                 row.Cells[dgvEntityNameColumn.Index].Value = pagJobRequest.PublisherJob.PublishEntity.SourceEntity.ToString();
                 row.Cells[dgvJobNameColumn.Index].Value = pagJobRequest.PublisherJob.JobType;

@@ -85,7 +85,7 @@ namespace Ixsato.PackAndGo.ConfigControls
                     //Add tooltip
                     PubModule.VPCCore.ToolTips.SetToolTip(tempCheckBox, pms.ToString());
 
-                    tlpConfigs.Controls.Add(tempCheckBox, columnIndex: 0, rowIndex: rowIndex);
+                    tlpConfigs.Controls.Add(tempCheckBox, column: 0, row: rowIndex);
                     tlpConfigs.RowCount++;
                     tlpConfigs.RowStyles.Add(new RowStyle());
 

@@ -1978,9 +1978,9 @@ namespace Ixsato.VaultPublisherConfiguration.Services
                    
                     foreach (var fal in fals)
                 {
-                    // Only the sides that were asked for are collected. Child ids come from
-                    // CldFileId and parent ids from ParFileId, with duplicates removed.
-                    if (includeChildren)
+                    // Only the sides that were asked for are collected. Child and attachment ids
+                    // come from CldFileId and parent ids from ParFileId, with duplicates removed.
+                    if (includeChildren || includeAttachments)
                     if (!(fileIterationIds.Exists(f => f.Equals(fal.CldFileId))))
                     {
                         fileIterationIds.Add(fal.CldFileId);

@@ -448,7 +448,7 @@ namespace Ixsato.VaultPublisherConfiguration.Services
 
             foreach (var entityConfig in entityConfigs)
             {
-                foreach (var module in (PublishModuleTypes[])Enum.GetValues(typeof(PublishModuleTypes)))
+                foreach (var module in ((PublishModuleTypes[])Enum.GetValues(typeof(PublishModuleTypes))).Distinct())
                 {
                     // NA is not a real module. UpdateVisualization is never produced for files,
                     // and the same exclusion is checked again before the entity is added.

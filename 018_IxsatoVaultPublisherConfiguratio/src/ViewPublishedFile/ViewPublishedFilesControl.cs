@@ -144,7 +144,8 @@ namespace Ixsato.VaultPublisherConfiguration.ViewPublishedFile
                 row.Cells.Add(new DataGridViewTextBoxCell());
 
                 var iii = IconManager.GetFileIconByFileName(System.IO.Path.GetFileName(pf.FullFileName), false);
-                row.Cells[dgvIconColumn.Index].Value = iii;
+                // An image cell shows an Image; the icon is drawn as one.
+                row.Cells[dgvIconColumn.Index].Value = iii?.ToBitmap();
                 // Despite the name, this holds the extension, e.g. "C:\out\part.pdf" gives ".pdf"
                 // for the icon tooltip.
                 var filename = System.IO.Path.GetExtension(pf.FullFileName);

@@ -393,17 +393,137 @@ namespace Autodesk.DataManagement.Client.Framework.Vault.Services
     {
         public FileManager(Connection connection) : base(connection) { }
 
-        public virtual AcquireFilesResults AcquireFiles(AcquireFilesSettings settings) => throw new NotSupportedException("AcquireFiles: no vault store behind the stand-in.");
+        private WS.FolderVault Vault => Connection.WebServiceManager.Vault ?? throw new NotSupportedException("No vault store behind the stand-in.");
 
-        public virtual FileIteration AddFile(Folder parent, string fileName, string comment, DateTime lastWrite, WS.FileAssocParam[] associations, WS.BOM bom, WS.FileClassification classification, bool hidden, Stream stream) => throw new NotSupportedException("AddFile: no vault store behind the stand-in.");
+        /// <summary>
+        /// Downloads the files to the local path (given, or the working folder: VAULT_WORKSPACE, else
+        /// a folder in the temporary folder, with the vault's folder path); a checkout marks the
+        /// latest version checked out to the user, and gives it as the new iteration.
+        /// </summary>
+        public virtual AcquireFilesResults AcquireFiles(AcquireFilesSettings settings)
+        {
+            var vault = Vault;
+            var results = new List<FileAcquisitionResult>();
+            foreach (var pair in settings.FilesToAcquire)
+            {
+                var file = (WS.File)pair.Key;
+                var latest = vault.Latest(file.MasterId);
+                if ((pair.Value & AcquireFilesSettings.AcquisitionOption.Checkout) != 0)
+                {
+                    if (latest.CheckedOut && latest.CkOutUserId != Connection.UserID)
+                        throw new WS.VaultException("1013", $"{latest.Name} is checked out by another user.");
+                    latest.CheckedOut = true;
+                    latest.CkOutUserId = Connection.UserID;
+                    file = latest;
+                }
+                string folder = settings.LocalPath?.FullPath ?? Path.Combine(Environment.GetEnvironmentVariable("VAULT_WORKSPACE") ?? Path.Combine(Path.GetTempPath(), "VaultWorkspace", vault.Name),
+                    (vault.FolderById(file.FolderId)?.FullName ?? "$").TrimStart('$', '/').Replace('/', Path.DirectorySeparatorChar));
+                string target = Path.Combine(folder, file.Name);
+                Directory.CreateDirectory(folder);
+                // A local copy is kept when no overwrite is asked for.
+                if (!System.IO.File.Exists(target) || settings.OptionsResolution.OverwriteOption != AcquireFilesSettings.AcquireFileResolutionOptions.OverwriteOptions.NoOverwrite)
+                {
+                    if (System.IO.File.Exists(target)) System.IO.File.SetAttributes(target, FileAttributes.Normal);
+                    System.IO.File.Copy(vault.ContentPath(file), target, true);
+                }
+                results.Add(new FileAcquisitionResult { File = pair.Key, NewFileIteration = new FileIteration(Connection, file), LocalPath = new FilePathAbsolute(target) });
+            }
+            vault.Save();
+            return new AcquireFilesResults { FileResults = results };
+        }
 
-        public virtual FileIteration AddFile(Folder parent, string comment, WS.FileAssocParam[] associations, WS.BOM bom, WS.FileClassification classification, bool hidden, FilePathAbsolute filePath) => throw new NotSupportedException("AddFile: no vault store behind the stand-in.");
+        /// <summary>Adds a new file (version 1) to the folder with the stream's content.</summary>
+        public virtual FileIteration AddFile(Folder parent, string fileName, string comment, DateTime lastWrite, WS.FileAssocParam[] associations, WS.BOM bom, WS.FileClassification classification, bool hidden, Stream stream)
+        {
+            var vault = Vault;
+            if (vault.LatestFiles.Any(f => f.FolderId == parent.Id && string.Equals(f.Name, fileName, StringComparison.OrdinalIgnoreCase)))
+                throw new WS.VaultException("1008", $"{fileName} exists in {parent.FullName}.");
+            long id = vault.NewId();
+            var file = new WS.File
+            {
+                Id = id, MasterId = id, Name = fileName, VerName = fileName, VerNum = 1, MaxCkInVerNum = 1, FolderId = parent.Id, Comm = comment,
+                CreateDate = DateTime.Now, ModDate = lastWrite, CkInDate = DateTime.Now, FileClass = classification, Hidden = hidden,
+                CreateUserId = Connection.UserID, CreateUserName = Connection.UserName, IsOnSite = true, FileRev = new WS.FileRev { Label = string.Empty },
+            };
+            vault.Data.Files.Add(file);
+            string temp = Path.GetTempFileName();
+            using (var target = System.IO.File.Create(temp)) stream?.CopyTo(target);
+            vault.StoreContent(file, temp);
+            System.IO.File.Delete(temp);
+            SetAssociations(vault, file, associations);
+            vault.Save();
+            return new FileIteration(Connection, file);
+        }
 
-        public virtual FileIteration CheckinFile(FileIteration file, string comment, bool keepCheckedOut, DateTime lastWrite, WS.FileAssocParam[] associations, WS.BOM bom, bool copyBom, string newFileName, WS.FileClassification classification, bool hidden, Stream stream) => throw new NotSupportedException("CheckinFile: no vault store behind the stand-in.");
+        public virtual FileIteration AddFile(Folder parent, string comment, WS.FileAssocParam[] associations, WS.BOM bom, WS.FileClassification classification, bool hidden, FilePathAbsolute filePath)
+        {
+            using (var stream = System.IO.File.OpenRead(filePath.FullPath))
+                return AddFile(parent, filePath.FileName, comment, System.IO.File.GetLastWriteTime(filePath.FullPath), associations, bom, classification, hidden, stream);
+        }
 
-        public virtual FileIteration CheckinFile(FileIteration file, string comment, bool keepCheckedOut, WS.FileAssocParam[] associations, WS.BOM bom, bool copyBom, string newFileName, WS.FileClassification classification, bool hidden, FilePathAbsolute filePath) => throw new NotSupportedException("CheckinFile: no vault store behind the stand-in.");
+        /// <summary>Checks a file checked out to the user in as a new version; without content the previous content stays.</summary>
+        public virtual FileIteration CheckinFile(FileIteration file, string comment, bool keepCheckedOut, DateTime lastWrite, WS.FileAssocParam[] associations, WS.BOM bom, bool copyBom, string newFileName, WS.FileClassification classification, bool hidden, Stream stream)
+        {
+            string temp = null;
+            if (stream != null)
+            {
+                temp = Path.GetTempFileName();
+                using (var target = System.IO.File.Create(temp)) stream.CopyTo(target);
+            }
+            try
+            {
+                return Checkin(file, comment, keepCheckedOut, associations, newFileName, classification, hidden, temp);
+            }
+            finally
+            {
+                if (temp != null) System.IO.File.Delete(temp);
+            }
+        }
 
-        public virtual IEnumerable<WS.FileAssocLite> GetFileAssociationLites(IEnumerable<long> fileIterationIds, FileRelationshipGatheringSettings settings) => throw new NotSupportedException("GetFileAssociationLites: no vault store behind the stand-in.");
+        public virtual FileIteration CheckinFile(FileIteration file, string comment, bool keepCheckedOut, WS.FileAssocParam[] associations, WS.BOM bom, bool copyBom, string newFileName, WS.FileClassification classification, bool hidden, FilePathAbsolute filePath) =>
+            Checkin(file, comment, keepCheckedOut, associations, newFileName, classification, hidden, filePath?.FullPath);
+
+        private FileIteration Checkin(FileIteration file, string comment, bool keepCheckedOut, WS.FileAssocParam[] associations, string newFileName, WS.FileClassification classification, bool hidden, string contentPath)
+        {
+            var vault = Vault;
+            var latest = vault.Latest(file.EntityMasterId);
+            if (!latest.CheckedOut || latest.CkOutUserId != Connection.UserID)
+                throw new WS.VaultException("1012", $"{latest.Name} is not checked out to {Connection.UserName}.");
+            latest.CheckedOut = false;
+            latest.CkOutUserId = 0;
+            var version = vault.NewVersion(latest, contentPath, comment, f =>
+            {
+                f.Name = string.IsNullOrEmpty(newFileName) ? f.Name : newFileName;
+                f.FileClass = classification;
+                f.Hidden = hidden;
+                f.CheckedOut = keepCheckedOut;
+                f.CkOutUserId = keepCheckedOut ? Connection.UserID : 0;
+            });
+            if (associations != null)
+            {
+                vault.Data.FileAssociations.RemoveAll(a => a.ParFileId == version.Id);
+                SetAssociations(vault, version, associations);
+            }
+            vault.Save();
+            return new FileIteration(Connection, version);
+        }
+
+        private static void SetAssociations(WS.FolderVault vault, WS.File file, WS.FileAssocParam[] associations)
+        {
+            foreach (var a in associations ?? new WS.FileAssocParam[0])
+                vault.Data.FileAssociations.Add(new WS.FileAssocLite { Id = vault.NewId(), ParFileId = file.Id, CldFileId = a.CldFileId, Typ = a.Typ, Source = a.Source, RefId = a.RefId, ExpectedVaultPath = a.ExpectedVaultPath });
+        }
+
+        /// <summary>The associations the gathering settings ask for, through the document service.</summary>
+        public virtual IEnumerable<WS.FileAssocLite> GetFileAssociationLites(IEnumerable<long> fileIterationIds, FileRelationshipGatheringSettings settings)
+        {
+            WS.FileAssociationTypeEnum Kind(bool dependencies, bool attachments) =>
+                dependencies ? (attachments ? WS.FileAssociationTypeEnum.All : WS.FileAssociationTypeEnum.Dependency) : (attachments ? WS.FileAssociationTypeEnum.Attachment : WS.FileAssociationTypeEnum.None);
+            return Connection.WebServiceManager.DocumentService.GetFileAssociationLitesByIds(fileIterationIds.ToArray(), WS.FileAssocAlg.Actual,
+                Kind(settings.IncludeParents, settings.IncludeParents && settings.IncludeAttachments), settings.RecurseParents,
+                Kind(settings.IncludeChildren, settings.IncludeAttachments), settings.RecurseChildren,
+                settings.IncludeLibraryContents, settings.IncludeRelatedDocumentation, settings.IncludeHiddenEntities);
+        }
 
         /// <summary>The files of the given iterations, keyed by iteration id.</summary>
         public virtual IDictionary<long, FileIteration> GetFilesByIterationIds(IEnumerable<long> fileIterationIds)
@@ -441,7 +561,13 @@ namespace Autodesk.DataManagement.Client.Framework.Vault.Services
     {
         public CategoryManager(Connection connection) : base(connection) { }
 
-        public virtual IEnumerable<EntityCategory> GetAvailableCategories(string entityClassId, bool includeNonActive) => throw new NotSupportedException("GetAvailableCategories: no vault store behind the stand-in.");
+        /// <summary>The categories of an entity class.</summary>
+        public virtual IEnumerable<EntityCategory> GetAvailableCategories(string entityClassId, bool includeNonActive)
+        {
+            var vault = Connection.WebServiceManager.Vault ?? throw new NotSupportedException("GetAvailableCategories: no vault store behind the stand-in.");
+            return vault.Data.Categories.Where(c => c.EntityClassId == entityClassId).Select(c => c.Config.Cat)
+                        .Select(c => new EntityCategory { ID = c.Id, Name = c.Name, SystemName = c.SysName, Description = c.Descr }).ToList();
+        }
     }
 
     public class PropertyManager : ConnectionManagerBase

@@ -468,6 +468,8 @@ namespace Autodesk.Connectivity.WebServices
         WkgrpLabel = WorkgroupLabel,
     }
 
+    [System.Xml.Serialization.XmlInclude(typeof(AutogenField)), System.Xml.Serialization.XmlInclude(typeof(DelimField)), System.Xml.Serialization.XmlInclude(typeof(FixedTxtField)),
+     System.Xml.Serialization.XmlInclude(typeof(FreeTxtField)), System.Xml.Serialization.XmlInclude(typeof(WkgrpLabelField)), System.Xml.Serialization.XmlInclude(typeof(PredefListField))]
     public class NumSchmField
     {
         public string Name { get; set; }
@@ -521,6 +523,7 @@ namespace Autodesk.Connectivity.WebServices
         public string Val { get; set; }
     }
 
+    [System.Xml.Serialization.XmlInclude(typeof(VaultJob))]
     public class Job
     {
         public long Id { get; set; }

@@ -6,6 +6,23 @@ namespace Autodesk.Connectivity.WebServicesTools
 {
     public class WebServiceManager
     {
+        public WebServiceManager()
+        {
+        }
+
+        /// <summary>The web services of a vault kept in a folder.</summary>
+        public WebServiceManager(FolderVault vault)
+        {
+            Vault = vault;
+            foreach (var service in new VaultServiceBase[] { DocumentService, DocumentServiceExtensions, ItemService, PropertyService, LifeCycleService, RevisionService, NumberingService, ChangeOrderService, CategoryService, CustomEntityService, AdminService, InformationService, SecurityService, JobService, KnowledgeVaultService })
+            {
+                service.Vault = vault;
+            }
+        }
+
+        /// <summary>The folder vault behind the services (null when none is connected).</summary>
+        public FolderVault Vault { get; }
+
         public DocumentService DocumentService { get; set; } = new DocumentService();
         public DocumentServiceExtensions DocumentServiceExtensions { get; set; } = new DocumentServiceExtensions();
         public ItemService ItemService { get; set; } = new ItemService();
