@@ -52,6 +52,16 @@ public class StartTests : IClassFixture<StartedAddIn>
         Assert.Single(items["Models configuration"].OfType<Autodesk.Windows.RibbonLabel>());
         Assert.Single(items["Models configuration"].OfType<Autodesk.Windows.RibbonCombo>());
         Assert.Equal(new[] { "About" }, items["Help"].Select(i => i.Id));
+        Assert.Equal("Add template", items["Quadri"].Single(i => i.Id == "AddTemplate").Text);
+    }
+
+    [Fact]
+    public void AButtonRunsItsCommandOnTheModelAndTheRunnerPrintsWhatChanged()
+    {
+        var output = new StringWriter();
+
+        Assert.Equal(0, _addIn.Runner.Run("Add", output));
+        Assert.Matches(@"^Add: Succeeded\r?\n  added file model\.configurations[/\\][-0-9a-f]+\.qcfg", output.ToString());
     }
 
     [Fact]

@@ -11,7 +11,7 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.ViewModels
     {
         public readonly object _lock = new();
         public bool _isDisposed;
-        private string _header;
+        protected string _header;
         private Visibility _Visibility = Visibility.Visible;
         protected bool _IsEnabled = true;
         protected CheckState _CheckState = CheckState.Unchecked;

@@ -1,5 +1,6 @@
 using Ixsato.Core.Collections.Generic;
-using Ixsato.UI.WPF.Commands;
+using Ixsato.Core.Extensions;
+using Ixsato.UI.WPF;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -64,7 +65,7 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.ViewModels
         protected TreeCheckItem()
         {
             _items = InitItemCollection();
-            Items = _items.AsReadOnly();
+            Items = _items.ToReadOnly();
 
             _bypassedChildUpdate = new List<Type>();
             _bypassedParentUpdate = new List<Type>();
@@ -72,7 +73,7 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.ViewModels
             // Adding or removing a child rechecks the state, so the parent can follow once the
             // children come to agree.
             _items.CollectionChanged += VerifCheckState_CollectionChanged;
-            AfterChecked += new EventHandler<AfterCheckEventArgs>(VerifyCheckState);
+            AfterCheckedChanged += new EventHandler<AfterCheckEventArgs>(VerifyCheckState);
         }
 
         public TreeCheckItem(string header) : this()
@@ -131,7 +132,7 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.ViewModels
         #region Protecteds
 
         protected virtual IChildItemObservableCollection<TreeCheckItem, TreeCheckItem> InitItemCollection()
-            => new ChildItemObservableCollection<TreeCheckItem, TreeCheckItem>();
+            => new ChildItemObservableCollection<TreeCheckItem, TreeCheckItem>(this);
 
         #endregion
 
@@ -189,17 +190,17 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.ViewModels
 
         #region Commands
 
-        public ICommand CheckCommand => _checkCommand ??= new RelayCommand(p => IsChecked = true);
+        public ICommand CheckCommand => _checkCommand ??= new ParameterCommand(p => IsChecked = true);
 
-        public ICommand UncheckCommand => _uncheckCommand ??= new RelayCommand(p => IsChecked = false);
+        public ICommand UncheckCommand => _uncheckCommand ??= new ParameterCommand(p => IsChecked = false);
 
-        public static ICommand StaticCheckCommand => new RelayCommand(p =>
+        public static ICommand StaticCheckCommand => new ParameterCommand(p =>
         {
             if (p is TreeCheckItem item)
                 item.IsChecked = true;
         });
 
-        public static ICommand StaticUncheckCommand => new RelayCommand(p =>
+        public static ICommand StaticUncheckCommand => new ParameterCommand(p =>
         {
             if (p is TreeCheckItem item)
                 item.IsChecked = false;

@@ -154,9 +154,10 @@ namespace Ixsato.Revit.UI.Ribbon
 
         private void _updateRibbonImage()
         {
-            // One source feeds both sizes: 16×16 for the small image and 32×32 for the large one.
-            RibbonItem.Image = this.RevitRibbonItem.RibbonImage.ResizeImageSource(16, 16);
-            RibbonItem.LargeImage = this.RevitRibbonItem.RibbonImage.ResizeImageSource(32, 32);
+            // One source feeds both sizes: 16×16 for the small image and 32×32 for the large one; a button without
+            // an image keeps none.
+            RibbonItem.Image = this.RevitRibbonItem.RibbonImage?.ResizeImageSource(16, 16);
+            RibbonItem.LargeImage = this.RevitRibbonItem.RibbonImage?.ResizeImageSource(32, 32);
         }
 
 		private void _updateRibbonCommandText()

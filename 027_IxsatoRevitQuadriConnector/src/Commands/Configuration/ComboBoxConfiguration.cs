@@ -83,6 +83,12 @@ namespace Ixsato.Revit.QuadriConnector.Commands.Configuration
     private void _updateItems()
     {
       Items = _modelsConfigurationService?.ConfigurationCollection?.ToReadOnlyConverted(new ModelsConfigurationDataConverter());
+      if (Items is not null)
+      {
+        // The combo box is enabled while the document has configurations, also when the first one is added later.
+        Items.CollectionChanged += (s, e) => _updateIsEnabled();
+      }
+
       _updateComboboxSelectedItem();
       _updateIsEnabled();
     }
