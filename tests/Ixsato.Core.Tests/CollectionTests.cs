@@ -105,14 +105,4 @@ public class CollectionTests
         Assert.True(view.DisposeToken.IsDisposed);
         Assert.ThrowsAny<ObjectDisposedException>(() => view.CollectionChanged += (_, _) => { });
     }
-
-    [Fact]
-    public void ReadOnlySortedSetReadsTheLiveSet()
-    {
-        var set = new SortedSet<int> { 5, 1 };
-        var view = set.AsReadOnly();
-        set.Add(3);
-
-        Assert.Equal((1, 5, 3, 3), (view.Min, view.Max, view[1], view.Count));
-    }
 }

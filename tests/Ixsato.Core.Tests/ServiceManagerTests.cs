@@ -26,12 +26,6 @@ public class TransientClock : IClock, ITransientService
 public class ServiceManagerTests
 {
     [Fact]
-    public void AssemblyResolverIsFoundThroughTheServiceManager()
-    {
-        Assert.IsType<AssemblyResolver>(ServiceManager.GetService<IAssemblyResolver>());
-    }
-
-    [Fact]
     public void AssemblyResolverLoadsAnAssemblyFromAnAddedFolderOnly()
     {
         var folder = Path.Combine(Path.GetTempPath(), "ixsato-probe-" + Guid.NewGuid().ToString("N"));
@@ -44,7 +38,7 @@ public class ServiceManagerTests
         domain.DoCallBack(SaveProbeAssembly);
         AppDomain.Unload(domain);
 
-        var resolver = ServiceManager.GetService<IAssemblyResolver>()!;
+        var resolver = Assert.IsType<AssemblyResolver>(ServiceManager.GetService<IAssemblyResolver>());
         Assert.Throws<FileNotFoundException>(() => Assembly.Load(name));
         Assert.True(resolver.AddDirectoryPath(folder));
         Assert.False(resolver.AddDirectoryPath(folder));

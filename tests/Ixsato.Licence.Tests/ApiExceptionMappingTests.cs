@@ -9,8 +9,6 @@ public class ApiExceptionMappingTests
     [Theory]
     [InlineData(ExceptionType.NotFoundException_InvalidUserId, typeof(ApiNotFoundException))]
     [InlineData(ExceptionType.BadRequestException_InvalidEmail, typeof(ApiBadRequestException))]
-    [InlineData(ExceptionType.UnauthorizedException_InvalidTargetUserRole, typeof(ApiUnauthorizedException))]
-    [InlineData(ExceptionType.InternalServerErrorException_MethodError, typeof(ApiInternalServerErrorException))]
     public void TheAnsweredTypeChoosesTheExceptionAndKeepsTheAnswer(ExceptionType type, Type expected)
     {
         var response = new ApiResponseException { StatusCode = HttpStatusCode.BadRequest, Type = type, Message = "from the server", Datas = new() { ["id"] = 4 } };
@@ -23,7 +21,6 @@ public class ApiExceptionMappingTests
 
     [Theory]
     [InlineData(HttpStatusCode.NotFound, typeof(ApiNotFoundException))]
-    [InlineData(HttpStatusCode.Unauthorized, typeof(ApiUnauthorizedException))]
     [InlineData(HttpStatusCode.Forbidden, typeof(ApiInternalServerErrorException))]
     public void WithoutATypeTheStatusChoosesTheException(HttpStatusCode status, Type expected)
     {

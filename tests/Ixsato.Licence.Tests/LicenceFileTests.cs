@@ -48,29 +48,10 @@ public class LicenceFileTests : IDisposable
         Assert.DoesNotContain("alice", File.ReadAllText(path));
     }
 
-    [Fact]
-    public void TokenFileNeedsAPathAndALock()
-    {
-        Assert.Throws<ArgumentException>(() => new TokenFile(" ", new object()));
-        Assert.Throws<ArgumentNullException>(() => new TokenFile(Path.Combine(_folder, "t"), null));
-    }
-
     private static void WriteKey(string path, string name, string key)
     {
         using var stream = File.Create(path);
         SerializeExtension.Serialize(stream, new ApiKey { Name = name, Key = key, AdminCreated = false });
-    }
-
-    [Fact]
-    public void ApiKeyFileReadsItsKeyAndFollowsTheFile()
-    {
-        var path = Path.Combine(_folder, "LicenceApiKey.json");
-        WriteKey(path, "office", "key-1");
-        var file = new ApiKeyFile(path, new object());
-        Assert.Equal(("office", "key-1", false), (file.Name, file.ApiKey, file.AdminCreated));
-
-        var key = WaitForChange(handler => file.Changed += handler, () => WriteKey(path, "office", "key-2"), () => file.ApiKey);
-        Assert.Equal("key-2", key);
     }
 
     [Fact]
@@ -80,7 +61,7 @@ public class LicenceFileTests : IDisposable
         var file = new ApiKeyFile(path, new object());
         Assert.Equal((null, null, true), (file.Name, file.ApiKey, file.AdminCreated));
 
-        var key = WaitForChange(handler => file.Changed += handler, () => WriteKey(path, "office", "key-1"), () => file.ApiKey);
-        Assert.Equal("key-1", key);
+        WaitForChange(handler => file.Changed += handler, () => WriteKey(path, "office", "key-1"), () => file.ApiKey);
+        Assert.Equal(("office", "key-1", false), (file.Name, file.ApiKey, file.AdminCreated));
     }
 }

@@ -46,6 +46,16 @@ namespace Ixsato.VaultPublisherConfiguration.ConfigControls
             return editor;
         }
 
+        /// <summary>Fills a naming extension with the text at its left and the editor beside it, and returns the editor.</summary>
+        public static T AddLabelled<T>(UserControl host, string text, T editor) where T : Control
+        {
+            editor.Dock = DockStyle.Fill;
+            host.Controls.Add(editor);
+            host.Controls.Add(new Label { Text = text, Dock = DockStyle.Left, Width = 120, TextAlign = ContentAlignment.MiddleLeft });
+            host.Size = new Size(400, 28);
+            return editor;
+        }
+
         /// <summary>Closes the table with a row that takes the rest of the height, so the fields stay at the top.</summary>
         public static TableLayoutPanel Finish(TableLayoutPanel tlp)
         {

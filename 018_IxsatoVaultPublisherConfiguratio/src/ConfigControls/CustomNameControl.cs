@@ -1,4 +1,3 @@
-using System.Drawing;
 using System.Windows.Forms;
 using Ixsato.VaultPublisherConfiguration.CentralConfig;
 using Ixsato.VaultPublisherConfiguration.Enums;
@@ -12,18 +11,11 @@ namespace Ixsato.VaultPublisherConfiguration.ConfigControls
     /// </summary>
     public class CustomNameControl : UserControl, INamingExtension
     {
-        private readonly Label lblName;
         private readonly TextBox txbValue;
 
         public CustomNameControl(string value, bool readOnly)
         {
-            lblName = new Label { Text = Resources.CustomNameControl_Text, Dock = DockStyle.Left, Width = 120, TextAlign = ContentAlignment.MiddleLeft };
-            txbValue = new TextBox { Dock = DockStyle.Fill };
-            txbValue.Text = value ?? string.Empty;
-            txbValue.ReadOnly = readOnly;
-            Controls.Add(txbValue);
-            Controls.Add(lblName);
-            Size = new Size(400, 28);
+            txbValue = ConfigControlLayout.AddLabelled(this, Resources.CustomNameControl_Text, new TextBox { Text = value ?? string.Empty, ReadOnly = readOnly });
         }
 
         public object GetValues => new CustomNamingItem(txbValue.Text);

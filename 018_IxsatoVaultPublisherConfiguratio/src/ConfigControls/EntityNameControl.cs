@@ -1,4 +1,3 @@
-using System.Drawing;
 using System.Windows.Forms;
 using Ixsato.VaultPublisherConfiguration.CentralConfig;
 using Ixsato.VaultPublisherConfiguration.Enums;
@@ -12,18 +11,12 @@ namespace Ixsato.VaultPublisherConfiguration.ConfigControls
     /// </summary>
     public class EntityNameControl : UserControl, INamingExtension
     {
-        private readonly Label lblName;
         private readonly TextBox txbEntity;
 
         public EntityNameControl(PublisherConfigurationCore vpcCore, EntityItem entityItem)
         {
-            lblName = new Label { Text = Resources.EntityNameControl_Entity, Dock = DockStyle.Left, Width = 120, TextAlign = ContentAlignment.MiddleLeft };
-            txbEntity = new TextBox { Dock = DockStyle.Fill, ReadOnly = true };
             EntityItem = entityItem;
-            txbEntity.Text = entityItem?.Name ?? string.Empty;
-            Controls.Add(txbEntity);
-            Controls.Add(lblName);
-            Size = new Size(400, 28);
+            txbEntity = ConfigControlLayout.AddLabelled(this, Resources.EntityNameControl_Entity, new TextBox { ReadOnly = true, Text = entityItem?.Name ?? string.Empty });
         }
 
         private EntityItem EntityItem { get; }

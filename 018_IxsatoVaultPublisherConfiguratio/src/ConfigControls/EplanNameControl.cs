@@ -1,4 +1,3 @@
-using System.Drawing;
 using System.Windows.Forms;
 using Ixsato.VaultPublisherConfiguration.CentralConfig;
 using Ixsato.VaultPublisherConfiguration.Enums;
@@ -12,18 +11,13 @@ namespace Ixsato.VaultPublisherConfiguration.ConfigControls
     /// </summary>
     public class EplanNameControl : UserControl, INamingExtension
     {
-        private readonly Label lblName;
         private readonly ComboBox cbNamingType;
 
         public EplanNameControl(PublisherConfigurationCore vpcCore)
         {
-            lblName = new Label { Text = Resources.Eplan, Dock = DockStyle.Left, Width = 120, TextAlign = ContentAlignment.MiddleLeft };
-            cbNamingType = new ComboBox { Dock = DockStyle.Fill, DropDownStyle = ComboBoxStyle.DropDownList };
+            cbNamingType = ConfigControlLayout.AddLabelled(this, Resources.Eplan, new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList });
             cbNamingType.Items.AddRange(new object[] { EplanNamingTypes.RevisionByPdfFile.GetDescription(), EplanNamingTypes.RevisionByZw1File.GetDescription() });
             cbNamingType.SelectedIndex = 0;
-            Controls.Add(cbNamingType);
-            Controls.Add(lblName);
-            Size = new Size(400, 28);
         }
 
         public object GetValues => new EplanNamingItem { EplanNamingType = cbNamingType.SelectedItem.ToString().ToEplanNamingTypes() };

@@ -1,4 +1,3 @@
-using System.Drawing;
 using System.Windows.Forms;
 using Ixsato.VaultPublisherConfiguration.CentralConfig;
 using Ixsato.VaultPublisherConfiguration.Enums;
@@ -12,18 +11,13 @@ namespace Ixsato.VaultPublisherConfiguration.ConfigControls
     /// </summary>
     public class InventorDrawingSheetNamingExtensionControl : UserControl, INamingExtension
     {
-        private readonly Label lblName;
         private readonly EnumComboBox2<InventorDrawingSheetNamingTypes> cbNamingType;
 
         public InventorDrawingSheetNamingExtensionControl(PublisherConfigurationCore vpcCore)
         {
-            lblName = new Label { Text = Resources.InventorDrawingSheet, Dock = DockStyle.Left, Width = 120, TextAlign = ContentAlignment.MiddleLeft };
-            cbNamingType = ConfigControlLayout.EnumCombo<InventorDrawingSheetNamingTypes>(v => v.GetDescription(), InventorDrawingSheetNamingTypes.ByNameOfSheet, InventorDrawingSheetNamingTypes.ByNumberOfSheet);
-            cbNamingType.Dock = DockStyle.Fill;
+            cbNamingType = ConfigControlLayout.AddLabelled(this, Resources.InventorDrawingSheet,
+                ConfigControlLayout.EnumCombo<InventorDrawingSheetNamingTypes>(v => v.GetDescription(), InventorDrawingSheetNamingTypes.ByNameOfSheet, InventorDrawingSheetNamingTypes.ByNumberOfSheet));
             cbNamingType.SelectedIndex = 0;
-            Controls.Add(cbNamingType);
-            Controls.Add(lblName);
-            Size = new Size(400, 28);
         }
 
         public object GetValues => new InventorDrawingSheetNamingItem { InventorSheetNamingType = cbNamingType.SelectedEnumValue };
