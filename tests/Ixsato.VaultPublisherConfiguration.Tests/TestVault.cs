@@ -1,5 +1,3 @@
-using System.Reflection;
-using System.Reflection.Emit;
 using Autodesk.Connectivity.WebServices;
 using Autodesk.Connectivity.WebServicesTools;
 using Autodesk.DataManagement.Client.Framework.Vault.Currency.Connections;
@@ -44,7 +42,6 @@ internal sealed class TestVault
     {
         Environment.SetEnvironmentVariable("VPC_COMMON_DOCUMENTS", Folder);
         Environment.SetEnvironmentVariable("VPC_TEMP", Folder);
-        EnsureAddinAssembly();
         var wsm = new WebServiceManager
         {
             KnowledgeVaultService = VaultOptions,
@@ -63,14 +60,4 @@ internal sealed class TestVault
     public Connection Connection { get; }
 
     public PublisherConfigurationCore Core { get; }
-
-    /// <summary>The central configuration is kept under the add-in's assembly, which the configuration loads from its own folder.</summary>
-    private static void EnsureAddinAssembly()
-    {
-        string dir = Path.GetDirectoryName(typeof(PublisherConfigurationCore).Assembly.Location)!;
-        if (System.IO.File.Exists(Path.Combine(dir, "Publisher4VLT.dll"))) return;
-        var builder = AppDomain.CurrentDomain.DefineDynamicAssembly(new AssemblyName("Publisher4VLT"), AssemblyBuilderAccess.Save, dir);
-        builder.DefineDynamicModule("Publisher4VLT", "Publisher4VLT.dll");
-        builder.Save("Publisher4VLT.dll");
-    }
 }

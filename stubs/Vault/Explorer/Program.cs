@@ -149,7 +149,7 @@ namespace Autodesk.Connectivity.Explorer
                 {
                     Console.WriteLine($"{tab.Label} of {context.SelectedObject?.Label}: {grid.Rows.Count} row(s)");
                     foreach (DataGridViewRow row in grid.Rows)
-                        Console.WriteLine("  " + string.Join(" | ", row.Cells.Cast<DataGridViewCell>().Select(c => Convert.ToString(c.FormattedValue))));
+                        Console.WriteLine("  " + string.Join(" | ", row.Cells.Cast<DataGridViewCell>().Where(c => !(c is DataGridViewImageCell)).Select(c => Convert.ToString(c.FormattedValue))));
                 }
             }
         }

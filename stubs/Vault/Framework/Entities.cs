@@ -1,5 +1,7 @@
 // Stand-in for the Vault Development Framework (Autodesk.DataManagement.Client.Framework.*): the
-// connection, entities, settings and results the project's code uses, written from its callers.
+// connection, entities, settings and results the project's code uses, written from its callers. The
+// connection's managers work through its web services and on the folder vault behind them
+// (downloads, checkouts and check-ins of file versions; VAULT_WORKSPACE names the working folder).
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -523,7 +523,6 @@ namespace Autodesk.Connectivity.WebServices
         public string Val { get; set; }
     }
 
-    [System.Xml.Serialization.XmlInclude(typeof(VaultJob))]
     public class Job
     {
         public long Id { get; set; }

@@ -335,11 +335,11 @@ namespace Autodesk.Connectivity.WebServices
         public virtual ItemAttmt[] GetAttachmentsByItemIds(long[] itemIds) =>
             itemIds.Select(id => V().Data.ItemAttachments.FirstOrDefault(a => a.ItemId == id) ?? new ItemAttmt { ItemId = id, AttmtArray = new Attmt[0] }).ToArray();
 
-        /// <summary>Opens the items for editing: each gets an editable new version, locked until committed or undone.</summary>
+        /// <summary>Opens the item revisions for editing: each latest version gets an editable new version, locked until committed or undone.</summary>
         public virtual Item[] EditItems(long[] itemRevisionIds)
         {
             var v = V();
-            var edited = GetItemsByIds(itemRevisionIds).Select(item =>
+            var edited = itemRevisionIds.Select(revId => v.Data.Items.Where(i => i.RevId == revId).OrderBy(i => i.VerNum).LastOrDefault() ?? throw Error("1300", $"Item revision {revId} does not exist.")).Select(item =>
             {
                 if (v.Data.Items.Any(i => i.MasterId == item.MasterId && i.Locked)) throw Error("1387", $"Item {item.ItemNum} is being edited.");
                 var copy = (Item)FolderVault.Copy(item);
@@ -363,17 +363,18 @@ namespace Autodesk.Connectivity.WebServices
             return Saved(edited);
         }
 
-        private Item Editing(long itemRevisionId)
+        private Item Editing(long itemId)
         {
-            var item = GetItemsByIds(new[] { itemRevisionId })[0];
+            var item = GetItemsByIds(new[] { itemId })[0];
             return item.Locked ? item : throw Error("1388", $"Item {item.ItemNum} is not being edited.");
         }
 
+        /// <summary>Sets the attachments of the item revision being edited.</summary>
         public virtual void UpdateAttachments(long itemRevisionId, Attmt[] attachments)
         {
-            Editing(itemRevisionId);
-            Vault.Data.ItemAttachments.RemoveAll(a => a.ItemId == itemRevisionId);
-            Vault.Data.ItemAttachments.Add(new ItemAttmt { ItemId = itemRevisionId, AttmtArray = attachments ?? new Attmt[0] });
+            var item = V().Data.Items.FirstOrDefault(i => i.RevId == itemRevisionId && i.Locked) ?? throw Error("1388", $"Item revision {itemRevisionId} is not being edited.");
+            Vault.Data.ItemAttachments.RemoveAll(a => a.ItemId == item.Id);
+            Vault.Data.ItemAttachments.Add(new ItemAttmt { ItemId = item.Id, AttmtArray = attachments ?? new Attmt[0] });
             Vault.Save();
         }
 
