@@ -4,4 +4,6 @@ namespace Ixsato.Revit.QuadriConnector.Core.SharedParameter { }
 namespace Ixsato.Revit.QuadriConnector.Core.Revit { }
 namespace Ixsato.Revit.QuadriConnector.Core.Extensions { }
 namespace Ixsato.Revit.QuadriConnector.Core.UI.Windows.EditConfigurationWindow { }
-namespace Ixsato.Revit.QuadriConnector.Commands.Import { }
+namespace Ixsato.Revit.QuadriConnector.Core.Models { }
+namespace Ixsato.Revit.QuadriConnector.Core.Helpers.Extensions { }
+namespace Ixsato.Revit.QuadriConnector.Core.Util { }

@@ -6,6 +6,8 @@ using Ixsato.Revit.QuadriConnector.Core.Exceptions;
 using Ixsato.Revit.QuadriConnector.Core.Export;
 using Ixsato.Revit.QuadriConnector.Core.Import;
 using Ixsato.Revit.QuadriConnector.Core.Services;
+using Ixsato.Revit.QuadriConnector.Core.UI.ViewModels.ImportWindow;
+using Ixsato.Revit.QuadriConnector.Core.UI.ViewModels.TaskFilterControl;
 using Novapoint.Service.TaskConnector;
 using Xunit;
 
@@ -80,7 +82,9 @@ public class JobTests : IDisposable
     [Fact]
     public void TheFeaturesOfATaskAreImportedAsDirectShapes()
     {
-        var state = new ImportStateStep(null, _document, new[] { QuadriModelFolder.Find("Terrain") }, 1);
+        // The task as the import window's task filter lists it.
+        var terrain = new ImportContext(_document).GetTasks().Result.Single(t => t.Header == "Terrain");
+        var state = new ImportStateStep(null, _document, new[] { terrain.Task.Parent }, 1);
 
         QuadriImportStepGenerator.Generate().RunStepAsync(state).Wait();
 

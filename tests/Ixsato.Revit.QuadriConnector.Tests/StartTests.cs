@@ -46,7 +46,7 @@ public class StartTests : IClassFixture<StartedAddIn>
         var tab = Assert.Single(_addIn.Runner.Tabs, t => t.Title == "Quadri");
         var items = tab.Panels.ToDictionary(p => p.Source.Title, p => p.Source.Items.ToList());
         Assert.Equal(new[] { "Quadri", "Models configuration", "Help" }, items.Keys);
-        Assert.Equal(new[] { "Export", "AddTemplate" }, items["Quadri"].Select(i => i.Id));
+        Assert.Equal(new[] { "Export", "Import", "AddTemplate" }, items["Quadri"].Select(i => i.Id));
         Assert.Equal(new[] { "Add", "Open", "Save", "Rename", "Remove", "Configure" },
             items["Models configuration"].OfType<Autodesk.Windows.RibbonButton>().Select(i => i.Id));
         Assert.Single(items["Models configuration"].OfType<Autodesk.Windows.RibbonLabel>());

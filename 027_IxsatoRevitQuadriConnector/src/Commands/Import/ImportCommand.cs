@@ -29,7 +29,7 @@ namespace Ixsato.Revit.QuadriConnector.Commands.Import
       currentCommandStateVM.CommandState = Ixsato.Core.CommandState.Process;
       // Invoke is synchronous and ShowDialog blocks. Execute returns Succeeded only after the
       // dialog closes, whatever the user did in it.
-      dispatcher.Invoke(() => new ImportWindow(currentCommandStateVM).ShowDialog());
+      dispatcher.Invoke(() => new ImportWindow(commandData.Application.ActiveUIDocument.Document).ShowDialog());
 
       return Result.Succeeded;
     }

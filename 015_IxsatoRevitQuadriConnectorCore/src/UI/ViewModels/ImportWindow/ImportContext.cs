@@ -1,4 +1,5 @@
 using Ixsato.Core.Extensions;
+using Ixsato.Revit.QuadriConnector.Core.DB;
 
 namespace Ixsato.Revit.QuadriConnector.Core.UI.ViewModels.ImportWindow
 {
@@ -33,6 +34,8 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.ViewModels.ImportWindow
             get => _lodValue;
             set => _lodValue = value;
         }
+
+        public OperationType OperationType => OperationType.Import;
 
         #endregion
     }

@@ -1,10 +1,7 @@
 using Ixsato.Core.Collections.Generic;
-using Ixsato.Core.Dispatcher;
-using Ixsato.Core.Log;
-using Ixsato.Quadri.TaskConnector.Client;
 using Ixsato.Revit.QuadriConnector.Core.DB;
 using Ixsato.Revit.QuadriConnector.Core.UI.ViewModels;
-using Ixsato.Revit.QuadriConnector.Core.UI.ViewModels.CheckItem;
+using static Ixsato.Revit.QuadriConnector.Core.UI.ViewModels.CheckItem;
 using Ixsato.Revit.QuadriConnector.Core.UI.ViewModels.TaskFilterControl;
 using Ixsato.Revit.QuadriConnector.Core.UI.ViewModels.ExportWindow;
 using Ixsato.Revit.QuadriConnector.Core.UI.ViewModels.ImportWindow;
@@ -90,7 +87,7 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.Controls
 
         public static readonly DependencyProperty OperationTypeProperty = DependencyProperty.Register(
             nameof(OperationType), typeof(OperationType), typeof(TaskFilterControl),
-            new PropertyMetadata(null));
+            new PropertyMetadata(default(OperationType)));
 
         public OperationType OperationType
         {
@@ -114,12 +111,11 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.Controls
         /// </summary>
         private void _initializeQuadrisTasks()
         {
-            Logger.MethodEntered();
             if (QuadriTasks?.Any() == true)
             {
                 foreach (var quadriTask in QuadriTasks)
                 {
-                    quadriTask.BeforeCheckedChanged -= TaskVM_BeforCheckedChanged;
+                    quadriTask.BeforCheckedChanged -= TaskVM_BeforCheckedChanged;
                     quadriTask.AfterCheckedChanged -= TaskVM_AfterCheckedChanged;
                 }
             }
@@ -149,7 +145,7 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.Controls
 
                 foreach (var quadriTask in QuadriTasks)
                 {
-                    quadriTask.BeforeCheckedChanged += TaskVM_BeforCheckedChanged;
+                    quadriTask.BeforCheckedChanged += TaskVM_BeforCheckedChanged;
                     quadriTask.AfterCheckedChanged += TaskVM_AfterCheckedChanged;
                 }
 
@@ -177,7 +173,7 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.Controls
             {
                 // Flatten walks the whole subtree. The recursive call below visits the same nodes
                 // again, which is harmless because it only sets a flag.
-                foreach (var individualTask in taskVM.Flatten(vm => vm.Children).Where(vm => vm.Children?.Any() == true))
+                foreach (var individualTask in new[] { taskVM }.Concat(taskVM.GetChildItems().OfType<TaskWrapperVM>()).Where(vm => vm.Children?.Any() == true))
                 {
                     individualTask.HasChild = true;
                     _disableCheckIfHasChlid(individualTask.Children);
@@ -186,22 +182,22 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.Controls
         }
 
         /// <summary>
-        /// Changes each requested state before it is applied. A request for true becomes null
-        /// (tri-state) and is cancelled. A request for false on a parent node sets it to null
-        /// instead, so parents never end up plainly unchecked.
+        /// Changes each requested state before it is applied. A request for true is cancelled. A
+        /// request for false on a parent node sets it to null instead, so parents never end up
+        /// plainly unchecked.
         /// </summary>
         private void TaskVM_BeforCheckedChanged(object sender, BeforeCheckEventArgs e)
         {
-            switch ((bool?) e.IsChecked)
+            var subject = (TaskWrapperVM) sender;
+            switch (e.NewValue)
             {
-                case true:
-                    e.IsChecked = null;
+                case CheckState.Checked:
                     e.Cancel = true;
                     break;
-                case false:
-                    if (e.Subject.HasChild)
+                case CheckState.Unchecked:
+                    if (subject.HasChild)
                     {
-                        e.Subject.IsChecked = null;
+                        subject.IsChecked = null;
                         e.Cancel = true;
                     }
 
@@ -213,16 +209,17 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.Controls
         {
             // Only leaf changes are passed upward. Each ancestor whose children are all unchecked
             // takes the leaf's new state.
-            if (!e.Subject.HasChild)
+            var subject = (TaskWrapperVM) sender;
+            if (!subject.HasChild)
             {
-                e.Subject.Parents().Where(vm =>
+                subject.Parents().Where(vm =>
                 {
                     // TrueForAll is true for an empty list, but every parent reached here has
                     // children.
                     return vm.Children.TrueForAll(cvm => cvm.IsChecked == false);
-                }).ForEach(vm =>
+                }).ToList().ForEach(vm =>
                 {
-                    vm.IsChecked = e.IsChecked;
+                    vm.IsChecked = subject.IsChecked;
                 });
             }
         }

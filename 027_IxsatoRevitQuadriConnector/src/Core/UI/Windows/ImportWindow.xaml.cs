@@ -1,11 +1,14 @@
 using Autodesk.Revit.DB;
 
 using Ixsato.Core.ObjectModels;
+using Ixsato.Revit.Helpers;
+using Ixsato.Revit.QuadriConnector.Core.UI.ViewModels.TaskFilterControl;
 using Ixsato.Revit.QuadriConnector.Core.Util;
 using Ixsato.UI.WPF.Windows;
 
 using System;
 using System.ComponentModel;
+using System.Linq;
 using System.Windows;
 using System.Windows.Input;
 
@@ -19,8 +22,8 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.Windows
         // Private
         private Document _document = null;
         /// <summary>
-        /// These command fields are never assigned in the shown code, so each public command
-        /// property returns null.
+        /// The configuration commands stay unassigned (the window shows no configuration page), so
+        /// their public properties return null.
         /// </summary>
         private CommandHandler _taskFilter_NextCommand;
         private CommandHandler _configuration_ImportCommand;
@@ -46,7 +49,7 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.Windows
 
         private static readonly DependencyPropertyKey SelectedPagePropertyKey =
             DependencyProperty.RegisterReadOnly(nameof(SelectedPage), typeof(ViewModels.ImportWindow.ImportWindowsPage), typeof(ImportWindow),
-            new PropertyMetadata(null));
+            new PropertyMetadata(default(ViewModels.ImportWindow.ImportWindowsPage)));
 
         private static readonly DependencyProperty SelectedPageProperty =
             SelectedPagePropertyKey.DependencyProperty;
@@ -57,13 +60,9 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.Windows
             private set { SetValue(SelectedPagePropertyKey, value); }
         }
 
-        /// <summary>
-        /// The default metadata value is null for a bool property, so reading HasFailed before the
-        /// first assignment would not yield a usable bool.
-        /// </summary>
         public static readonly DependencyProperty HasFailedProperty =
             DependencyProperty.Register(nameof(HasFailed), typeof(bool), typeof(ImportWindow),
-            new PropertyMetadata(null));
+            new PropertyMetadata(false));
 
         public bool HasFailed
         {
@@ -87,6 +86,15 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.Windows
             // Subscribed here and removed in OnClosed; without the removal, the context would keep
             // this closed window alive.
             ImportContext.PropertyChanged += ImportContext_PropertyChanged;
+            this._document.Application.FailuresProcessing += ManageFailuresHelper.Application_FailuresProcessing;
+
+            _taskFilter_NextCommand = new CommandHandler(_taskFilter_NextExecute, _taskFilter_NextCanExecute);
+            _import_BackCommand = new CommandHandler(_import_BackExecute, _import_BackCanExecute);
+            _import_ValidateCommand = new CommandHandler(_import_ValidateExecute, _import_ValidateCanExecute);
+            taskFilterControl.ImportContext = ImportContext;
+            importProgressControl.ImportContext = ImportContext;
+            importProgressControl.Back += (s, e) => _import_BackExecute(null);
+            importProgressControl.Cancel += (s, e) => Close();
         }
 
         // Events
@@ -103,12 +111,11 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.Windows
         }
 
         /// <summary>
-        /// True only when a last result exists and reports failure; any null along the chain yields
-        /// false, not failure.
+        /// True only when the context reports that the import failed.
         /// </summary>
         private void _updateHasFailed()
         {
-            HasFailed = null != ImportContext?.ImportFailureSolution?.Importer?.LastResult && false == ImportContext.ImportFailureSolution.Importer.LastResult.Success;
+            HasFailed = ImportContext?.HasFailed == true;
         }
 
         protected override void OnClosed(EventArgs e)
@@ -123,9 +130,15 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.Windows
         #region Commands
         // Filter Next Command
         public ICommand TaskFilter_NextCommand => _taskFilter_NextCommand;
+        /// <summary>
+        /// The checked tasks, at every level of the tree, are the ones imported.
+        /// </summary>
         private void _taskFilter_NextExecute(object parameter)
         {
-
+            ImportContext.SelectedQuadriTasks = (taskFilterControl.QuadriTasks ?? Enumerable.Empty<TaskWrapperVM>())
+                .SelectMany(t => new[] { t }.Concat(t.GetChildItems().OfType<TaskWrapperVM>()))
+                .Where(t => t.IsChecked == true).Select(t => t.Task).ToList();
+            flipView.MoveToNextPage();
         }
         private bool _taskFilter_NextCanExecute(object parameter)
         { return true; }
@@ -152,7 +165,7 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.Windows
         public ICommand Import_BackCommand => _import_BackCommand;
         private void _import_BackExecute(object parameter)
         {
-
+            flipView.MoveToPreviousPage();
         }
         private bool _import_BackCanExecute(object parameter)
         { return true; }
@@ -161,19 +174,18 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.Windows
         public ICommand Import_ValidateCommand => _import_ValidateCommand;
         private void _import_ValidateExecute(object parameter)
         {
-
+            Close();
         }
         private bool _import_ValidateCanExecute(object parameter)
         { return true; }
         #endregion
 
         /// <summary>
-        /// Only a replacement of ImportFailureSolution recomputes HasFailed; changes inside the
-        /// importer's LastResult are not observed here.
+        /// Only a change of the context's HasFailed recomputes HasFailed.
         /// </summary>
         private void ImportContext_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
         {
-            if (e.PropertyName == nameof(Core.UI.ViewModels.ImportWindow.ImportContext.ImportFailureSolution))
+            if (e.PropertyName == nameof(Core.UI.ViewModels.ImportWindow.ImportContext.HasFailed))
             {
                 _updateHasFailed();
             }
@@ -185,9 +197,7 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.Windows
         /// </summary>
         protected override void OnClosing(CancelEventArgs e)
         {
-            // Reads ImportContext without a null check, unlike OnClosed, so this relies on the
-            // constructor having set it.
-            this._document.Application.FailuresProcessing -= this.ImportContext.OnFailuresProcessing;
+            this._document.Application.FailuresProcessing -= ManageFailuresHelper.Application_FailuresProcessing;
             base.OnClosing(e);
         }
     }

@@ -1,5 +1,6 @@
 using System.Windows.Input;
 using Ixsato.Core.Collections.Generic;
+using Ixsato.Core.Extensions;
 using Ixsato.Core.Step;
 using Ixsato.Revit.QuadriConnector.Core.Services;
 using Ixsato.Revit.QuadriConnector.Core.Models;
@@ -14,7 +15,7 @@ using Ixsato.Revit.QuadriConnector.Core.Helpers.Extensions;
 using Ixsato.Revit.QuadriConnector.Core.Import;
 using Ixsato.Revit.QuadriConnector.Core.UI.ViewModels;
 using Ixsato.Revit.QuadriConnector.Core.UI.ViewModels.ImportWindow;
-using static Ixsato.Core.Dispatcher.DispatcherManager;
+using Ixsato.UI.WPF;
 using Element = Autodesk.Revit.DB.Element;
 
 namespace Ixsato.Revit.QuadriConnector.Core.UI.Controls.ImportWindow
@@ -88,8 +89,6 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.Controls.ImportWindow
         public ImportProgressControl()
         {
             InitializeComponent();
-
-            _modelsConfigurationService = ServiceLocator.ServiceLocator.GetRequiredService<IModelsConfigurationService>();
         }
 
         /// <summary>
@@ -144,33 +143,29 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.Controls.ImportWindow
         }
 
         /// <summary>
-        /// Each run builds a new collection and attaches the handler to it, so events from an
-        /// earlier collection are not reported through StepCollection. _initImportExecute must have
-        /// set _importStateStep first, or this throws.
+        /// Attaches the handler to the steps that _initImportExecute built; it must have run first,
+        /// or this throws.
         /// </summary>
         private void _initializeSteps()
         {
-            StepCollection = new RunableStepCollection<ImportStateStep>();
-
             StepCollection.PropertyChanged += _stepCollection_PropertyChanged;
-
-            StepCollection.AddRangeTyped(_importStateStep.SubSteps);
         }
 
         private void _runStep()
         {
             // No token is passed, so the cancel command cannot stop a running step; it only raises
             // the Cancel event.
-            var t = _modelsConfigurationService.RunStepAsync(StepCollection, ImplicitStep.Run, CancellationToken.None);
+            var t = StepCollection.RunStepAsync(_importStateStep, CancellationToken.None);
 
             // The continuation is attached inside InvokeAsync, so
             // FromCurrentSynchronizationContext captures the UI dispatcher context, and the state
             // check and requery run on the UI thread.
-            this.InvokeAsync(() =>
+            Dispatcher.InvokeAsync(() =>
             {
                 t.ContinueWith(t =>
                 {
                     _checkImportState();
+                    ImportContext.HasFailed = HasImportFailed;
                     _raiseCommand();
                 }, TaskScheduler.FromCurrentSynchronizationContext());
             });
@@ -180,7 +175,7 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.Controls.ImportWindow
         {
             // CanExecute results are not refreshed on their own after _isInitialized changes, so a
             // requery is requested on the dispatcher.
-            this.InvokeAsync(() => CommandManager.InvalidateRequerySuggested());
+            Dispatcher.InvokeAsync(() => CommandManager.InvalidateRequerySuggested());
         }
 
         /// <summary>
@@ -194,13 +189,13 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.Controls.ImportWindow
                 return;
             }
 
-            // Failure is checked before success, so a collection that reports both counts as
-            // failed. The result is compared to true, so a null result is treated as not failed.
-            if (StepCollection.HasRunFailedError() == true)
+            // Failure (a faulted import state) is checked before success (no run going on and
+            // every step completed).
+            if (_importStateStep.IsFaulted)
             {
                 HasImportFailed = true;
             }
-            else if (StepCollection.IsFinishedSuccessfully())
+            else if (!StepCollection.Running && Steps.All(s => s.Completed))
             {
                 RaiseValidateEvent();
             }
@@ -267,7 +262,7 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.Controls.ImportWindow
         /// <summary>
         /// RunImportCommand
         /// </summary>
-        public ICommand RunImportCommand => _runImportCommand ?? (_runImportCommand = new RelayCommand(_runImportExecute, _runImportCanExecute));
+        public ICommand RunImportCommand => _runImportCommand ?? (_runImportCommand = new ParameterCommand(_runImportExecute, _runImportCanExecute));
 
         private void _runImportExecute(object parameter)
         {
@@ -283,29 +278,23 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.Controls.ImportWindow
         /// <summary>
         /// InitImportCommand
         /// </summary>
-        public ICommand InitImportCommand => _initImportCommand ?? (_initImportCommand = new RelayCommand(_initImportExecute, _initImportCanExecute));
+        public ICommand InitImportCommand => _initImportCommand ?? (_initImportCommand = new ParameterCommand(_initImportExecute, _initImportCanExecute));
 
         private void _initImportExecute(object parameter)
         {
-            // Async messes up the listing, so we wait for the completion
-            _modelsConfigurationService.RunGetAllStepAsync(null, default).ContinueWith(_ =>
-            {
-                InvokeAsync(() =>
-                {
-                    // The context is read at this moment; a context assigned later never reaches
-                    // this step.
-                    _importStateStep = new ImportStateStep();
-                    _importStateStep.ImportCommand = ImportCommand.Validate;
-                    _importStateStep.ImportContext = ImportContext;
-                    // The view models are taken from the same SubSteps that _initializeSteps later
-                    // runs, so the displayed list matches what runs.
-                    this.Steps = new SimpleReadOnlyObservableCollection<StepVM>(_importStateStep.SubSteps.Select(s => s.GetStepVM()));
-                    // Setting this flag disables Init and enables Run and Cancel once the requery
-                    // below goes through.
-                    _isInitialized = true;
-                    _raiseCommand();
-                });
-            });
+            // The context is read at this moment; a context assigned later never reaches
+            // this step.
+            _importStateStep = new ImportStateStep(Dispatcher, ImportContext.Document, ImportContext.SelectedQuadriTasks.Select(t => t.Parent),
+                ImportContext.LodValue, ImportContext.GroupByTask);
+            StepCollection = QuadriImportStepGenerator.Generate();
+            // The view models are taken from the same steps that _runStep later runs, so the
+            // displayed list matches what runs.
+            this.Steps = new ObservableCollection<StepVM>(((IReadOnlyObservableCollection<StepInformation<IStep>>)StepCollection)
+                .Select(s => new StepVM(s.Step, s.StepProgress))).ToReadOnly();
+            // Setting this flag disables Init and enables Run and Cancel once the requery
+            // below goes through.
+            _isInitialized = true;
+            _raiseCommand();
         }
 
         private bool _initImportCanExecute(object parameter)
@@ -316,7 +305,7 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.Controls.ImportWindow
         /// <summary>
         /// CancelImportCommand
         /// </summary>
-        public ICommand CancelImportCommand => _cancelImportCommand ?? (_cancelImportCommand = new RelayCommand(_cancelImportExecute, _cancelImportCanExecute));
+        public ICommand CancelImportCommand => _cancelImportCommand ?? (_cancelImportCommand = new ParameterCommand(_cancelImportExecute, _cancelImportCanExecute));
 
         private void _cancelImportExecute(object parameter)
         {

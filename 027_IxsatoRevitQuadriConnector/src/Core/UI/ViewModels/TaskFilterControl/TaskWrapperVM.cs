@@ -1,5 +1,6 @@
 using Ixsato.Quadri.TaskConnector.Wrapper;
 
+using System.Collections.Generic;
 using System.Linq;
 
 namespace Ixsato.Revit.QuadriConnector.Core.UI.ViewModels.TaskFilterControl
@@ -20,13 +21,32 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.ViewModels.TaskFilterControl
 
         #region Properties
         public TaskWrapper Task => _task;
+
+        /// <summary>
+        /// The view models of the task's child tasks.
+        /// </summary>
+        public List<TaskWrapperVM> Children => Items.OfType<TaskWrapperVM>().ToList();
+
+        /// <summary>
+        /// Set by the task filter on every node that has children.
+        /// </summary>
+        public bool HasChild { get; set; }
         #endregion
 
         #region Methods
+        /// <summary>
+        /// The node's ancestors, nearest first.
+        /// </summary>
+        public IEnumerable<TaskWrapperVM> Parents() => GetParentItems().OfType<TaskWrapperVM>();
+
+        /// <summary>
+        /// Names the node after its Quadri task and adds a node for each child task.
+        /// </summary>
         private void Initialize()
         {
-            // A null Drawings sequence counts as zero; Count() enumerates the whole sequence.
-            ItemCount = Task.Drawings?.Count() ?? 0;
+            _header = Task.Parent?.Name;
+            foreach (var child in Task.ChildTaskWrapper)
+                _items.Add(new TaskWrapperVM(child));
         }
         #endregion
     }
