@@ -33,26 +33,6 @@ public class CentralConfigurationTests
     }
 
     [Fact]
-    public void XmlRoundTripKeepsTheSettings()
-    {
-        var vault = new TestVault();
-        string xml = new SerializePublisherConfig().Serialize(SampleConfig().ToSerializablePublisherConfig());
-
-        PublisherConfig back = new SerializePublisherConfig().Deserialize(xml).ToPublisherConfig(vault.Core);
-
-        Assert.Equal(TraceLevel.Warning, back.General.LoggingLevel);
-        Assert.True(back.General.KillInventorApplication);
-        var job = Assert.Single(back.PublishersJobsConfig.Jobs);
-        Assert.Equal((PublishingJobTypes.InventorPdfPublishJob, 5), (job.JobType.ToJobTypeEnum(), job.Priority));
-        var pag = Assert.Single(back.PackAndGoConfigs);
-        Assert.Equal(("Customer package", PackAndGoPackageTypes.ZipPackage, TargetStructure.XX_XX_XXXXXXXX), (pag.DisplayName, pag.PackAndGoPackageType, pag.PublishingOutSetting.FolderStructure));
-        var pdf = Assert.Single(Assert.Single(back.EntityTypesConfigs).InventorPdfs);
-        Assert.Equal(("Drawings as PDF", PublishingTargetTypes.PublishingOutFromVault), (pdf.DisplayName, pdf.PublishingTargetType));
-        var spec = Assert.IsType<InventorPdfSpecificConfiguration>(pdf.BaseSpecificConfig);
-        Assert.Equal((InventorDrawingPublishRanges.SheetRange, 4), (spec.PublishingRange, spec.PublishToPage));
-    }
-
-    [Fact]
     public void SavedConfigurationIsLoadedFromTheVault()
     {
         var vault = new TestVault();
@@ -61,9 +41,17 @@ public class CentralConfigurationTests
         PublisherConfig loaded = new TestVaultCore(vault).Core.CentralConfigurationIOServices.LoadConfiguration();
 
         Assert.Equal(TraceLevel.Warning, loaded.General.LoggingLevel);
-        Assert.Equal("Customer package", Assert.Single(loaded.PackAndGoConfigs).DisplayName);
+        Assert.True(loaded.General.KillInventorApplication);
+        var job = Assert.Single(loaded.PublishersJobsConfig.Jobs);
+        Assert.Equal((PublishingJobTypes.InventorPdfPublishJob, 5), (job.JobType.ToJobTypeEnum(), job.Priority));
+        var pag = Assert.Single(loaded.PackAndGoConfigs);
+        Assert.Equal(("Customer package", PackAndGoPackageTypes.ZipPackage, TargetStructure.XX_XX_XXXXXXXX), (pag.DisplayName, pag.PackAndGoPackageType, pag.PublishingOutSetting.FolderStructure));
         // Items are offered on Vault Professional next to files.
         Assert.Equal(new[] { EntityClassIds.File, EntityClassIds.Item }, loaded.EntityTypesConfigs.Select(c => c.EntityClassId).ToArray());
+        var pdf = Assert.Single(loaded.EntityTypesConfigs[0].InventorPdfs);
+        Assert.Equal(("Drawings as PDF", PublishingTargetTypes.PublishingOutFromVault), (pdf.DisplayName, pdf.PublishingTargetType));
+        var spec = Assert.IsType<InventorPdfSpecificConfiguration>(pdf.BaseSpecificConfig);
+        Assert.Equal((InventorDrawingPublishRanges.SheetRange, 4), (spec.PublishingRange, spec.PublishToPage));
     }
 
     [Fact]

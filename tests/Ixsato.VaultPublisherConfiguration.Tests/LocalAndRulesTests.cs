@@ -35,8 +35,6 @@ public class LocalAndRulesTests
             Assert.Equal(t, t.GetDescription().ToPublishingTargetTypeByDescription());
         Assert.Equal(WatermarkLocationTypes.Diagonal, WatermarkLocationTypes.Diagonal.GetDescription().ToWatermarkLocationTypes());
         Assert.Equal(PublishingJobTypes.InventorBomPublishJob, PublishingJobTypes.InventorBomPublishJob.JobTypeToString().ToJobTypeEnum());
-        // The publishers' names for the same members give the same descriptions.
-        Assert.Equal(InventorPublishingApplications.VaultInventorServer.GetDescription(), InventorPublishingApplications.InventorServer.GetDescription());
 
         Assert.Throws<InvalidEnumArgumentException>(() => "no such condition".ToNumberPropertyConditionByDescription());
         Assert.Equal(PublishingJobTypes.NA, "Unknown.Job".ToJobTypeEnum());

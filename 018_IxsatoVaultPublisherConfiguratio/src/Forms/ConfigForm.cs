@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using Ixsato.VaultPublisherConfiguration.CentralConfig;
 using Ixsato.VaultPublisherConfiguration.Enums;
 using Ixsato.VaultPublisherConfiguration.Interfaces;
+using Autodesk.DataManagement.Client.Framework.Vault.Currency.EntityTypes;
 
 namespace Ixsato.VaultPublisherConfiguration.Forms
 {

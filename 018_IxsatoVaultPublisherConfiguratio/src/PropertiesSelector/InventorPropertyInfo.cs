@@ -44,7 +44,6 @@ namespace Ixsato.VaultPublisherConfiguration.PropertiesSelector
     {
         /// <summary>The summary, document summary and user-defined property sets (standard document property set ids).</summary>
         public const string SummaryInformation = "{F29F85E0-4FF9-1068-AB91-08002B27B3D9}";
-        public const string DocumentSummaryInformation = "{D5CDD502-2E9C-101B-9397-08002B2CF9AE}";
         public const string UserDefinedProperties = "{D5CDD505-2E9C-101B-9397-08002B2CF9AE}";
         /// <summary>The design tracking property set, by name.</summary>
         public const string DesignTrackingProperties = "Design Tracking Properties";

@@ -605,20 +605,20 @@ namespace Ixsato.VaultPublisherConfiguration.Services
                 case PublishModuleTypes.AutoCadDwg:
                 case PublishModuleTypes.AutoCadPdf:
                 case PublishModuleTypes.AutoCadRaster:
-                    ItemFileLnkTypOpt typeOpt = ItemFileLnkTypOpt.Primary |
-                        ItemFileLnkTypOpt.PrimarySub;
+                    ItemFileLnkTypOpt typeOpt = ItemFileLnkTypOpt.eItemFileLnkTypOpt_Primary |
+                        ItemFileLnkTypOpt.eItemFileLnkTypOpt_PrimarySub;
                     associatedFiles.AddRange(VPCCore.ItemServices.GetAssociationEntityItemsByItemVdfEntity(vdfEntity, typeOpt));
                     associatedFiles.AddRange(VPCCore.ItemServices.GetAttachmentEntityItemsByItemVdfEntity(vdfEntity));
                     break;
                 case PublishModuleTypes.InventorDrawingToAutoCad:
                 case PublishModuleTypes.InventorPdf:
-                    typeOpt = ItemFileLnkTypOpt.Hard;
+                    typeOpt = ItemFileLnkTypOpt.eItemFileLnkTypOpt_Hard;
                     associatedFiles.AddRange(VPCCore.ItemServices.GetAssociationEntityItemsByItemVdfEntity(vdfEntity, typeOpt));
                     associatedFiles.AddRange(VPCCore.ItemServices.GetAttachmentEntityItemsByItemVdfEntity(vdfEntity));
                     break;
                 case PublishModuleTypes.InventorRaster:
-                    typeOpt = ItemFileLnkTypOpt.Hard |
-                        ItemFileLnkTypOpt.ReferenceAll;
+                    typeOpt = ItemFileLnkTypOpt.eItemFileLnkTypOpt_Hard |
+                        ItemFileLnkTypOpt.eItemFileLnkTypOpt_ReferenceAll;
                     associatedFiles.AddRange(VPCCore.ItemServices.GetAssociationEntityItemsByItemVdfEntity(vdfEntity, typeOpt));
                     associatedFiles.AddRange(VPCCore.ItemServices.GetAttachmentEntityItemsByItemVdfEntity(vdfEntity));
                     break;
@@ -629,44 +629,44 @@ namespace Ixsato.VaultPublisherConfiguration.Services
                 case PublishModuleTypes.InventorStl:
                 case PublishModuleTypes.InventorJt:
                 case PublishModuleTypes.InventorBom:
-                    typeOpt = ItemFileLnkTypOpt.Hard |
-                        ItemFileLnkTypOpt.Reference;
+                    typeOpt = ItemFileLnkTypOpt.eItemFileLnkTypOpt_Hard |
+                        ItemFileLnkTypOpt.eItemFileLnkTypOpt_Reference;
                     associatedFiles.AddRange(VPCCore.ItemServices.GetAssociationEntityItemsByItemVdfEntity(vdfEntity, typeOpt));
                     associatedFiles.AddRange(VPCCore.ItemServices.GetAttachmentEntityItemsByItemVdfEntity(vdfEntity));
                     break;
                 case PublishModuleTypes.OfficePdf:
-                    typeOpt = ItemFileLnkTypOpt.Primary |
-                        ItemFileLnkTypOpt.PrimarySub;
+                    typeOpt = ItemFileLnkTypOpt.eItemFileLnkTypOpt_Primary |
+                        ItemFileLnkTypOpt.eItemFileLnkTypOpt_PrimarySub;
                     associatedFiles.AddRange(VPCCore.ItemServices.GetAssociationEntityItemsByItemVdfEntity(vdfEntity, typeOpt));
                     associatedFiles.AddRange(VPCCore.ItemServices.GetAttachmentEntityItemsByItemVdfEntity(vdfEntity));
                     break;
                 case PublishModuleTypes.Eplan:
-                    typeOpt = ItemFileLnkTypOpt.Primary |
-                        ItemFileLnkTypOpt.PrimarySub;
+                    typeOpt = ItemFileLnkTypOpt.eItemFileLnkTypOpt_Primary |
+                        ItemFileLnkTypOpt.eItemFileLnkTypOpt_PrimarySub;
                     associatedFiles.AddRange(VPCCore.ItemServices.GetAssociationEntityItemsByItemVdfEntity(vdfEntity, typeOpt));
                     associatedFiles.AddRange(VPCCore.ItemServices.GetAttachmentEntityItemsByItemVdfEntity(vdfEntity));
                     break;
                 case PublishModuleTypes.CopyNativeFiles:
                     // The None flag is included together with Primary and Hard; the exact meaning
                     // of this combination is defined by the Vault item-file link API.
-                    typeOpt = ItemFileLnkTypOpt.Primary | 
-                              ItemFileLnkTypOpt.Hard | 
-                              ItemFileLnkTypOpt.None;
+                    typeOpt = ItemFileLnkTypOpt.eItemFileLnkTypOpt_Primary | 
+                              ItemFileLnkTypOpt.eItemFileLnkTypOpt_Hard | 
+                              ItemFileLnkTypOpt.eItemFileLnkTypOpt_None;
                     associatedFiles.AddRange(VPCCore.ItemServices.GetAssociationEntityItemsByItemVdfEntity(vdfEntity, typeOpt));
                     associatedFiles.AddRange(VPCCore.ItemServices.GetAttachmentEntityItemsByItemVdfEntity(vdfEntity));
                     break;
                 case PublishModuleTypes.UpdateVisualization:
                 case PublishModuleTypes.PublishingVisualization:
-                    typeOpt = ItemFileLnkTypOpt.Primary | 
-                              ItemFileLnkTypOpt.Hard | 
-                              ItemFileLnkTypOpt.None;
+                    typeOpt = ItemFileLnkTypOpt.eItemFileLnkTypOpt_Primary | 
+                              ItemFileLnkTypOpt.eItemFileLnkTypOpt_Hard | 
+                              ItemFileLnkTypOpt.eItemFileLnkTypOpt_None;
                     associatedFiles.AddRange(VPCCore.ItemServices.GetAssociationEntityItemsByItemVdfEntity(vdfEntity, typeOpt));
                     associatedFiles.AddRange(VPCCore.ItemServices.GetAttachmentEntityItemsByItemVdfEntity(vdfEntity));
                     break;
                 case PublishModuleTypes.PublishingThumbnail:
                     // Thumbnails use only primary links and, unlike the other modules, no
                     // attachments.
-                    typeOpt = ItemFileLnkTypOpt.Primary;
+                    typeOpt = ItemFileLnkTypOpt.eItemFileLnkTypOpt_Primary;
                     associatedFiles.AddRange(VPCCore.ItemServices.GetAssociationEntityItemsByItemVdfEntity(vdfEntity, typeOpt));
                     break;
                 case PublishModuleTypes.NA:
@@ -1515,9 +1515,9 @@ namespace Ixsato.VaultPublisherConfiguration.Services
         {
             get
             {
-                return ItemFileLnkTypOpt.Primary 
-                       | ItemFileLnkTypOpt.Hard
-                       | ItemFileLnkTypOpt.None;
+                return ItemFileLnkTypOpt.eItemFileLnkTypOpt_Primary 
+                       | ItemFileLnkTypOpt.eItemFileLnkTypOpt_Hard
+                       | ItemFileLnkTypOpt.eItemFileLnkTypOpt_None;
             }
         }
 
@@ -1919,14 +1919,14 @@ namespace Ixsato.VaultPublisherConfiguration.Services
                 case PublishModuleTypes.AutoCadDwg:
                 case PublishModuleTypes.AutoCadPdf:
                 case PublishModuleTypes.AutoCadRaster:
-                    return ItemFileLnkTypOpt.Primary
-                                 | ItemFileLnkTypOpt.PrimarySub;
+                    return ItemFileLnkTypOpt.eItemFileLnkTypOpt_Primary
+                                 | ItemFileLnkTypOpt.eItemFileLnkTypOpt_PrimarySub;
                 case PublishModuleTypes.InventorDrawingToAutoCad:
                 case PublishModuleTypes.InventorPdf:
-                    return ItemFileLnkTypOpt.Hard;
+                    return ItemFileLnkTypOpt.eItemFileLnkTypOpt_Hard;
                 case PublishModuleTypes.InventorRaster:
-                    return ItemFileLnkTypOpt.Hard 
-                                 | ItemFileLnkTypOpt.ReferenceAll;
+                    return ItemFileLnkTypOpt.eItemFileLnkTypOpt_Hard 
+                                 | ItemFileLnkTypOpt.eItemFileLnkTypOpt_ReferenceAll;
                 case PublishModuleTypes.InventorDxf:
                 case PublishModuleTypes.InventorSat:
                 case PublishModuleTypes.InventorStep:
@@ -1934,25 +1934,25 @@ namespace Ixsato.VaultPublisherConfiguration.Services
                 case PublishModuleTypes.InventorStl:
                 case PublishModuleTypes.InventorJt:
                 case PublishModuleTypes.InventorBom:
-                    return ItemFileLnkTypOpt.Hard 
-                                 | ItemFileLnkTypOpt.Reference;
+                    return ItemFileLnkTypOpt.eItemFileLnkTypOpt_Hard 
+                                 | ItemFileLnkTypOpt.eItemFileLnkTypOpt_Reference;
                 case PublishModuleTypes.OfficePdf:
-                    return ItemFileLnkTypOpt.Primary
-                                 | ItemFileLnkTypOpt.PrimarySub;
+                    return ItemFileLnkTypOpt.eItemFileLnkTypOpt_Primary
+                                 | ItemFileLnkTypOpt.eItemFileLnkTypOpt_PrimarySub;
                 case PublishModuleTypes.Eplan:
-                    return ItemFileLnkTypOpt.Primary
-                                 | ItemFileLnkTypOpt.PrimarySub;
+                    return ItemFileLnkTypOpt.eItemFileLnkTypOpt_Primary
+                                 | ItemFileLnkTypOpt.eItemFileLnkTypOpt_PrimarySub;
                 case PublishModuleTypes.CopyNativeFiles:
-                    return ItemFileLnkTypOpt.Primary |
-                           ItemFileLnkTypOpt.Hard |
-                           ItemFileLnkTypOpt.None;
+                    return ItemFileLnkTypOpt.eItemFileLnkTypOpt_Primary |
+                           ItemFileLnkTypOpt.eItemFileLnkTypOpt_Hard |
+                           ItemFileLnkTypOpt.eItemFileLnkTypOpt_None;
                 case PublishModuleTypes.UpdateVisualization:
                 case PublishModuleTypes.PublishingVisualization:
-                    return ItemFileLnkTypOpt.Primary |
-                           ItemFileLnkTypOpt.Hard |
-                           ItemFileLnkTypOpt.None;
+                    return ItemFileLnkTypOpt.eItemFileLnkTypOpt_Primary |
+                           ItemFileLnkTypOpt.eItemFileLnkTypOpt_Hard |
+                           ItemFileLnkTypOpt.eItemFileLnkTypOpt_None;
                 case PublishModuleTypes.PublishingThumbnail:
-                    return ItemFileLnkTypOpt.Primary;
+                    return ItemFileLnkTypOpt.eItemFileLnkTypOpt_Primary;
                 case PublishModuleTypes.NA:
                 default:
                     // Every module used for item configurations must have a case here; a new

@@ -109,10 +109,8 @@ namespace Autodesk.Revit.DB
         }
 
         public Units GetUnits() => _units;
-        public void SetUnits(Units units) { ThrowIfNotModifiable(); _units = units; }
         public void Regenerate() { }
         public WorksetTable GetWorksetTable() => new WorksetTable(this);
-        public bool IsDefaultWorksetId(WorksetId id) => Worksets.FirstOrDefault()?.Id == id;
 
         public Workset AddWorkset(string name) { var w = new Workset(Worksets.Count + 1, name); Worksets.Add(w); return w; }
 
@@ -171,7 +169,6 @@ namespace Autodesk.Revit.DB
         public Transaction(Document document, string name) { _document = document; Name = name; }
 
         public string Name { get; set; }
-        public TransactionStatus GetStatus() => _status;
         public bool HasStarted() => _status == TransactionStatus.Started;
         public bool HasEnded() => _status == TransactionStatus.Committed || _status == TransactionStatus.RolledBack;
 
@@ -263,7 +260,6 @@ namespace Autodesk.Revit.DB
         private readonly Document _document;
         public TransactionGroup(Document document, string name = null) { _document = document; }
         public TransactionStatus Start() => TransactionStatus.Started;
-        public TransactionStatus Assimilate() => TransactionStatus.Committed;
         public TransactionStatus Commit() => TransactionStatus.Committed;
         public TransactionStatus RollBack() => TransactionStatus.RolledBack;
         public void Dispose() { }
@@ -304,12 +300,6 @@ namespace Autodesk.Revit.Creation
         {
             _document.ThrowIfNotModifiable();
             return _document.AddElement(new ModelLine { GeometryCurve = curve, SketchPlane = sketchPlane, Name = "Model Lines" });
-        }
-
-        public DetailCurve NewDetailCurve(View view, Curve curve)
-        {
-            _document.ThrowIfNotModifiable();
-            return _document.AddElement(new DetailLine { GeometryCurve = curve, OwnerViewId = view.Id, Name = "Detail Lines" });
         }
     }
 }

@@ -52,7 +52,6 @@ namespace Autodesk.Revit.DB
         public WorksetKind Kind { get; }
         public Guid UniqueId { get; }
         public bool IsOpen { get; set; } = true;
-        public bool IsVisibleByDefault { get; set; } = true;
     }
 
     public class WorksetTable
@@ -60,7 +59,6 @@ namespace Autodesk.Revit.DB
         private readonly Document _document;
         internal WorksetTable(Document document) { _document = document; }
         public Workset GetWorkset(WorksetId id) => _document.Worksets.FirstOrDefault(w => w.Id == id);
-        public WorksetId GetActiveWorksetId() => _document.Worksets.FirstOrDefault()?.Id ?? WorksetId.InvalidWorksetId;
     }
 
     public class FilteredWorksetCollector : IEnumerable<Workset>
@@ -69,7 +67,6 @@ namespace Autodesk.Revit.DB
         private WorksetKind? _kind;
         public FilteredWorksetCollector(Document document) { _document = document; }
         public FilteredWorksetCollector OfKind(WorksetKind kind) { _kind = kind; return this; }
-        public IList<Workset> ToWorksets() => this.ToList();
         public IEnumerator<Workset> GetEnumerator() => _document.Worksets.Where(w => _kind is null || w.Kind == _kind).GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
@@ -93,11 +90,8 @@ namespace Autodesk.Revit.DB
         public Category Parent { get; private set; }
         public CategoryNameMap SubCategories { get; } = new CategoryNameMap();
         public bool HasSubCategories => SubCategories.Size > 0;
-        public bool AllowsBoundParameters { get; set; } = true;
         public bool CanAddSubcategory { get; set; } = true;
         public Material Material { get; set; }
-        public bool IsCuttable { get; set; }
-        public Category AddSubCategory(Category sub) { sub.Parent = this; SubCategories.Insert(sub.Name, sub); return sub; }
 
         public static Category GetCategory(Document document, BuiltInCategory builtInCategory) => document.Settings.Categories.get_Item(builtInCategory);
         public static Category GetCategory(Document document, ElementId categoryId) => document.Settings.Categories.Cast<Category>().FirstOrDefault(c => c.Id == categoryId);
@@ -184,10 +178,8 @@ namespace Autodesk.Revit.DB
         public ElementId TypeId { get; set; } = ElementId.InvalidElementId;
         public ElementId CreatedPhaseId { get; set; } = ElementId.InvalidElementId;
         public ElementId DesignOptionId { get; set; } = ElementId.InvalidElementId;
-        public bool ViewSpecific => OwnerViewId != ElementId.InvalidElementId;
         public Location Location { get; set; }
         public bool IsValidObject => Document is not null && Document.Contains(this);
-        public bool Pinned { get; set; }
 
         /// <summary>The stand-in's geometry of the element (model coordinates).</summary>
         public IList<GeometryObject> Geometry { get; private set; } = new List<GeometryObject>();
@@ -249,7 +241,6 @@ namespace Autodesk.Revit.DB
         public void SetEntity(Entity entity) { _entities[entity.Schema.GUID] = entity; Document?.MarkModified(Id); }
         public bool DeleteEntity(Schema schema) { var removed = _entities.Remove(schema.GUID); if (removed) Document?.MarkModified(Id); return removed; }
         internal bool HasEntity(Guid schemaGuid) => _entities.ContainsKey(schemaGuid);
-        public IList<Guid> GetEntitySchemaGUIDs() => _entities.Keys.ToList();
     }
 
     public class ElementSet : IEnumerable<Element>
@@ -281,7 +272,6 @@ namespace Autodesk.Revit.DB
     public class Level : Element
     {
         public double Elevation { get; set; }
-        public double ProjectElevation => Elevation;
     }
 
     public class Phase : Element { }
@@ -290,7 +280,6 @@ namespace Autodesk.Revit.DB
     {
         public IList<ElementId> SymbolIds { get; } = new List<ElementId>();
         public ISet<ElementId> GetFamilySymbolIds() => new HashSet<ElementId>(SymbolIds);
-        public Category FamilyCategory { get => Category; set => Category = value; }
     }
 
     public class FamilySymbol : ElementType
@@ -323,7 +312,6 @@ namespace Autodesk.Revit.DB
 
     public class Floor : Element
     {
-        public ElementId SketchId { get; set; } = ElementId.InvalidElementId;
     }
 
     public class Sketch : Element
@@ -406,12 +394,10 @@ namespace Autodesk.Revit.DB
 
         public ICollection<ElementId> GetCategories() => _categories.ToList();
         public ElementFilter GetElementFilter() => _filter;
-        public bool SetElementFilter(ElementFilter filter) { _filter = filter; Document?.MarkModified(Id); return true; }
     }
 
     public class SharedParameterElement : ParameterElement
     {
-        public Guid GuidValue { get; set; }
     }
 
     public class LinkElementId
@@ -430,7 +416,6 @@ namespace Autodesk.Revit.DB
         public ElementId LinkedElementId { get; set; } = ElementId.InvalidElementId;
         public XYZ GlobalPoint { get; set; }
         public ElementReferenceType ElementReferenceType { get; set; }
-        public Reference CreateLinkReference(RevitLinkInstance instance) => new Reference(instance) { LinkedElementId = ElementId, GlobalPoint = GlobalPoint };
     }
 
     public enum ElementReferenceType { REFERENCE_TYPE_NONE, REFERENCE_TYPE_LINEAR, REFERENCE_TYPE_SURFACE, REFERENCE_TYPE_FOREIGN, REFERENCE_TYPE_INSTANCE, REFERENCE_TYPE_CUT_EDGE, REFERENCE_TYPE_MESH }
@@ -448,7 +433,6 @@ namespace Autodesk.Revit.DB
     public static class ModelPathUtils
     {
         public static string ConvertModelPathToUserVisiblePath(ModelPath path) => path.Path;
-        public static ModelPath ConvertUserVisiblePathToModelPath(string path) => new ModelPath(path);
     }
 
     public class ExternalFileReference
@@ -506,7 +490,6 @@ namespace Autodesk.Revit.DB
 
     public class ScheduleSheetInstance : Element
     {
-        public ElementId ScheduleId { get; set; } = ElementId.InvalidElementId;
         public XYZ Point { get; set; } = XYZ.Zero;
         public bool IsTitleblockRevisionSchedule { get; set; }
     }
@@ -530,10 +513,7 @@ namespace Autodesk.Revit.DB
     {
         public static string GetLabelFor(BuiltInParameter parameter) => parameter.ToString();
         public static string GetLabelFor(BuiltInCategory category) => category.ToString();
-        public static string GetLabelForSpec(ForgeTypeId spec) => spec.TypeId;
-        public static string GetLabelForUnit(ForgeTypeId unit) => unit.TypeId;
         public static string GetLabelForGroup(ForgeTypeId group) => group.TypeId;
-        public static string GetLabelForDiscipline(ForgeTypeId discipline) => discipline.TypeId;
     }
 }
 
@@ -566,7 +546,6 @@ namespace Autodesk.Revit.DB
             e.Document.MarkModified(e.Id);
         }
 
-        public static void MoveElement(Document document, ElementId elementId, XYZ translation) => MoveElements(document, new[] { elementId }, translation);
         public static void MoveElements(Document document, ICollection<ElementId> ids, XYZ translation)
         {
             foreach (var e in Elements(document, ids)) Apply(e, Transform.CreateTranslation(translation));

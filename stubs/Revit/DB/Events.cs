@@ -22,8 +22,6 @@ namespace Autodesk.Revit.ApplicationServices
 
         public static double MinimumThickness => 1.0 / 256 / 12;
         public string VersionNumber => "2025";
-        public string VersionName => "Revit stand-in";
-        public string Username { get; set; } = Environment.UserName;
         public DocumentSet Documents => new DocumentSet(_documents);
 
         /// <summary>Reads a model file into a document; the stand-in's runner sets it.</summary>
@@ -50,14 +48,6 @@ namespace Autodesk.Revit.ApplicationServices
             return document;
         }
 
-        public Document NewProjectDocument(UnitSystem unitSystem)
-        {
-            DocumentCreating?.Invoke(this, new DocumentCreatingEventArgs(DocumentType.Project));
-            var document = new Document(this);
-            DocumentCreated?.Invoke(this, new DocumentCreatedEventArgs(document, RevitAPIEventStatus.Succeeded));
-            return document;
-        }
-
         internal void CloseDocument(Document document)
         {
             DocumentClosing?.Invoke(this, new DocumentClosingEventArgs(document));
@@ -67,14 +57,6 @@ namespace Autodesk.Revit.ApplicationServices
         }
 
         internal void RaiseDocumentChanged(DocumentChangedEventArgs args) => DocumentChanged?.Invoke(this, args);
-
-        /// <summary>Hands the failures of a transaction to the FailuresProcessing handlers (the stand-in's runner and tests call it).</summary>
-        public FailureProcessingResult ProcessFailures(Document document, IList<FailureMessageAccessor> failures)
-        {
-            var args = new FailuresProcessingEventArgs(new FailuresAccessor(document, failures));
-            FailuresProcessing?.Invoke(this, args);
-            return args.ProcessingResult;
-        }
     }
 
     /// <summary>The application as an add-in sees it during start-up.</summary>
@@ -99,7 +81,6 @@ namespace Autodesk.Revit.DB
         private readonly Guid _guid;
         public AddInId(Guid guid) { _guid = guid; }
         public Guid GetGUID() => _guid;
-        public string GetAddInName() => _guid.ToString();
     }
 
     public class FailureMessageAccessor
@@ -116,7 +97,6 @@ namespace Autodesk.Revit.DB
         internal string Description { get; }
         public bool Resolved { get; internal set; }
         public FailureSeverity GetSeverity() => Severity;
-        public string GetDescriptionText() => Description;
         public bool HasResolutions() => _resolutions.Count > 0;
         public FailureResolutionType GetCurrentResolutionType() => _resolutions.FirstOrDefault();
         internal bool Permits(FailureResolutionType type) => _resolutions.Contains(type);
@@ -153,16 +133,7 @@ namespace Autodesk.Revit.DB
         private readonly HashSet<string> _kinds;
         private ChangeType(IEnumerable<string> kinds) { _kinds = new HashSet<string>(kinds); }
         public static ChangeType ConcatenateChangeTypes(ChangeType first, ChangeType second) => new ChangeType(first._kinds.Concat(second._kinds));
-        internal static ChangeType Of(string kind) => new ChangeType(new[] { kind });
         internal bool Includes(string kind) => _kinds.Contains(kind);
-    }
-
-    public static class ElementChangeTypes
-    {
-        public static ChangeType GetChangeTypeAny() => ChangeType.Of("any");
-        public static ChangeType GetChangeTypeElementAddition() => ChangeType.Of("addition");
-        public static ChangeType GetChangeTypeElementDeletion() => ChangeType.Of("deletion");
-        public static ChangeType GetChangeTypeGeometry() => ChangeType.Of("geometry");
     }
 
     public class UpdaterId
@@ -171,7 +142,6 @@ namespace Autodesk.Revit.DB
         public AddInId AddInId { get; }
         public Guid Guid { get; }
         public Guid GetGUID() => Guid;
-        public AddInId GetAddInId() => AddInId;
     }
 
     public class UpdaterData
@@ -207,9 +177,6 @@ namespace Autodesk.Revit.DB
             _updaters.Add(id, updater);
         }
 
-        public static bool IsUpdaterRegistered(UpdaterId id) => _updaters.ContainsKey(id.GetGUID());
-        public static void UnregisterUpdater(UpdaterId id) => _updaters.Remove(id.GetGUID());
-
         internal static void Run(DocumentChangedEventArgs change)
         {
             foreach (var updater in _updaters.Values.ToList()) updater.Execute(new UpdaterData(change));
@@ -223,7 +190,7 @@ namespace Autodesk.Revit.DB.Events
     public enum UndoOperation { TransactionCommitted = 0, TransactionRolledBack = 1, TransactionGroupRolledBack = 2, TransactionUndone = 3, TransactionRedone = 4 }
     public enum DocumentType { Project = 0, Family = 1, Template = 2, IFC = 3, BuildingComponent = 4, Other = 100 }
 
-    public class RevitAPIPreEventArgs : EventArgs { public bool Cancellable => false; }
+    public class RevitAPIPreEventArgs : EventArgs { }
     public class RevitAPIPostEventArgs : EventArgs
     {
         protected RevitAPIPostEventArgs(RevitAPIEventStatus status) { Status = status; }
@@ -234,11 +201,10 @@ namespace Autodesk.Revit.DB.Events
     {
         private readonly Document _document;
         private readonly List<ElementId> _added, _modified, _deleted;
-        private readonly string _transactionName;
 
         internal DocumentChangedEventArgs(Document document, UndoOperation operation, List<ElementId> added, List<ElementId> modified, List<ElementId> deleted, string transactionName)
         {
-            _document = document; Operation = operation; _added = added; _modified = modified; _deleted = deleted; _transactionName = transactionName;
+            _document = document; Operation = operation; _added = added; _modified = modified; _deleted = deleted;
         }
 
         public UndoOperation Operation { get; }
@@ -246,7 +212,6 @@ namespace Autodesk.Revit.DB.Events
         public ICollection<ElementId> GetAddedElementIds() => _added.ToList();
         public ICollection<ElementId> GetModifiedElementIds() => _modified.ToList();
         public ICollection<ElementId> GetDeletedElementIds() => _deleted.ToList();
-        public IList<string> GetTransactionNames() => new List<string> { _transactionName };
     }
 
     public class DocumentOpeningEventArgs : RevitAPIPreEventArgs
@@ -293,6 +258,5 @@ namespace Autodesk.Revit.DB.Events
         internal FailureProcessingResult ProcessingResult { get; private set; } = FailureProcessingResult.Continue;
         public FailuresAccessor GetFailuresAccessor() => _accessor;
         public void SetProcessingResult(FailureProcessingResult result) => ProcessingResult = result;
-        public FailureProcessingResult GetProcessingResult() => ProcessingResult;
     }
 }

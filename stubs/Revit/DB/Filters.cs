@@ -31,7 +31,6 @@ namespace Autodesk.Revit.DB
         private readonly List<ElementId> _ids;
         public ElementMulticategoryFilter(ICollection<ElementId> categoryIds, bool inverted = false) : base(inverted) { _ids = categoryIds.ToList(); }
         public ElementMulticategoryFilter(ICollection<BuiltInCategory> categories, bool inverted = false) : this(categories.Select(c => new ElementId(c)).ToList(), inverted) { }
-        public ICollection<ElementId> GetCategoryIds() => _ids.ToList();
         protected override bool Passes(Element e) => e.Category is not null && _ids.Contains(e.Category.Id);
     }
 
@@ -239,7 +238,6 @@ namespace Autodesk.Revit.DB
     {
         protected readonly List<ElementFilter> Filters;
         protected ElementLogicalFilter(IList<ElementFilter> filters) { Filters = filters.ToList(); }
-        public IList<ElementFilter> GetFilters() => Filters.ToList();
     }
 
     public class LogicalAndFilter : ElementLogicalFilter
@@ -316,7 +314,6 @@ namespace Autodesk.Revit.DB
     {
         protected FilterValueRule(ParameterValueProvider valueProvider) { ValueProvider = valueProvider; }
         internal ParameterValueProvider ValueProvider { get; }
-        public ParameterValueProvider GetValueProvider() => ValueProvider;
     }
 
     public abstract class FilterNumericRuleEvaluator { internal abstract bool Evaluate(double value, double rule, double epsilon); }
@@ -405,12 +402,9 @@ namespace Autodesk.Revit.DB
 
         public FilteredElementCollector OfClass(Type type) => Where(type.IsInstanceOfType);
         public FilteredElementCollector OfCategory(BuiltInCategory category) => Where(e => e.Category?.BuiltInCategory == category);
-        public FilteredElementCollector OfCategoryId(ElementId categoryId) => Where(e => e.Category?.Id == categoryId);
         public FilteredElementCollector WhereElementIsElementType() { _kindChosen = true; return Where(e => e is ElementType); }
         public FilteredElementCollector WhereElementIsNotElementType() { _kindChosen = true; return Where(e => e is not ElementType); }
-        public FilteredElementCollector WhereElementIsViewIndependent() => Where(e => e.OwnerViewId == ElementId.InvalidElementId);
         public FilteredElementCollector WherePasses(ElementFilter filter) => Where(filter.PassesFilter);
-        public FilteredElementCollector Excluding(ICollection<ElementId> idsToExclude) { var ids = new HashSet<ElementId>(idsToExclude); return Where(e => !ids.Contains(e.Id)); }
         public FilteredElementCollector UnionWith(FilteredElementCollector other)
         {
             var own = this.ToList(); var union = own.Union(other).ToList();
@@ -421,8 +415,6 @@ namespace Autodesk.Revit.DB
         public IList<Element> ToElements() => this.ToList();
         public ICollection<ElementId> ToElementIds() => this.Select(e => e.Id).ToList();
         public Element FirstElement() => this.FirstOrDefault();
-        public ElementId FirstElementId() => FirstElement()?.Id ?? ElementId.InvalidElementId;
-        public int GetElementCount() => this.Count();
 
         /// <summary>Like Revit, a collector must be narrowed before it is read.</summary>
         public IEnumerator<Element> GetEnumerator()

@@ -10,7 +10,6 @@ namespace Autodesk.Revit.DB
         public string TypeId { get; }
         public bool Empty() => TypeId.Length == 0;
         public ForgeTypeId Clear() => new ForgeTypeId();
-        public bool SameTypeIdAs(ForgeTypeId other) => Equals(other);
 
         public int CompareTo(ForgeTypeId other) => other is null ? 1 : string.CompareOrdinal(TypeId, other.TypeId);
         public int CompareTo(object obj) => CompareTo(obj as ForgeTypeId);

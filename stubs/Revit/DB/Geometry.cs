@@ -31,7 +31,6 @@ namespace Autodesk.Revit.DB
 
         public double GetLength() => Math.Sqrt(X * X + Y * Y + Z * Z);
         public bool IsZeroLength() => GetLength() < Tolerance;
-        public bool IsUnitLength() => Math.Abs(GetLength() - 1) < Tolerance;
         public XYZ Normalize() { var l = GetLength(); return l < Tolerance ? Zero : new XYZ(X / l, Y / l, Z / l); }
         public XYZ Negate() => new XYZ(-X, -Y, -Z);
         public XYZ Add(XYZ o) => new XYZ(X + o.X, Y + o.Y, Z + o.Z);
@@ -44,13 +43,6 @@ namespace Autodesk.Revit.DB
         public double DistanceTo(XYZ o) => Subtract(o).GetLength();
         public bool IsAlmostEqualTo(XYZ o) => IsAlmostEqualTo(o, Tolerance);
         public bool IsAlmostEqualTo(XYZ o, double tolerance) => Math.Abs(X - o.X) <= tolerance && Math.Abs(Y - o.Y) <= tolerance && Math.Abs(Z - o.Z) <= tolerance;
-
-        /// <summary>Angle in [0, π] between the two vectors.</summary>
-        public double AngleTo(XYZ o)
-        {
-            var d = Normalize().DotProduct(o.Normalize());
-            return Math.Acos(Math.Max(-1, Math.Min(1, d)));
-        }
 
         /// <summary>Counterclockwise angle in [0, 2π) from this vector to <paramref name="o"/>, both projected on the plane of <paramref name="normal"/>.</summary>
         public double AngleOnPlaneTo(XYZ o, XYZ normal)
@@ -96,8 +88,6 @@ namespace Autodesk.Revit.DB
         public XYZ Origin { get; set; }
 
         public static Transform Identity => new Transform(XYZ.BasisX, XYZ.BasisY, XYZ.BasisZ, XYZ.Zero);
-        public bool IsIdentity => BasisX.IsAlmostEqualTo(XYZ.BasisX) && BasisY.IsAlmostEqualTo(XYZ.BasisY) && BasisZ.IsAlmostEqualTo(XYZ.BasisZ) && Origin.IsAlmostEqualTo(XYZ.Zero);
-        public bool IsTranslation => BasisX.IsAlmostEqualTo(XYZ.BasisX) && BasisY.IsAlmostEqualTo(XYZ.BasisY) && BasisZ.IsAlmostEqualTo(XYZ.BasisZ);
         public double Determinant => BasisX.TripleProduct(BasisY, BasisZ);
         public bool HasReflection => Determinant < 0;
         public double Scale => BasisX.GetLength();
@@ -150,8 +140,6 @@ namespace Autodesk.Revit.DB
                 return inv;
             }
         }
-
-        public bool AlmostEqual(Transform o) => BasisX.IsAlmostEqualTo(o.BasisX) && BasisY.IsAlmostEqualTo(o.BasisY) && BasisZ.IsAlmostEqualTo(o.BasisZ) && Origin.IsAlmostEqualTo(o.Origin);
     }
 
     public class Plane : GeometryObject
@@ -199,7 +187,6 @@ namespace Autodesk.Revit.DB
     public class IntersectionResult
     {
         public XYZ XYZPoint { get; set; }
-        public UV UVPoint { get; set; }
         public double Parameter { get; set; }
         public double Distance { get; set; }
     }
@@ -249,7 +236,6 @@ namespace Autodesk.Revit.DB
         }
 
         public double ComputeRawParameter(double normalizedParameter) => StartParameter + (EndParameter - StartParameter) * normalizedParameter;
-        public double ComputeNormalizedParameter(double rawParameter) => (rawParameter - StartParameter) / (EndParameter - StartParameter);
 
         public XYZ Evaluate(double parameter, bool normalized) => ComputePoint(normalized ? ComputeRawParameter(parameter) : parameter);
 
@@ -492,8 +478,6 @@ namespace Autodesk.Revit.DB
 
         public static CurveLoop CreateViaCopy(CurveLoop original) => Create(original._curves.Select(c => c.Clone()).ToList());
 
-        public static CurveLoop CreateViaTransform(CurveLoop loop, Transform transform) { var c = CreateViaCopy(loop); c.Transform(transform); return c; }
-
         /// <summary>Appends a curve, which must start where the last one ends.</summary>
         public void Append(Curve curve)
         {
@@ -506,8 +490,6 @@ namespace Autodesk.Revit.DB
         public Curve GetCurveAtIndex(int index) => _curves[index];
 
         public bool IsOpen() => _curves.Count == 0 || !_curves[_curves.Count - 1].GetEndPoint(1).IsAlmostEqualTo(_curves[0].GetEndPoint(0), 1e-6);
-
-        public double GetExactLength() => _curves.Sum(c => c.Length);
 
         public void Transform(Transform transform)
         {
@@ -565,8 +547,6 @@ namespace Autodesk.Revit.DB
         public XYZ Max { get; set; } = XYZ.Zero;
         public Transform Transform { get; set; } = Transform.Identity;
         public bool Enabled { get; set; } = true;
-        public bool get_MinEnabled(int dimension) => Enabled;
-        public bool get_MaxEnabled(int dimension) => Enabled;
     }
 
     public class Outline

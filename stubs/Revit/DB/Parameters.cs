@@ -54,7 +54,6 @@ namespace Autodesk.Revit.DB
         public Guid GUID => (Definition as ExternalDefinition)?.GUID ?? Guid.Empty;
         public bool HasValue => _value is not null;
         internal object Value => _value;
-        public bool UserModifiable => !IsReadOnly;
         public bool IsSetByUser { get; private set; }
 
         public double AsDouble() => _value is double d ? d : _value is int i ? i : 0;
@@ -103,15 +102,6 @@ namespace Autodesk.Revit.DB
             Element?.Document?.ThrowIfNotModifiable();
             _value = value;
             IsSetByUser = true;
-            Element?.Document?.MarkModified(Element.Id);
-            return true;
-        }
-
-        public bool ClearValue()
-        {
-            if (IsReadOnly) throw new Autodesk.Revit.Exceptions.InvalidOperationException("The parameter is read-only.");
-            Element?.Document?.ThrowIfNotModifiable();
-            _value = null;
             Element?.Document?.MarkModified(Element.Id);
             return true;
         }

@@ -9,7 +9,6 @@ namespace Autodesk.Revit.DB
         private readonly int[] _indices;
         internal MeshTriangle(XYZ[] vertices, int[] indices) { _vertices = vertices; _indices = indices; }
         public XYZ get_Vertex(int index) => _vertices[index];
-        public int get_Index(int index) => _indices[index];
     }
 
     public class Mesh : GeometryObject
@@ -71,8 +70,6 @@ namespace Autodesk.Revit.DB
             if (coordinates.Count < 2) throw new Autodesk.Revit.Exceptions.ArgumentException("A polyline needs two points at least.");
             return new PolyLine(coordinates);
         }
-        public IList<XYZ> GetCoordinates() => _coordinates.ToList();
-        public int NumberOfCoordinates => _coordinates.Count;
     }
 
     public class TessellatedFace
@@ -194,8 +191,6 @@ namespace Autodesk.Revit.DB
         }
 
         public void SetName(string name) => Name = name;
-
-        public void AppendShape(IList<GeometryObject> shape) { foreach (var g in shape) Geometry.Add(g); Document?.MarkModified(Id); }
     }
 }
 

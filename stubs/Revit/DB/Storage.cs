@@ -23,11 +23,9 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
 
         public Guid GUID { get; }
         public string SchemaName { get; }
-        public IList<Field> ListFields() => _fields.ToList();
         public Field GetField(string fieldName) => _fields.FirstOrDefault(f => f.FieldName == fieldName);
 
         public static Schema Lookup(Guid guid) { lock (_schemas) return _schemas.TryGetValue(guid, out var s) ? s : null; }
-        public static IList<Schema> ListSchemas() { lock (_schemas) return _schemas.Values.ToList(); }
 
         internal static Schema Register(Schema schema)
         {
@@ -44,7 +42,6 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
     public class FieldBuilder
     {
         internal FieldBuilder() { }
-        public FieldBuilder SetDocumentation(string documentation) => this;
     }
 
     public enum AccessLevel { Public, Vendor, Application }
@@ -65,9 +62,6 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
         }
 
         public SchemaBuilder SetSchemaName(string schemaName) { _name = schemaName; return this; }
-        public SchemaBuilder SetReadAccessLevel(AccessLevel level) => this;
-        public SchemaBuilder SetWriteAccessLevel(AccessLevel level) => this;
-        public SchemaBuilder SetVendorId(string vendorId) => this;
 
         public Schema Finish()
         {
@@ -85,7 +79,6 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
         public Entity(Guid schemaGuid) : this(Schema.Lookup(schemaGuid)) { }
 
         public Schema Schema { get; }
-        public Guid SchemaGUID => Schema?.GUID ?? Guid.Empty;
         public bool IsValid() => Schema is not null;
 
         public T Get<T>(Field field) => _values.TryGetValue(Check(field, typeof(T)).FieldName, out var v) ? (T)v : default;

@@ -73,7 +73,6 @@ namespace Autodesk.Revit.DB
         public static bool IsUnit(ForgeTypeId forgeTypeId) => UnitTypeId.All.Contains(forgeTypeId);
         public static bool IsMeasurableSpec(ForgeTypeId forgeTypeId) => SpecTypeId.Measurable.Contains(forgeTypeId);
         public static IList<ForgeTypeId> GetAllMeasurableSpecs() => SpecTypeId.Measurable.ToList();
-        public static IList<ForgeTypeId> GetAllUnits() => UnitTypeId.All.ToList();
 
         public static bool IsValidUnit(ForgeTypeId specTypeId, ForgeTypeId unitTypeId) =>
             SpecKind(specTypeId) is { } kind && _units.TryGetValue(unitTypeId, out var u) && u.Kind == kind;
@@ -110,7 +109,6 @@ namespace Autodesk.Revit.DB
         public double Accuracy { get; set; } = 0.01;
         public bool SuppressLeadingZeros { get; set; }
         public bool SuppressTrailingZeros { get; set; }
-        public bool UseDigitGrouping { get; set; }
 
         public ForgeTypeId GetUnitTypeId() => _unitTypeId;
         public void SetUnitTypeId(ForgeTypeId unitTypeId) { _unitTypeId = unitTypeId; UseDefault = false; }
@@ -132,7 +130,6 @@ namespace Autodesk.Revit.DB
     public class ValueParsingOptions
     {
         private FormatOptions _formatOptions;
-        public bool AllowedValues { get; set; }
         public FormatOptions GetFormatOptions() => _formatOptions ?? new FormatOptions();
         public void SetFormatOptions(FormatOptions formatOptions) => _formatOptions = formatOptions;
     }
@@ -143,8 +140,6 @@ namespace Autodesk.Revit.DB
         private readonly Dictionary<ForgeTypeId, FormatOptions> _options = new();
 
         public Units(UnitSystem unitSystem) { _unitSystem = unitSystem; }
-
-        public double DecimalSymbol => '.';
 
         /// <summary>
         /// The options of a spec, which the callers change in place: set ones, else the unit system's

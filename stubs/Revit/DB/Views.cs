@@ -9,8 +9,6 @@ namespace Autodesk.Revit.DB
         public ElementId GenLevelId { get; set; } = ElementId.InvalidElementId;
         public XYZ Origin { get; set; } = XYZ.Zero;
         public XYZ ViewDirection { get; set; } = XYZ.BasisZ;
-        public XYZ UpDirection { get; set; } = XYZ.BasisY;
-        public XYZ RightDirection { get; set; } = XYZ.BasisX;
         public SketchPlane SketchPlane { get; set; }
         public ElementId ViewTemplateId { get; set; } = ElementId.InvalidElementId;
         public bool IsTemplate { get; set; }
@@ -21,12 +19,10 @@ namespace Autodesk.Revit.DB
         public DisplayStyle DisplayStyle { get; set; } = DisplayStyle.Wireframe;
         public bool CropBoxActive { get; set; }
         public bool CropBoxVisible { get; set; }
-        public BoundingBoxXYZ CropBox { get; set; } = new BoundingBoxXYZ();
         public bool AreModelCategoriesHidden { get; set; }
         public bool AreAnnotationCategoriesHidden { get; set; }
         public bool AreAnalyticalModelCategoriesHidden { get; set; }
         public bool AreImportCategoriesHidden { get; set; }
-        public ElementId GetTypeIdOrInvalid() => TypeId;
     }
 
     public class View3D : View
@@ -49,8 +45,6 @@ namespace Autodesk.Revit.DB
     public class PlanViewRange
     {
         private readonly Dictionary<PlanViewPlane, (ElementId Level, double Offset)> _planes = new();
-        public void SetLevelId(PlanViewPlane plane, ElementId levelId) => _planes[plane] = (levelId, GetOffset(plane));
-        public void SetOffset(PlanViewPlane plane, double offset) => _planes[plane] = (GetLevelId(plane), offset);
         public ElementId GetLevelId(PlanViewPlane plane) => _planes.TryGetValue(plane, out var v) ? v.Level : ElementId.InvalidElementId;
         public double GetOffset(PlanViewPlane plane) => _planes.TryGetValue(plane, out var v) ? v.Offset : 0;
     }
@@ -88,9 +82,6 @@ namespace Autodesk.Revit.DB
             }
             return sheet;
         }
-
-        public ISet<ElementId> GetAllPlacedViews() => new HashSet<ElementId>(Document.Elements.OfType<Viewport>().Where(v => v.SheetId == Id).Select(v => v.ViewId));
-        public ICollection<ElementId> GetAllViewports() => Document.Elements.OfType<Viewport>().Where(v => v.SheetId == Id).Select(v => v.Id).ToList();
     }
 
     public class Viewport : Element

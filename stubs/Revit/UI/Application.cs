@@ -52,7 +52,6 @@ namespace Autodesk.Revit.UI
         public ExternalCommandData(UIApplication application) { Application = application; }
         public UIApplication Application { get; }
         public View View => Application.ActiveUIDocument?.ActiveView;
-        public IDictionary<string, string> JournalData { get; } = new Dictionary<string, string>();
     }
 
     public interface IExternalEventHandler
@@ -101,7 +100,6 @@ namespace Autodesk.Revit.UI
         public Selection.Selection Selection { get; } = new Selection.Selection();
         public Application Application => Document.Application;
         public IList<UIView> GetOpenUIViews() => Document.ActiveView is null ? new List<UIView>() : new List<UIView> { new UIView(Document.ActiveView.Id) };
-        public void RefreshActiveView() { }
         public void ShowElements(ICollection<ElementId> ids) { }
     }
 
@@ -109,7 +107,6 @@ namespace Autodesk.Revit.UI
     {
         internal UIView(ElementId viewId) { ViewId = viewId; }
         public ElementId ViewId { get; }
-        public void ZoomToFit() { }
         public void Close() { }
     }
 
@@ -193,13 +190,6 @@ namespace Autodesk.Revit.UI
 
         public List<RibbonPanel> GetRibbonPanels() => GetRibbonPanels("Add-Ins");
 
-        /// <summary>Forgets every tab and panel (the stand-in's runner and tests start each run with an empty ribbon).</summary>
-        public static void ResetRibbon()
-        {
-            m_ItemsNameDictionary.Clear();
-            UIFramework.RevitRibbonControl.RibbonControl.Tabs.Clear();
-        }
-
         public void RegisterDockablePane(DockablePaneId id, string title, IDockablePaneProvider provider)
         {
             if (_panes.ContainsKey(id.Guid)) throw new Autodesk.Revit.Exceptions.ArgumentException("The pane is already registered.");
@@ -210,8 +200,6 @@ namespace Autodesk.Revit.UI
 
         public DockablePane GetDockablePane(DockablePaneId id) =>
             _panes.TryGetValue(id.Guid, out var p) ? p.Pane : throw new Autodesk.Revit.Exceptions.InvalidOperationException("The pane is not registered.");
-
-        public static bool IsDockablePaneRegistered(DockablePaneId id) => false;
     }
 
     /// <summary>What an add-in receives in OnStartup: the UI application behind it (field read by reflection) and the ribbon calls.</summary>
@@ -263,7 +251,6 @@ namespace Autodesk.Revit.UI
     public class DockablePaneState
     {
         public DockPosition DockPosition { get; set; } = DockPosition.Right;
-        public DockablePaneId TabBehind { get; set; }
     }
 
     public interface IFrameworkElementCreator
@@ -291,7 +278,6 @@ namespace Autodesk.Revit.UI
         public System.Windows.FrameworkElement FrameworkElement { get => (System.Windows.FrameworkElement)_frameworkElement; set => _frameworkElement = value; }
         public bool VisibleByDefault { get; set; } = true;
         public EditorInteraction EditorInteraction { get; set; } = new EditorInteraction(EditorInteractionType.Dismiss);
-        public DockablePaneState InitialState { get; set; } = new DockablePaneState();
     }
 
     public enum TaskDialogResult { None = 0, Ok = 1, Cancel = 2, Retry = 4, Yes = 6, No = 7, Close = 8, CommandLink1 = 1001, CommandLink2 = 1002, CommandLink3 = 1003, CommandLink4 = 1004 }
@@ -367,10 +353,6 @@ namespace Autodesk.Revit.UI.Selection
     /// <summary>The user's selection. Nobody picks in the stand-in: every pick is cancelled as if Esc was pressed.</summary>
     public class Selection
     {
-        private readonly List<ElementId> _selected = new();
-        public ICollection<ElementId> GetElementIds() => _selected.ToList();
-        public void SetElementIds(ICollection<ElementId> ids) { _selected.Clear(); _selected.AddRange(ids); }
-
         private static Exception Cancelled() => new Autodesk.Revit.Exceptions.OperationCanceledException("The user aborted the pick operation.");
         public XYZ PickPoint(ObjectSnapTypes snapSettings, string statusPrompt) => throw Cancelled();
         public XYZ PickPoint(string statusPrompt) => throw Cancelled();

@@ -87,7 +87,6 @@ namespace Autodesk.Revit.UI
         private object _toolTipImage;
         public ImageSource ToolTipImage { get => (ImageSource)_toolTipImage; set => _toolTipImage = value; }
         public void SetContextualHelp(ContextualHelp contextualHelp) => _contextualHelp = contextualHelp;
-        public ContextualHelp GetContextualHelp() => _contextualHelp;
     }
 
     public class RibbonButton : RibbonItem
@@ -117,7 +116,6 @@ namespace Autodesk.Revit.UI
     {
         private readonly AW.RibbonSplitButton _split;
         internal SplitButton(AW.RibbonSplitButton ribbonItem, SplitButtonData data) : base(ribbonItem, new PushButtonData(data.Name, data.Text, null, null)) { _split = ribbonItem; }
-        public bool IsSynchronizedWithCurrentItem { get; set; } = true;
 
         public PushButton AddPushButton(PushButtonData buttonData)
         {
@@ -146,8 +144,6 @@ namespace Autodesk.Revit.UI
             _combo.Items.Add(member.GetBase());
             return member;
         }
-
-        public IList<ComboBoxMember> GetItems() => m_ItemsNameDictionary.Values.ToList();
     }
 
     public class RibbonPanel
@@ -193,15 +189,6 @@ namespace Autodesk.Revit.UI
             m_RibbonPanel.Source.Items.Add(Base(item));
             return item;
         }
-
-        public IList<RibbonItem> AddStackedItems(RibbonItemData first, RibbonItemData second)
-        {
-            var row = new AW.RibbonRowPanel();
-            m_RibbonPanel.Source.Items.Add(row);
-            return new List<RibbonItem> { addItemToRowPanel(row, first), addItemToRowPanel(row, second) };
-        }
-
-        public void AddSeparator() => m_RibbonPanel.Source.Items.Add(new AW.RibbonSeparator());
 
         private RibbonItem addItemToRowPanel(AW.RibbonRowPanel rowPanel, RibbonItemData itemData)
         {

@@ -26,15 +26,12 @@ namespace Autodesk.Windows
         internal void CopyImages(object image, object largeImage) { _image = image; _largeImage = largeImage; }
         private object _isEnabledBinding;
         public BindingBase IsEnabledBinding { get => (BindingBase)_isEnabledBinding; set => _isEnabledBinding = value; }
-        private object _isVisibleBinding;
-        public BindingBase IsVisibleBinding { get => (BindingBase)_isVisibleBinding; set => _isVisibleBinding = value; }
         public override string ToString() => Text ?? Name ?? Id ?? GetType().Name;
     }
 
     public class RibbonButton : RibbonItem
     {
         public object CommandParameter { get; set; }
-        public bool IsCheckable { get; set; }
     }
 
     public class RibbonSplitButton : RibbonButton
@@ -109,12 +106,6 @@ namespace Autodesk.Windows
     public class RibbonControl
     {
         public ObservableCollection<RibbonTab> Tabs { get; } = new();
-        public RibbonTab FindTab(string id) => Tabs.FirstOrDefault(t => t.Id == id);
-    }
-
-    public static class ComponentManager
-    {
-        public static RibbonControl Ribbon => UIFramework.RevitRibbonControl.RibbonControl;
     }
 }
 

@@ -9,7 +9,6 @@
 //                     [--ok | --close] [--wait <ms>]
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -44,25 +43,15 @@ namespace Autodesk.Connectivity.Explorer
         [STAThread]
         private static int Main(string[] args)
         {
-            var options = new Dictionary<string, List<string>>(StringComparer.OrdinalIgnoreCase);
-            for (int i = 0; i < args.Length; i++)
-            {
-                if (!args[i].StartsWith("--")) continue;
-                if (!options.TryGetValue(args[i], out var values)) options[args[i]] = values = new List<string>();
-                while (i + 1 < args.Length && !args[i + 1].StartsWith("--")) values.Add(args[++i]);
-            }
-            string Option(string name, string fallback = null) => options.TryGetValue(name, out var v) && v.Count > 0 ? v[0] : fallback;
+            var options = new HostArguments(args);
 
             try
             {
                 Application.EnableVisualStyles();
-                var host = new Host { Connection = FolderVault.LogIn(Option("--vault"), Option("--user", "Administrator"), Option("--password", string.Empty)) };
+                var host = new Host { Connection = FolderVault.LogIn(options.Option("--vault"), options.Option("--user", "Administrator"), options.Option("--password", string.Empty)) };
                 Console.WriteLine($"Signed in to vault '{host.Connection.Vault}' as {host.Connection.UserName}.");
 
-                var extensions = (options.TryGetValue("--extension", out var dlls) ? dlls : new List<string>())
-                    .SelectMany(dll => LoadExtension(dll).GetTypes())
-                    .Where(t => typeof(IExplorerExtension).IsAssignableFrom(t) && !t.IsAbstract)
-                    .Select(t => (IExplorerExtension)Activator.CreateInstance(t)).ToList();
+                var extensions = options.LoadExtensions<IExplorerExtension>();
                 var commands = new List<CommandItem>();
                 var tabs = new List<DetailPaneTab>();
                 foreach (var extension in extensions)
@@ -82,12 +71,12 @@ namespace Autodesk.Connectivity.Explorer
                     }
                 }
 
-                var selection = (options.TryGetValue("--select", out var selected) ? selected : new List<string>()).Select(s => Select(host.Connection, s)).ToList();
+                var selection = options.Values("--select").Select(s => Select(host.Connection, s)).ToList();
                 var context = new Context { CurrentSelectionSet = selection, Application = host };
-                string answer = options.ContainsKey("--ok") ? "ok" : options.ContainsKey("--close") ? "close" : null;
-                int wait = int.Parse(Option("--wait", "1500"));
+                string answer = options.Has("--ok") ? "ok" : options.Has("--close") ? "close" : null;
+                int wait = int.Parse(options.Option("--wait", "1500"));
 
-                string run = Option("--run");
+                string run = options.Option("--run");
                 if (run != null)
                 {
                     var command = commands.FirstOrDefault(c => c.Id == run || string.Equals(c.Label, run, StringComparison.OrdinalIgnoreCase)) ?? throw new ArgumentException($"No command '{run}'.");
@@ -98,7 +87,7 @@ namespace Autodesk.Connectivity.Explorer
                     Console.WriteLine($"Command {command.Id} done.");
                 }
 
-                string tabName = Option("--tab");
+                string tabName = options.Option("--tab");
                 if (tabName != null)
                 {
                     var tab = tabs.FirstOrDefault(t => (t.TabId == tabName || string.Equals(t.Label, tabName, StringComparison.OrdinalIgnoreCase)) && (selection.Count == 0 || t.SelectionType.EntityClassId == selection[0].TypeId.EntityClassId))
@@ -192,18 +181,6 @@ namespace Autodesk.Connectivity.Explorer
             };
             timer.Start();
             return timer;
-        }
-
-        /// <summary>Loads an extension assembly; what it needs is found in its own folder, as the host does.</summary>
-        private static Assembly LoadExtension(string dll)
-        {
-            string folder = Path.GetDirectoryName(Path.GetFullPath(dll));
-            AppDomain.CurrentDomain.AssemblyResolve += (s, e) =>
-            {
-                string path = Path.Combine(folder, new AssemblyName(e.Name).Name + ".dll");
-                return System.IO.File.Exists(path) ? Assembly.LoadFrom(path) : null;
-            };
-            return Assembly.LoadFrom(Path.GetFullPath(dll));
         }
     }
 }

@@ -261,6 +261,10 @@ namespace Autodesk.DataManagement.Client.Framework.Vault.Currency.Properties
 
 namespace Autodesk.DataManagement.Client.Framework.Vault.Currency.EntityTypes
 {
+    // The configuration form imports this namespace without using a type of it; the marker lets the import resolve.
+    internal class NamespaceMarker
+    {
+    }
 }
 
 namespace Autodesk.DataManagement.Client.Framework.Vault.Settings

@@ -7,9 +7,7 @@
 //   JobProcessor.exe --extension <dll> [--vault <folder>] [--user <name>] [--password <pwd>]
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using System.Reflection;
 using Autodesk.Connectivity.JobProcessor.Extensibility;
 using Autodesk.Connectivity.WebServices;
 using Autodesk.DataManagement.Client.Framework.Vault.Currency.Connections;
@@ -43,26 +41,16 @@ namespace Autodesk.Connectivity.JobProcessor
 
         private static int Main(string[] args)
         {
-            var options = new Dictionary<string, List<string>>(StringComparer.OrdinalIgnoreCase);
-            for (int i = 0; i < args.Length; i++)
-            {
-                if (!args[i].StartsWith("--")) continue;
-                if (!options.TryGetValue(args[i], out var values)) options[args[i]] = values = new List<string>();
-                while (i + 1 < args.Length && !args[i + 1].StartsWith("--")) values.Add(args[++i]);
-            }
-            string Option(string name, string fallback = null) => options.TryGetValue(name, out var v) && v.Count > 0 ? v[0] : fallback;
+            var options = new HostArguments(args);
 
             try
             {
                 var services = new Services
                 {
-                    Connection = FolderVault.LogIn(Option("--vault"), Option("--user", "Administrator"), Option("--password", string.Empty)),
+                    Connection = FolderVault.LogIn(options.Option("--vault"), options.Option("--user", "Administrator"), options.Option("--password", string.Empty)),
                     InventorObject = new Inventor.InventorServerClass(),
                 };
-                var handlers = (options.TryGetValue("--extension", out var dlls) ? dlls : new List<string>())
-                    .SelectMany(dll => LoadExtension(dll).GetTypes())
-                    .Where(t => typeof(IJobHandler).IsAssignableFrom(t) && !t.IsAbstract)
-                    .Select(t => (IJobHandler)Activator.CreateInstance(t)).ToList();
+                var handlers = options.LoadExtensions<IJobHandler>();
                 handlers.ForEach(h => h.OnJobProcessorStartup(services));
                 int failures = Run(services, handlers);
                 handlers.ForEach(h => h.OnJobProcessorShutdown(services));
@@ -103,18 +91,6 @@ namespace Autodesk.Connectivity.JobProcessor
                 vault.Save();
             }
             return failures;
-        }
-
-        /// <summary>Loads an extension assembly; what it needs is found in its own folder, as the host does.</summary>
-        private static Assembly LoadExtension(string dll)
-        {
-            string folder = Path.GetDirectoryName(Path.GetFullPath(dll));
-            AppDomain.CurrentDomain.AssemblyResolve += (s, e) =>
-            {
-                string path = Path.Combine(folder, new AssemblyName(e.Name).Name + ".dll");
-                return System.IO.File.Exists(path) ? Assembly.LoadFrom(path) : null;
-            };
-            return Assembly.LoadFrom(Path.GetFullPath(dll));
         }
     }
 }

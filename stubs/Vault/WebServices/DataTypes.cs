@@ -39,8 +39,6 @@ namespace Autodesk.Connectivity.WebServices
         public long RevId { get; set; }
         public string Label { get; set; }
         public long RevDefId { get; set; }
-        public long MaxRevId { get; set; }
-        public long MaxConsumeFileId { get; set; }
         public int Order { get; set; }
     }
 
@@ -49,7 +47,6 @@ namespace Autodesk.Connectivity.WebServices
         public long LfCycDefId { get; set; }
         public long LfCycStateId { get; set; }
         public string LfCycStateName { get; set; }
-        public bool Consume { get; set; }
     }
 
     public class CatInfo
@@ -177,7 +174,6 @@ namespace Autodesk.Connectivity.WebServices
         public long CatId { get; set; }
         public string CatName { get; set; }
         public DateTime LastModDate { get; set; }
-        public long LastModUserId { get; set; }
         public bool Locked { get; set; }
     }
 
@@ -254,6 +250,13 @@ namespace Autodesk.Connectivity.WebServices
         Reference = Tertiary,
         /// <summary>Every link.</summary>
         ReferenceAll = Hard | Tertiary,
+        // The same options under the prefixed names the publishing entity library uses.
+        eItemFileLnkTypOpt_None = None,
+        eItemFileLnkTypOpt_Primary = Primary,
+        eItemFileLnkTypOpt_PrimarySub = PrimarySub,
+        eItemFileLnkTypOpt_Hard = Hard,
+        eItemFileLnkTypOpt_Reference = Reference,
+        eItemFileLnkTypOpt_ReferenceAll = ReferenceAll,
     }
 
     public enum BOMTyp
@@ -287,7 +290,6 @@ namespace Autodesk.Connectivity.WebServices
         public DataType Typ { get; set; }
         public bool IsSys { get; set; }
         public bool IsAct { get; set; }
-        public bool IsBasicSrch { get; set; }
         public object DfltVal { get; set; }
         public string EntClassId { get; set; }
     }
@@ -367,13 +369,11 @@ namespace Autodesk.Connectivity.WebServices
     public class SrchSort
     {
         public long PropDefId { get; set; }
-        public bool SortAsc { get; set; }
     }
 
     public class SrchStatus
     {
         public int TotalHits { get; set; }
-        public int IndxStatus { get; set; }
     }
 
     public class LfCycDef
@@ -496,7 +496,6 @@ namespace Autodesk.Connectivity.WebServices
     public class FreeTxtField : NumSchmField
     {
         public string DfltVal { get; set; }
-        public int MinLen { get; set; }
         public int MaxLen { get; set; }
     }
 
@@ -608,38 +607,21 @@ namespace Autodesk.Connectivity.WebServices
         public long Id { get; set; }
         public string Name { get; set; }
         public string Num { get; set; }
-        public long CustEntDefId { get; set; }
     }
 
     public class EntACL
     {
         public long EntId { get; set; }
         public long SysACLId { get; set; }
-        public long ACLId { get; set; }
     }
 
     public class EntsAndACLs
     {
         public EntACL[] EntACLArray { get; set; }
-        public ACL[] ACLArray { get; set; }
-    }
-
-    public class ACL
-    {
-        public long Id { get; set; }
-        public ACE[] ACEArray { get; set; }
     }
 
     public class ACE
     {
-        public long UserGrpId { get; set; }
-        public AccessPermis[] PermisArray { get; set; }
-    }
-
-    public class AccessPermis
-    {
-        public long Id { get; set; }
-        public bool Val { get; set; }
     }
 
     public enum SysAclBeh

@@ -508,7 +508,6 @@ namespace Autodesk.Connectivity.WebServices
         public virtual EntsAndACLs GetEntACLsByEntityIds(long[] entityIds) => new EntsAndACLs
         {
             EntACLArray = entityIds.Select(id => V().Data.EntityAcls.FirstOrDefault(a => a.EntId == id) ?? new EntACL { EntId = id }).ToArray(),
-            ACLArray = new ACL[0],
         };
 
         public virtual void SetSystemACLs(long[] entityIds, long sysAclId, SysAclBeh behaviour)
