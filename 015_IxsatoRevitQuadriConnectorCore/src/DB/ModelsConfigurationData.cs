@@ -4,6 +4,8 @@ using System.Xml.Serialization;
 
 using Autodesk.Revit.DB;
 
+using Ixsato.Revit.QuadriConnector.Core.UI.ViewModels.EditConfigurationWindow.ElementFilterControl;
+
 namespace Ixsato.Revit.QuadriConnector.Core.DB
 {
     /// <summary>
@@ -22,6 +24,18 @@ namespace Ixsato.Revit.QuadriConnector.Core.DB
         protected bool _modified;
 
         private string _name;
+
+        private DocumentLodType _documentLodType = DocumentLodType.LodDefinedInAllCategories;
+
+        private double _defaultLodValue;
+
+        private string _fieldName;
+
+        private bool _elementFilterIsActivate = true;
+
+        private ElementFilterType _defaultElementFilter = ElementFilterType.All;
+
+        private bool _parameterFilterIsActivate;
 
         #endregion
 
@@ -62,6 +76,31 @@ namespace Ixsato.Revit.QuadriConnector.Core.DB
         /// </summary>
         public ModelsConfiguration ModelsConfiguration { get; set; } = new ModelsConfiguration();
 
+        /// <summary>
+        /// Where the level of detail of the exported elements comes from (edited on the element filter page).
+        /// </summary>
+        public DocumentLodType DocumentLodType { get => _documentLodType; set => _set(ref _documentLodType, value); }
+
+        /// <summary>
+        /// The level of detail given to categories and worksets that the configuration holds no value for.
+        /// </summary>
+        public double DefaultLodValue { get => _defaultLodValue; set => _set(ref _defaultLodValue, value); }
+
+        /// <summary>
+        /// The parameter whose value gives the level of detail when it is written inside a property.
+        /// </summary>
+        public string FieldName { get => _fieldName; set => _set(ref _fieldName, value); }
+
+        /// <summary>
+        /// With the element filter activated, each category or workset is exported as the model configurations say;
+        /// else <see cref="DefaultElementFilter"/> holds for all of them.
+        /// </summary>
+        public bool ElementFilterIsActivate { get => _elementFilterIsActivate; set => _set(ref _elementFilterIsActivate, value); }
+
+        public ElementFilterType DefaultElementFilter { get => _defaultElementFilter; set => _set(ref _defaultElementFilter, value); }
+
+        public bool ParameterFilterIsActivate { get => _parameterFilterIsActivate; set => _set(ref _parameterFilterIsActivate, value); }
+
         [XmlIgnore]
         public Document Document => _document;
 
@@ -83,6 +122,29 @@ namespace Ixsato.Revit.QuadriConnector.Core.DB
         public Guid DocumentGuid(RevitLinkType revitLinkType) => DocumentGuid(revitLinkType.GetLinkedDocument());
 
         public ModelsConfiguration DocumentGuidModelsConfiguration(Guid mainDocumentGuid) => ModelsConfiguration;
+
+        /// <summary>
+        /// The model configuration of the document of the given guid, created when the configuration has none yet;
+        /// the configuration counts as modified, since its caller edits what it returns.
+        /// </summary>
+        public ModelConfiguration GetOrAddModelConfiguration(Guid documentGuid)
+        {
+            _modified = true;
+            var modelConfiguration = ModelsConfiguration.GetValueOrDefault(documentGuid);
+            if (modelConfiguration is null)
+                ModelsConfiguration.Add(modelConfiguration = new ModelConfiguration { DocumentGuid = documentGuid });
+            return modelConfiguration;
+        }
+
+        private void _set<T>(ref T field, T value, [System.Runtime.CompilerServices.CallerMemberName] string propertyName = null)
+        {
+            if (System.Collections.Generic.EqualityComparer<T>.Default.Equals(field, value))
+                return;
+
+            field = value;
+            _modified = true;
+            OnPropertyChanged(propertyName);
+        }
 
         public abstract void Save();
 

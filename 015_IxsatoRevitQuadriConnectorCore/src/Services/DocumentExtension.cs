@@ -9,6 +9,11 @@ public static class DocumentExtension
   private static readonly ModelsConfigurationService _modelsConfigurationService = new();
 
   /// <summary>
+  /// The models configuration service of the connector, on the document it was last switched to.
+  /// </summary>
+  public static IModelsConfigurationService CurrentModelsConfigurationService => _modelsConfigurationService;
+
+  /// <summary>
   /// The models configuration service of the connector, switched to the given document.
   /// </summary>
   public static IModelsConfigurationService ModelsConfigurationService(this Document document)

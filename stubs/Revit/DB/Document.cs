@@ -27,6 +27,7 @@ namespace Autodesk.Revit.DB
         public Application Application { get; }
         public Creation.Document Create { get; }
         public string PathName { get; set; }
+        public bool HasPathName => !string.IsNullOrEmpty(PathName);
         public string Title { get; set; }
         public bool IsFamilyDocument { get; set; }
         public bool IsLinked { get; set; }

@@ -19,7 +19,7 @@ namespace Autodesk.Revit.Runner
             var document = new Document(application, System.IO.Path.GetFullPath(path), (string)root.Attribute("title"));
             var categories = root.Elements("Category").ToDictionary(
                 c => (string)c.Attribute("name"),
-                c => new Category((long)c.Attribute("id"), (string)c.Attribute("name")));
+                c => document.Settings.Categories.Add(new Category((long)c.Attribute("id"), (string)c.Attribute("name"))));
             var worksets = root.Elements("Workset").ToDictionary(w => (string)w.Attribute("name"), w => document.AddWorkset((string)w.Attribute("name")));
             foreach (var v in root.Elements("View3D"))
                 document.AddElement(new View3D { Name = (string)v.Attribute("name") });

@@ -70,16 +70,9 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.ViewModels
                 CheckState.Unchecked => false,
                 _ => throw new InvalidOperationException(),
             };
-            set
-            {
-                // The setter goes through CheckState so bindings to either property get notified.
-                CheckState = value switch
-                {
-                    true => CheckState.Checked,
-                    null => CheckState.Indeterminate,
-                    false => CheckState.Unchecked
-                };
-            }
+            // The setter goes through CheckState so bindings to either property get notified, and raises the
+            // check events that the trees follow.
+            set => SetIsChecked(value, true);
         }
 
         #endregion Properties

@@ -7,7 +7,8 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.ViewModels
     {
         Unchecked = -1,
         Indeterminate = 0,
-        Checked = 1
+        Checked = 1,
+        UnChecked = Unchecked
     }
 
 }

@@ -81,6 +81,11 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.ViewModels
             _header = header;
         }
 
+        protected TreeCheckItem(CheckState checkState) : this()
+        {
+            _CheckState = checkState;
+        }
+
         #endregion
 
         #region Properties
@@ -132,7 +137,7 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.ViewModels
         #region Protecteds
 
         protected virtual IChildItemObservableCollection<TreeCheckItem, TreeCheckItem> InitItemCollection()
-            => new ChildItemObservableCollection<TreeCheckItem, TreeCheckItem>(this);
+            => new TreeCheckItemObservableCollection<TreeCheckItem, TreeCheckItem>(this);
 
         #endregion
 

@@ -23,6 +23,19 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.ViewModels
         public static IEnumerable<T> OfTypeElements<T>(this IObservableCollection<T> collection) => collection.OfType<T>();
 
         /// <summary>
+        /// Moves the item to the head of the collection.
+        /// </summary>
+        public static void Promote<T>(this IObservableCollection<T> items, T item)
+        {
+            var index = items.IndexOf(item);
+            if (index > 0)
+            {
+                items.RemoveAt(index);
+                items.Insert(0, item);
+            }
+        }
+
+        /// <summary>
         /// Sets the check state of every node, raising their check events (so each node updates its own children).
         /// </summary>
         public static void ForceCheck(this IEnumerable<TreeCheckItem> items, bool? value)

@@ -1,5 +1,6 @@
+using Ixsato.Revit.QuadriConnector.Core.DB;
 using Ixsato.Revit.QuadriConnector.Core.Services;
-using Ixsato.Revit.QuadriConnector.Core.UI.ViewModels;
+using Ixsato.Revit.QuadriConnector.Core.UI.ViewModels.EditConfigurationWindow;
 using Ixsato.Revit.QuadriConnector.Core.UI.Windows.EditConfigurationWindow;
 using Ixsato.Revit.UI.Ribbon;
 using Autodesk.Revit.Attributes;
@@ -28,10 +29,59 @@ namespace Ixsato.Revit.QuadriConnector.Commands.Configuration
       return true;
     }
 
+    /// <summary>
+    /// Edits the selected models configuration of the active document in the edit-configuration window; saving
+    /// there writes the configuration.
+    /// </summary>
     protected override Result Execute(ExternalCommandData commandData, ref string message, ElementSet elements)
     {
-      // Returns Succeeded without changing the document.
+      var document = commandData.Application.ActiveUIDocument.Document;
+      _modelsConfigurationService = document.ModelsConfigurationService();
+      var configuration = _modelsConfigurationService.SelectedConfiguration;
+      if (configuration is null)
+      {
+        return Result.Cancelled;
+      }
+
+      var context = new EditConfigurationContext(configuration);
+      if (new EditConfigurationWindow(context).ShowDialog() != true)
+      {
+        _discard(_modelsConfigurationService, configuration);
+        return Result.Cancelled;
+      }
+
+      _save(context);
       return Result.Succeeded;
+    }
+
+    /// <summary>
+    /// Drops the edits of a cancelled window (the pages edit the configuration itself): the stored configuration is
+    /// read again and takes its place.
+    /// </summary>
+    internal static void _discard(IModelsConfigurationService modelsConfigurationService, ModelsConfigurationData configuration)
+    {
+      if (configuration is not ModelsConfigurationDataFile { Path: { } path } || ModelsConfigurationDataFile.Open(configuration.Document, path) is not { } stored)
+      {
+        return;
+      }
+
+      var collection = modelsConfigurationService.GetDefaultModelsConfigurationDataFactory(configuration.Document).Collection;
+      var index = collection.IndexOf(configuration);
+      if (index >= 0)
+      {
+        collection[index] = stored;
+      }
+
+      modelsConfigurationService.SelectedConfiguration = stored;
+    }
+
+    /// <summary>
+    /// Writes the edited configuration, under the name given in the window.
+    /// </summary>
+    internal static void _save(EditConfigurationContext context)
+    {
+      context.ModelsConfigurationData.Name = context.ConfigurationName;
+      context.ModelsConfigurationData.Save();
     }
 
     private void _modelsConfigurationDataService_SelectedItemChanged(IModelsConfigurationService s)

@@ -4,7 +4,6 @@ using Ixsato.Revit.QuadriConnector.Core.DB;
 using Autodesk.Revit.DB.ExtensibleStorage;
 using System.Data.Common;
 using Autodesk.Revit.DB;
-using Ixsato.Quadri.TaskConnector.Model;
 using Ixsato.Core.Extensions;
 using Ixsato.Revit.QuadriConnector.Core.UI.ViewModels.ExportWindow;
 
@@ -28,8 +27,9 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.ViewModels.EditConfigurationWindo
 
         public EditConfigurationContext(ModelsConfigurationData modelsConfigurationData)
         {
-            _mainDocument = modelsConfigurationData.MainDocument;
-            _documents = modelsConfigurationData.AllDocuments;
+            ModelsConfigurationData = modelsConfigurationData;
+            RevitDocumentInformation.Generate(modelsConfigurationData, out _mainDocument, out _documents);
+            _configurationName = modelsConfigurationData.Name;
 
         }
 
@@ -60,10 +60,49 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.ViewModels.EditConfigurationWindo
         public RevitDocumentInformation[] Documents => _documents;
 
         /// <summary>
-        /// A new configuration is built from the main document on every read, so two reads give two
-        /// different objects.
+        /// The models configuration of the documents, shared by all of them.
         /// </summary>
-        public ModelsConfiguration Configuration => new ModelsConfiguration(_mainDocument);
+        public ModelsConfiguration Configuration => _mainDocument.ModelsConfiguration;
+
+        /// <summary>
+        /// The configuration the window edits.
+        /// </summary>
+        public ModelsConfigurationData ModelsConfigurationData { get; }
+
+        #endregion
+
+        #region ElementFilter
+
+        /// <summary>
+        /// Whether the categories and worksets are filtered one by one (else all of them are exported, or none).
+        /// </summary>
+        public bool IsElementFilterWithCategory
+        {
+            get => ModelsConfigurationData.ElementFilterIsActivate;
+            set => ModelsConfigurationData.ElementFilterIsActivate = value;
+        }
+
+        public bool IsElementFilterWithWorkset
+        {
+            get => ModelsConfigurationData.ElementFilterIsActivate;
+            set => ModelsConfigurationData.ElementFilterIsActivate = value;
+        }
+
+        public bool IsExpertMode { get; set; }
+
+        public ExportPartMode ExportPartMode { get; set; } = ExportPartMode.Original;
+
+        public bool IsPartOriginal
+        {
+            get => ExportPartMode != ExportPartMode.Elements;
+            set => ExportPartMode = value ? ExportPartMode.Original : ExportPartMode.Elements;
+        }
+
+        public bool IsPartElement
+        {
+            get => ExportPartMode != ExportPartMode.Original;
+            set => ExportPartMode = value ? ExportPartMode.Elements : ExportPartMode.Original;
+        }
 
         #endregion
 

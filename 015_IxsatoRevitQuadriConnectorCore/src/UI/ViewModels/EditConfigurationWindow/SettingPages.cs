@@ -7,6 +7,7 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.ViewModels.EditConfigurationWindo
     {
         ElementFilter,
         ParametersFilter,
+        ParameterFilter = ParametersFilter,
         CuttingModel
     }
 

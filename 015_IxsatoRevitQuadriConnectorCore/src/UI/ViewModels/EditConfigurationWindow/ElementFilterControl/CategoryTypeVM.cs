@@ -4,9 +4,6 @@ using Ixsato.Core.Collections.Generic;
 using Ixsato.Revit.QuadriConnector.Core.DB;
 using Ixsato.Revit.QuadriConnector.Core.UI.ObjectModel;
 using Ixsato.Revit.QuadriConnector.Core.UI.ViewModels;
-using Ixsato.Revit.QuadriConnector.Resources;
-using Ixsato.Revit.QuadriConnector.Resources.Command.UI.Views.ConfigurationWindow;
-using Ixsato.UI.WPF.ViewModels;
 using Autodesk.Revit.DB;
 using Novapoint.Service.TaskConnector;
 using Category = Autodesk.Revit.DB.Category;
@@ -28,6 +25,7 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.ViewModels.EditConfigurationWindo
     {
       _documentInformation = documentInformation;
       CategoryType = categoryType;
+      _header = categoryType.GetLabel();
       _initializeCategory();
     }
 
@@ -81,7 +79,7 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.ViewModels.EditConfigurationWindo
       {
 
         var categoryVM = new CategoryVM(_documentInformation, item);
-        Items.Add(categoryVM);
+        _items.Add(categoryVM);
       }
     }
 

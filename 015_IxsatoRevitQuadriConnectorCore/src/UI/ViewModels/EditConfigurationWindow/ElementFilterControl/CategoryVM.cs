@@ -7,12 +7,8 @@ using Ixsato.Core.Collections.Generic;
 using Ixsato.Revit.QuadriConnector.Core.DB;
 using Ixsato.Revit.QuadriConnector.Core.UI.ObjectModel;
 using Ixsato.Revit.QuadriConnector.Core.UI.ViewModels;
-using Ixsato.Revit.QuadriConnector.Resources;
-using Ixsato.Revit.QuadriConnector.Resources.Command.UI.Views.ConfigurationWindow;
-using Ixsato.UI.WPF.ViewModels;
 using Autodesk.Revit.DB;
 
-using AsyncResult = Ixsato.Revit.QuadriConnector.Resources.Command.UI.Views.ConfigurationWindow.AsyncResult;
 
 namespace Ixsato.Revit.QuadriConnector.Core.UI.ViewModels.EditConfigurationWindow.ElementFilterControl
 {
@@ -37,6 +33,7 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.ViewModels.EditConfigurationWindo
     {
       _documentInformation = documentInformation;
       _category = category;
+      _header = category.Name;
       // Order matters: subcategories exist before the check state is set, and event handlers are
       // attached last so initial values write nothing back to the configuration.
       _initializeSubCategory();
@@ -93,7 +90,7 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.ViewModels.EditConfigurationWindo
         if (LodValue.Equals(value))
           return;
         _lodValue = value;
-        PropertyChanged.NotifyObservers(this);
+        OnPropertyChanged(nameof(LodValue));
       }
     }
 
@@ -146,7 +143,7 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.ViewModels.EditConfigurationWindo
 
         var subCategoryItem = new CategoryVM(_documentInformation,
           subCategory);
-        Items.Add(subCategoryItem);
+        _items.Add(subCategoryItem);
       }
     }
 
@@ -173,6 +170,22 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.ViewModels.EditConfigurationWindo
     /// Recomputes the nearest CategoryTypeVM's state from its children: all checked gives true, all
     /// unchecked false, mixed null.
     /// </summary>
+    /// <summary>
+    /// Whether the current configuration exports the category: without the element filter, as its default says;
+    /// with it, when a model configuration holds the category, or when it has no model configuration yet.
+    /// </summary>
+    public static ElementFilterType IsCheckedCategory(Category category)
+    {
+      var configuration = ConfigurationManager.CurrentConfiguration;
+      if (configuration.ElementFilterIsActivate == false)
+        return configuration.DefaultElementFilter;
+
+      var categories = configuration.ModelsConfiguration.SelectMany(m => m.Categories).ToList();
+      return configuration.ModelsConfiguration.Count == 0 || categories.Any(c => c.Id == category.Id.Value)
+        ? ElementFilterType.Yes
+        : ElementFilterType.No;
+    }
+
     private void _updateParentCategoryTypeVM()
     {
       CategoryTypeVM categoryTypeVM = null;
@@ -235,13 +248,12 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.ViewModels.EditConfigurationWindo
     /// <summary>
     /// Children whose state differs from this node are written first, then this category.
     /// </summary>
-    private void _updateConfiguration()
+    internal void _updateConfiguration()
     {
       foreach (var item in Items.Cast<CategoryVM>()
         .Where(c => c.IsChecked != IsChecked))
         item._updateConfiguration();
 
-      var documentName = _documentInformation.Document.GetDocumentName();
       var configuration = ConfigurationManager.CurrentConfiguration;
       // With the element filter off, the whole configuration gets one default, All or No, from the
       // last category written.
@@ -249,49 +261,18 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.ViewModels.EditConfigurationWindo
         configuration.DefaultElementFilter = IsChecked.GetValueOrDefault(false)
           ? ElementFilterType.All
           : ElementFilterType.No;
+
+      // The exported categories of the document are those its model configuration holds, each with its level
+      // of detail (the export reads them there).
+      var categories = configuration.GetOrAddModelConfiguration(_documentInformation.DocumentGuid).Categories;
+      var id = _category.Id.Value;
+      var categoryFilter = categories.FirstOrDefault(f => f.Id == id);
+      if (IsChecked.GetValueOrDefault(false) == false)
+        categories.Remove(categoryFilter);
+      else if (categoryFilter is null)
+        categories.Add(new SerializableCategoryLod { Id = id, LodValue = LodValue });
       else
-      {
-        var elementFilter = configuration.ElementFilters
-          .FirstOrDefault(v => v.DocumentName.StringEquals(documentName));
-        if (elementFilter == null)
-          configuration.ElementFilters.Add(
-            elementFilter = new ElementFilter
-            {
-              DocumentName = documentName,
-              Filters = new ObservableCollectionEx<ElementFilterItem>()
-            });
-
-        var documentFilter = elementFilter.Filters.FirstOrDefault(
-          f => f.DocumentFilterType == DocumentFilterType.CategoryFilter);
-        if (documentFilter == null)
-        {
-          documentFilter = new DocumentCategoryFilter()
-          {
-            DocumentFilterType = DocumentFilterType.CategoryFilter,
-            Filters = new ObservableCollectionEx<CategoryFilter>()
-          };
-          elementFilter.Filters.Add(documentFilter);
-        }
-
-        var documentCategoryFilter = (DocumentCategoryFilter)documentFilter;
-        var id = _category.Id.IntegerValue;
-        var categoryFilter = documentCategoryFilter.Filters.FirstOrDefault(f =>
-          f.Category != null && f.Category.IdInt == id);
-        // A missing entry is added only for unchecked categories, so checked ones need no stored
-        // entry.
-        if (categoryFilter == null)
-        {
-          if (IsChecked == false)
-            documentCategoryFilter.Filters.Add(new CategoryFilter(_category)
-            { ItemStatus = ElementFilterType.No });
-        }
-        else
-        {
-          // Null counts as unchecked, so an existing entry becomes No.
-          categoryFilter.ItemStatus = IsChecked.GetValueOrDefault(false) ?
-            ElementFilterType.Yes : ElementFilterType.No;
-        }
-      }
+        categoryFilter.LodValue = LodValue;
     }
 
     private void CategoryVM_AscendantChanged(object sender, EventArgs e)
@@ -308,7 +289,7 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.ViewModels.EditConfigurationWindo
       if (ConfigurationManager.CurrentConfiguration.ElementFilterIsActivate == false)
         return;
 
-      var item = e.ActualValue as CategoryVM;
+      var item = e.NewValue as CategoryVM;
       if (item == null)
         return;
 
@@ -318,25 +299,9 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.ViewModels.EditConfigurationWindo
       switch (item.IsChecked)
       {
         case true:
-          var documentName = item.DocumentInformation.Document.GetDocumentName();
-          var configuration = ConfigurationManager.CurrentConfiguration;
-          var elementFilter = configuration.ElementFilters
-            .FirstOrDefault(v => v.DocumentName.StringEquals(documentName));
-          if (elementFilter == null)
-            return;
-
-          var documentFilter = elementFilter.Filters.FirstOrDefault(
-            f => f.DocumentFilterType == DocumentFilterType.CategoryFilter);
-          if (documentFilter == null)
-            return;
-
-          var documentCategoryFilter = (DocumentCategoryFilter)documentFilter;
-          var id = _category.Id.IntegerValue;
-          var categoryFilter = documentCategoryFilter.Filters.FirstOrDefault(f =>
-            f.Category != null && f.Category.IdInt == id);
-          // Checks this node only when the other document's filter marks this category id as Yes.
-          if (categoryFilter != null && categoryFilter.ItemStatus ==
-            ElementFilterType.Yes)
+          var id = _category.Id.Value;
+          var categoryFilter = item.DocumentInformation.ModelConfiguration?.Categories.FirstOrDefault(f => f.Id == id);
+          if (categoryFilter is not null)
           {
             IsChecked = true;
             _updateConfiguration();
@@ -385,7 +350,8 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.ViewModels.EditConfigurationWindo
 
     private void CategoryVM_PropertyChanged(object sender, PropertyChangedEventArgs e)
     {
-      if (ConfigurationManager.CurrentConfiguration.ElementFilterIsActivate == false)
+      // A new level of detail is kept in the configuration too.
+      if (ConfigurationManager.CurrentConfiguration.ElementFilterIsActivate == false || e.PropertyName == nameof(LodValue))
         _updateConfiguration();
     }
 

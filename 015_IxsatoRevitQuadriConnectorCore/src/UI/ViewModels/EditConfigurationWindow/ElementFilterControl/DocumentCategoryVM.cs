@@ -4,8 +4,6 @@ using System.Threading;
 using Ixsato.Core.Collections.Generic;
 using Ixsato.Revit.QuadriConnector.Core.DB;
 using Ixsato.Revit.QuadriConnector.Core.UI.ViewModels;
-using Ixsato.Revit.QuadriConnector.Resources;
-using Ixsato.Revit.QuadriConnector.Resources.Command.UI.Views.ConfigurationWindow;
 using Autodesk.Revit.DB;
 
 namespace Ixsato.Revit.QuadriConnector.Core.UI.ViewModels.EditConfigurationWindow.ElementFilterControl
@@ -17,6 +15,14 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.ViewModels.EditConfigurationWindo
     private readonly Timer _updateChildLodTimer;
 
     #endregion Fields 
+
+    public DocumentCategoryVM(RevitDocumentInformation documentInformation)
+      : base(documentInformation)
+    {
+      _updateChildLodTimer = new Timer(_ => _updateChildsLod(), null, Timeout.Infinite, Timeout.Infinite);
+      _initialize();
+      PropertyChanged += DocumentCategoryVM_PropertyChanged;
+    }
 
     #region Methods (7) 
 
@@ -34,14 +40,14 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.ViewModels.EditConfigurationWindo
     private void _initializeCategories()
     {
       IsExpanded = false;
-      Items.Add(new CategoryTypeVM(_documentInformation, CategoryType.Model));
-      Items.Add(new CategoryTypeVM(_documentInformation, CategoryType.Annotation));
+      _items.Add(new CategoryTypeVM(_documentInformation, CategoryType.Model));
+      _items.Add(new CategoryTypeVM(_documentInformation, CategoryType.Annotation));
     }
 
     private void _initializeDocumentLodTypes()
     {
       // Lists four modes, including Override, which the workset node does not offer.
-      var occ = new ObservableCollectionEx<DocumentLodTypeVM>();
+      var occ = new ObservableRangeCollection<DocumentLodTypeVM>();
 
       occ.Add(new DocumentLodTypeVM(DocumentLodType.LodDefinedInAllCategories));
       occ.Add(new DocumentLodTypeVM(DocumentLodType.OverrideLodDefinedInCategories));
@@ -62,6 +68,10 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.ViewModels.EditConfigurationWindo
     /// </summary>
     private void _updateChildsLod()
     {
+      // With the LOD defined inside the categories, each category keeps its own.
+      if (SelectedDocumentLodTypeEnum == DocumentLodType.LodDefinedInAllCategories)
+        return;
+
       foreach (var categoryTypeVM in Items.ToList().OfType<CategoryTypeVM>())
       {
         foreach (var item in categoryTypeVM.Items.ToList().OfType<CategoryVM>())

@@ -7,7 +7,13 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.ViewModels.EditConfigurationWindo
     {
         Project = 0,
         Category = 1,
-        Workset=2
+        Workset=2,
+        // The names the element filter page gives the scopes: the LOD of each category, or one LOD over all of them.
+        LodDefinedInAllCategories = Category,
+        OverrideLodDefinedInCategories = Project,
+        // One number entered for the document, or a text written inside a property of the elements.
+        ValueSelected = 3,
+        Text = 4
     }
 
 }

@@ -2,9 +2,6 @@ using System;
 using Ixsato.Core.Collections.Generic;
 using Ixsato.Revit.QuadriConnector.Core.UI.ObjectModel;
 using Ixsato.Revit.QuadriConnector.Core.UI.ViewModels;
-using Ixsato.Revit.QuadriConnector.Resources;
-using Ixsato.Revit.QuadriConnector.Resources.Command.UI.Views.ConfigurationWindow;
-using Ixsato.UI.WPF.ViewModels;
 
 namespace Ixsato.Revit.QuadriConnector.Core.UI.ViewModels.EditConfigurationWindow.ElementFilterControl
 {

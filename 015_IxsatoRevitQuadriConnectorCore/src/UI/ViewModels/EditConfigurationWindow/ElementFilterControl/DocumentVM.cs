@@ -5,11 +5,7 @@ using Ixsato.Core.Collections.Generic;
 using Ixsato.Revit.QuadriConnector.Core.DB;
 using Ixsato.Revit.QuadriConnector.Core.UI.ObjectModel;
 using Ixsato.Revit.QuadriConnector.Core.UI.ViewModels;
-using Ixsato.Revit.QuadriConnector.Core.Utilities;
 using Ixsato.Revit.QuadriConnector.Quadri;
-using Ixsato.Revit.QuadriConnector.Resources;
-using Ixsato.Revit.QuadriConnector.Resources.Command.UI.Views.ConfigurationWindow;
-using Ixsato.UI.WPF.ViewModels;
 using Autodesk.Revit.DB;
 
 
@@ -30,6 +26,7 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.ViewModels.EditConfigurationWindo
       : base(TreeCheckState.Checked)
     {
       _documentInformation = documentInformation;
+      _header = documentInformation.DocumentTitle;
       ParentChanged += DocumentVM_ParentChanged;
     }
 
@@ -63,7 +60,7 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.ViewModels.EditConfigurationWindo
         // This assignment and the enum setter call each other; the equality checks at their start
         // end the loop.
         SelectedDocumentLodTypeEnum = value.DocumentLodType;
-        PropertyChanged.NotifyObservers(this);
+        OnPropertyChanged(nameof(SelectedDocumentLodType));
       }
     }
 
@@ -88,7 +85,7 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.ViewModels.EditConfigurationWindo
         if (LodValue.Equals(value))
           return;
         _lodValue = value;
-        PropertyChanged.NotifyObservers(this);
+        OnPropertyChanged(nameof(LodValue));
       }
     }
 

@@ -5,9 +5,6 @@ using Ixsato.Core.Collections.Generic;
 using Ixsato.Revit.QuadriConnector.Core.DB;
 using Ixsato.Revit.QuadriConnector.Core.UI.ObjectModel;
 using Ixsato.Revit.QuadriConnector.Core.UI.ViewModels;
-using Ixsato.Revit.QuadriConnector.Resources;
-using Ixsato.Revit.QuadriConnector.Resources.Command.UI.Views.ConfigurationWindow;
-using Ixsato.UI.WPF.ViewModels;
 using Autodesk.Revit.DB;
 
 using AsyncResult = Ixsato.Revit.QuadriConnector.Resources.Command.UI.Views.ConfigurationWindow.AsyncResult;
@@ -21,6 +18,17 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.ViewModels.EditConfigurationWindo
     private readonly Timer _updateChildLodTimer;
 
     #endregion Fields 
+
+    public DocumentWorksetVM(RevitDocumentInformation documentInformation)
+      : base(documentInformation)
+    {
+      _updateChildLodTimer = new Timer(_ => _updateChildsLod(), null, Timeout.Infinite, Timeout.Infinite);
+      // The document passes its check state to its worksets itself (_updateChildsLod), so each workset starts as
+      // the configuration holds it.
+      AddRangesByPassChildType(typeof(WorksetVM));
+      _initialize();
+      PropertyChanged += DocumentCategoryVM_PropertyChanged;
+    }
 
     #region Methods (10) 
 
@@ -47,14 +55,14 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.ViewModels.EditConfigurationWindo
       IsExpanded = false;
       // One node per workset, sorted by name.
       foreach (var ws in _documentInformation.Worksets.OrderBy(w => w.Name))
-        Items.Add(new WorksetVM(_documentInformation,
-          new WorksetInformation(ws)));
+        _items.Add(new WorksetVM(_documentInformation,
+          ws.Id));
     }
 
     private void _initializeDocumentLodTypes()
     {
       // Override is left out here, so a stored Override mode falls back to the first item.
-      var occ = new ObservableCollectionEx<DocumentLodTypeVM>();
+      var occ = new ObservableRangeCollection<DocumentLodTypeVM>();
 
       occ.Add(new DocumentLodTypeVM(DocumentLodType.LodDefinedInAllCategories));
       occ.Add(new DocumentLodTypeVM(DocumentLodType.ValueSelected));
@@ -79,7 +87,7 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.ViewModels.EditConfigurationWindo
       // While any workset LOD task is still running, the update is postponed one second and tried
       // again.
       if (Items.OfType<WorksetVM>().Any(r =>
-        !r.LodTask.Status.IsCompleted()))
+        !r.LodTask.IsCompleted))
       {
         _updateChildLodTimer.Change(1000, Timeout.Infinite);
         return;
@@ -101,7 +109,9 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.ViewModels.EditConfigurationWindo
             break;
         }
 
-        item.LodValue = LodValue;
+        // With the LOD defined inside the categories, each workset keeps its own.
+        if (SelectedDocumentLodTypeEnum != DocumentLodType.LodDefinedInAllCategories)
+          item.LodValue = LodValue;
         item.DocumentLodType = SelectedDocumentLodTypeEnum;
       }
     }

@@ -4,8 +4,6 @@ using Ixsato.Core.Collections.Generic;
 using Ixsato.Revit.QuadriConnector.Core.UI.ObjectModel;
 using Ixsato.Revit.QuadriConnector.Core.UI.ViewModels;
 using Ixsato.Revit.QuadriConnector.Core.UI.ViewModels.EditConfigurationWindow;
-using Ixsato.Revit.QuadriConnector.Resources.Command.UI.Views.ConfigurationWindow;
-using Ixsato.UI.WPF.ViewModels;
 using Autodesk.Revit.DB;
 
 namespace Ixsato.Revit.QuadriConnector.Core.UI.ViewModels.EditConfigurationWindow.ElementFilterControl
@@ -27,6 +25,7 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.ViewModels.EditConfigurationWindo
       : base(TreeCheckState.Checked)
     {
       _context = context;
+      _initialize();
     }
 
     #endregion Constructors 
@@ -42,6 +41,15 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.ViewModels.EditConfigurationWindo
 
   public partial class DocumentsCategoryVM : DocumentsVM
   {
+    public DocumentsCategoryVM(EditConfigurationContext context)
+      : base(context)
+    {
+      // The configuration holds the categories as the tree shows them (all of them for a configuration that has no
+      // model configuration yet).
+      foreach (var category in GetChildItems().OfType<CategoryVM>().ToList())
+        category._updateConfiguration();
+    }
+
     #region Methods (1) 
 
     // Protected Methods (1) 
@@ -49,14 +57,13 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.ViewModels.EditConfigurationWindo
     protected override void _initialize()
     {
       DocumentVM selectedDocument = null;
-      var selectedDocumentPathName = _context.RevitDocumentService.ActiveDocumentInformation
-        .Document.HasPathName ? _context.RevitDocumentService.ActiveDocumentInformation
+      var selectedDocumentPathName = _context.MainDocument
+        .Document.HasPathName ? _context.MainDocument
         .Document.PathName : null;
 
-      // Only documents whose title ends in ".rvt" are listed, sorted by title; the comparison is
-      // case-sensitive.
-      foreach (var item in _context.RevitDocumentService.DocumentInformations
-        .Where(d => d.Document.Title.EndsWith(".rvt"))
+      // Only project documents are listed (a title carries no extension), sorted by title.
+      foreach (var item in _context.Documents
+        .Where(d => !d.Document.IsFamilyDocument)
         .OrderBy(d => d.Document.Title))
       {
         var doc = new DocumentCategoryVM(item);
@@ -66,13 +73,13 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.ViewModels.EditConfigurationWindo
           if (item.Document.PathName == selectedDocumentPathName)
             selectedDocument = doc;
         }
-        Items.Add(doc);
+        _items.Add(doc);
       }
 
       // Promote moves the active document's node in the list; when it is not found the order stays
       // alphabetical.
       if (selectedDocument != null)
-        Items.Promote(selectedDocument);
+        _items.Promote(selectedDocument);
     }
 
     #endregion Methods 
@@ -80,6 +87,11 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.ViewModels.EditConfigurationWindo
 
   public partial class DocumentsWorksetVM : DocumentsVM
   {
+    public DocumentsWorksetVM(EditConfigurationContext context)
+      : base(context)
+    {
+    }
+
     #region Methods (1) 
 
     // Protected Methods (1) 
@@ -87,12 +99,12 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.ViewModels.EditConfigurationWindo
     protected override void _initialize()
     {
       DocumentVM selectedDocument = null;
-      var selectedDocumentPathName = _context.RevitDocumentService.ActiveDocumentInformation
-        .Document.HasPathName ? _context.RevitDocumentService.ActiveDocumentInformation
+      var selectedDocumentPathName = _context.MainDocument
+        .Document.HasPathName ? _context.MainDocument
         .Document.PathName : null;
 
-      foreach (var item in _context.RevitDocumentService.DocumentInformations
-        .Where(d => d.Document.Title.EndsWith(".rvt"))
+      foreach (var item in _context.Documents
+        .Where(d => !d.Document.IsFamilyDocument)
         .OrderBy(d => d.Document.Title))
       {
         var doc = new DocumentWorksetVM(item);
@@ -101,11 +113,11 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.ViewModels.EditConfigurationWindo
           if (item.Document.PathName == selectedDocumentPathName)
             selectedDocument = doc;
         }
-        Items.Add(doc);
+        _items.Add(doc);
       }
 
       if (selectedDocument != null)
-        Items.Promote(selectedDocument);
+        _items.Promote(selectedDocument);
     }
 
     #endregion Methods 

@@ -1,12 +1,9 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
-using System.Windows.Data;
 using Ixsato.Revit.QuadriConnector.Core.DB;
 using Ixsato.Revit.QuadriConnector.Core.UI.ObjectModel;
-using Ixsato.Revit.QuadriConnector.Core.UI.ViewModels.EditConfigurationWindow.CuttingModelControl;
 using Autodesk.Revit.DB;
-using Binding = System.Windows.Data.Binding;
 
 
 namespace Ixsato.Revit.QuadriConnector.Core.UI.ViewModels.EditConfigurationWindow.ElementFilterControl;
@@ -32,10 +29,11 @@ public class  WorksetVM
         // The workset is looked up once here, so the node keeps describing that workset for its
         // whole life.
         _Workset = documentInformation.Document.GetWorksetTable().GetWorkset(worksetId);
+        _header = _Workset.Name;
 
         // Runs before the tick is restored, so at this point IsChecked and LodValue still hold
         // their defaults when written to the configuration.
-        _updateConfiguration();
+        _initializeLodValue();
         _initializeIsChecked();
         _initAscendant();
         // Handlers are attached only after the tick is restored, so the restore itself does not
@@ -44,6 +42,13 @@ public class  WorksetVM
         ParentChanged += _worksetVM_ParentChanged;
         PropertyChanged += _worksetVM_PropertyChanged;
     }
+
+    /// <summary>
+    /// The reading of the workset's level of detail, which is done when the node is made.
+    /// </summary>
+    public System.Threading.Tasks.Task LodTask { get; } = System.Threading.Tasks.Task.CompletedTask;
+
+    public DocumentLodType DocumentLodType { get; set; }
 
     public Workset Workset
     {
@@ -83,101 +88,63 @@ public class  WorksetVM
             // code.
             if(value.Equals(_lodValue)) return;
             _lodValue = value;
+            OnPropertyChanged(nameof(LodValue));
         }
     }
 
     private void _initAscendant()
     {
-        ParentDocumentVM = Ascendant as DocumentVM;
+        ParentDocumentVM = GetParentItems().OfType<DocumentVM>().FirstOrDefault();
         _worksetVM_AscendantChanged(null, null);
     }
 
+    /// <summary>
+    /// The level of detail the document's model configuration holds for the workset, else the configuration's default.
+    /// </summary>
     private void _initializeLodValue()
     {
-        var settings = Ixsato.Revit.QuadriConnector.Core.Properties.Settings.Default;
-        // First throws when no configuration matches LastSelectedConfiguration, and again below
-        // when the workset has no stored entry.
-        var cmlt = settings.ConfigurationCollection.First(item => item.ConfigurationName == settings.LastSelectedConfiguration).CompleteModelLodType;
-
-        LodValue = cmlt == null
-                       ? DBExtensionFunctions.RevitDefaultLodValue
-                       : cmlt.Workset.First(item => item.WorksetKey == Workset.UniqueId).Lod;
+        LodValue = _getStoredWorkset()?.LodValue ?? ConfigurationManager.CurrentConfiguration.DefaultLodValue;
     }
 
+    /// <summary>
+    /// A workset is checked when the document's model configuration exports it.
+    /// </summary>
     private void _initializeIsChecked()
     {
-        // The stored tick is read only while the parent document is ticked; otherwise the workset
-        // starts unticked.
-        var item = ParentDocumentVM?.AscendantChecked == true 
-                      ? Ixsato.Revit.QuadriConnector.Core.Properties.Settings.Default.ConfigurationCollection
-                                       .First(config => config.ConfigurationName == Ixsato.Revit.QuadriConnector.Core.Properties.Settings.Default.LastSelectedConfiguration)
-                                       .CompleteModelFilters
-                                       .First(item => item.DocumentKey == DocumentInformation.DocumentKey)
-                                       .WorksetFilter
-                                       .FirstOrDefault(workset => workset.WorksetKey == _Workset.UniqueId)
-                      : null;
-
-        IsChecked = item?.IsChecked ?? false;
+        IsChecked = _getStoredWorkset() is not null;
     }
 
+    private SerializableWorksetLod _getStoredWorkset() =>
+        DocumentInformation.ModelConfiguration?.Worksets.FirstOrDefault(workset => workset.Id == _Workset.Id.IntegerValue);
+
+    /// <summary>
+    /// The exported worksets of the document are those its model configuration holds, each with its level of detail
+    /// (the export reads them there); a visible "Dump" workset empties them.
+    /// </summary>
     private void _updateConfiguration()
     {
-        var settings = Ixsato.Revit.QuadriConnector.Core.Properties.Settings.Default;
-        var configs = settings.ConfigurationCollection.First(item => item.ConfigurationName == settings.LastSelectedConfiguration);
-        var filter = configs.CompleteModelFilters.First(item => item.DocumentKey == DocumentInformation.DocumentKey);
-        // Creates the level-of-detail section with default geometry settings the first time it is
-        // needed, so every workset has somewhere to store its value.
-        var cm = configs.CompleteModelLodType ??
-                 (configs.CompleteModelLodType = new SerializableCompleteModelLodType { GeometryType = Enums.ElementGeometryType.PREFERED_GEOMETRY_VALUE, SolidCategory = Enums.SolidCategory.SOLID, IsImportedInPlace = false });
-        var workset = cm.Workset.FirstOrDefault(item => item.WorksetKey == _Workset.UniqueId) ?? cm.Workset.Add(DocumentInformation.DocumentKey.Uid, Workset.UniqueId.ToString());
+        var worksets = ConfigurationManager.CurrentConfiguration.GetOrAddModelConfiguration(DocumentInformation.DocumentGuid).Worksets;
+        var workset = worksets.FirstOrDefault(item => item.Id == _Workset.Id.IntegerValue);
 
-        // A visible workset named exactly "Dump" unticks every workset of its document and the
-        // document itself.
-        if(0 ==Workset.Name.CompareTo("Dump") && IsVisible)
+        if(0 ==Workset.Name.CompareTo("Dump") && Visibility == Visibility.Visible)
         {
-            // ReSharper disable once ForCanBeConvertedToForeach
-            for(var index = 0; index < filter.WorksetFilter.Count; index++)
-            {
-                var workset1 = filter.WorksetFilter[index];
-                workset1.IsChecked = false;
-            }
-
-            filter.IsChecked = false;
+            worksets.Clear();
         }
-        else
+        else if(IsChecked == true)
         {
-            // Workset ticks are only kept while their document is ticked; an unticked document
-            // drops this workset's entry.
-            filter = filter.IsChecked ? filter : null;
-            if(filter != null && IsChecked)
-            {
-                filter!.WorksetFilter.Add(true, _Workset.UniqueId);
-            }
-            else
-            {
-                var workset1 = filter?.WorksetFilter.FirstOrDefault(item => item.WorksetKey == _Workset.UniqueId);
-                if(workset1 != null)
-                    filter.WorksetFilter.Remove(workset1);
-            }
+            if(workset is null)
+                worksets.Add(workset = new SerializableWorksetLod { Id = _Workset.Id.IntegerValue });
+            workset.LodValue = LodValue;
         }
-
-        // Writes the level of detail into the configuration that is active right now.
-        workset.Lod = LodValue; //Actualizar el valor del lod de la configuración activa
-        settings.Save();
+        else if(workset is not null)
+        {
+            worksets.Remove(workset);
+        }
     }
 
     private void _worksetVM_AscendantChanged(object sender, System.EventArgs e)
     {
-        // Visibility follows the parent's AscendantChecked, so the node is hidden while any level
-        // above it is unticked.
-        var binding = new Binding("AscendantChecked")
-        {
-            Source = Ascendant,
-            Mode = BindingMode.OneWay,
-            Converter = Ixsato.Revit.QuadriConnector.Core.UI.Converter.BooleanAndConverter.Instance
-        };
-
-        BindingOperations.SetBinding(this, IsVisibleProperty, binding);
+        ParentDocumentVM = GetParentItems().OfType<DocumentVM>().FirstOrDefault();
     }
 
     private void _worksetVM_ParentChanged(object sender, PropertyChangedEventArgs<TreeCheckItem> e)
@@ -192,20 +159,21 @@ public class  WorksetVM
 
     private void _worksetVM_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
     {
-        // Pushes visibility down to the children, and a hidden workset loses its local tick so it
-        // falls back to its default.
-        if(e.PropertyName == IsVisiblePropertyName)
+        if(e.PropertyName == nameof(LodValue))
         {
-            // ReSharper disable once ForCanBeConvertedToForeach
+            _updateConfiguration();
+        }
+        else if(e.PropertyName == nameof(Visibility))
+        {
             for(var index = 0; index < Items.Count; index++)
             {
                 var treeCheckItem = Items[index];
-                treeCheckItem.IsVisible = IsVisible;
+                treeCheckItem.Visibility = Visibility;
             }
 
-            if(!IsVisible)
+            if(Visibility != Visibility.Visible)
             {
-                ClearValue(IsCheckedProperty);
+                IsChecked = false;
             }
         }
     }

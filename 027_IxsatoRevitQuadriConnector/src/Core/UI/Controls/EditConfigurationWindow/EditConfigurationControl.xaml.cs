@@ -2,15 +2,12 @@ using System.CodeDom.Compiler;
 using System.Diagnostics.CodeAnalysis;
 using System.Windows.Controls;
 using System.Windows.Input;
-using Ixsato.Core.Interfaces;
-using Ixsato.Quadri.TaskConnector.Interfaces;
 using Ixsato.Revit.QuadriConnector.Core.UI.ViewModels;
 using Ixsato.Revit.QuadriConnector.Core.UI.ViewModels.EditConfigurationWindow;
 using System.Windows;
+using Ixsato.UI.WPF;
 using Autodesk.Revit.DB;
-using Ixsato.Revit.QuadriConnector.Core.Resources;
 using Ixsato.Revit.QuadriConnector.Core.DB;
-using Ixsato.Revit.QuadriConnector.Core.SharedParams;
 using Grid = System.Windows.Controls.Grid;
 using MessageBox = System.Windows.MessageBox;
 using TabControl = Ixsato.UI.WPF.Controls.FlipView;
@@ -32,7 +29,7 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.Controls.EditConfigurationWindow
         /// Read-only so only the navigation commands move it, keeping it in step with the flip view
         /// position.
         /// </summary>
-        private static readonly DependencyPropertyKey     SelectedPagePropertyKey = DependencyProperty.RegisterReadOnly("SelectedPage", typeof(SettingPages), typeof(EditConfigurationControl), new PropertyMetadata(null));
+        private static readonly DependencyPropertyKey     SelectedPagePropertyKey = DependencyProperty.RegisterReadOnly("SelectedPage", typeof(SettingPages), typeof(EditConfigurationControl), new PropertyMetadata(SettingPages.ElementFilter));
         private static readonly DependencyProperty        SelectedPageProperty    = SelectedPagePropertyKey.DependencyProperty;
 
         /// <summary>
@@ -85,27 +82,27 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.Controls.EditConfigurationWindow
         {
             // Can-execute always returns true, so these buttons are never disabled by the command
             // itself.
-            get => _settingsControl_CancelCommand ??= new RelayCommand(_settingsControl_CancelAction, param => true);
+            get => _settingsControl_CancelCommand ??= new ParameterCommand(_settingsControl_CancelAction, param => true);
         }
         public ICommand SettingsControl_SaveCommand
         {
-            get => _settingsControl_SaveCommand ??= new RelayCommand(_settingsControl_SaveAction, param => true);
+            get => _settingsControl_SaveCommand ??= new ParameterCommand(_settingsControl_SaveAction, param => true);
         }
         public ICommand ElementFilter_NextCommand
         {
-            get => _elementFilter_NextCommand ??= new RelayCommand(_elementFilter_NextAction, param => true);
+            get => _elementFilter_NextCommand ??= new ParameterCommand(_elementFilter_NextAction, param => true);
         }
         public ICommand ParamFilter_BackCommand
         {
-            get => _paramFilter_BackCommand ??= new RelayCommand(_paramFilter_BackAction, param => true);
+            get => _paramFilter_BackCommand ??= new ParameterCommand(_paramFilter_BackAction, param => true);
         }
         public ICommand ParamFilter_NextCommand
         {
-            get => _paramFilter_NextCommand ??= new RelayCommand(_paramFilter_NextAction, param => true);
+            get => _paramFilter_NextCommand ??= new ParameterCommand(_paramFilter_NextAction, param => true);
         }
         public ICommand CuttingModel_BackCommand
         {
-            get => _cuttingModel_BackCommand ??= new RelayCommand(_cuttingModel_BackAction, param => true);
+            get => _cuttingModel_BackCommand ??= new ParameterCommand(_cuttingModel_BackAction, param => true);
         }
 
 

@@ -21,8 +21,7 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.Controls.EditConfigurationWindow
         #region Attributes
 
         /// <summary>
-        /// The change callback is empty, so assigning a new context rebuilds nothing here; the
-        /// filter view models are not populated by this callback.
+        /// Assigning a new context builds the filter view models of its documents.
         /// </summary>
         static readonly DependencyProperty EditConfigurationContextProperty = DependencyProperty.Register("EditConfigurationContext", typeof(EditConfigurationContext), typeof(ElementFilterControl), new PropertyMetadata(default(EditConfigurationContext), EditConfigurationContextPropertyChanged));
 
@@ -56,8 +55,7 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.Controls.EditConfigurationWindow
 
 
         /// <summary>
-        /// Read-only to callers; nothing in this class assigns it, so it stays null unless set from
-        /// elsewhere in the class.
+        /// Read-only to callers; set when the context is assigned.
         /// </summary>
         public DocumentsCategoryVM ElementFilterByCategory
         {
@@ -121,8 +119,8 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.Controls.EditConfigurationWindow
 
         public ExportPartMode ExportPartMode
         {
-            // No cast here, so a missing context simply yields null.
-            get => this.EditConfigurationContext?.ExportPartMode;
+            // A missing context yields the default mode.
+            get => this.EditConfigurationContext?.ExportPartMode ?? ExportPartMode.Original;
             set
             {
                 this.EditConfigurationContext.ExportPartMode = value;
@@ -166,7 +164,11 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.Controls.EditConfigurationWindow
 
         private static void EditConfigurationContextPropertyChanged( DependencyObject d, DependencyPropertyChangedEventArgs e )
         {
-           
+            // The filter trees of the documents of the new context.
+            var control = (ElementFilterControl)d;
+            var context = (EditConfigurationContext)e.NewValue;
+            control.ElementFilterByCategory = context is null ? null : new DocumentsCategoryVM(context);
+            control.ElementFilterByWorkset = context is null ? null : new DocumentsWorksetVM(context);
         }
 
         #endregion
