@@ -15,18 +15,6 @@ public static class AppConstants
     /// </summary>
     public const double FeetToMillimeter = 1.0 / 304.8;
 
-    public const double AngleInRadians = System.Math.PI / 180.0;
-
-    public const string DecimalSeparatorCsv = ",";
-
-    public const string DecimalSeparatorRevit = ".";
-
-    public const string ZehlparameterDelimiterStandard = ";";
-
-    public const double EastAngleMinThreshold = -2 * System.Math.PI;
-
-    public const double EastAngleMaxThreshold = 2 * System.Math.PI;
-
     /// <summary>
     /// Application id written on the DirectShapes the import creates.
     /// </summary>

@@ -7,3 +7,7 @@ namespace Ixsato.Revit.QuadriConnector.Core.Export.CategoryTransformers { }
 namespace Ixsato.Revit.QuadriConnector.Core.Mapper { }
 namespace Ixsato.Revit.QuadriConnector.Core.Utils { }
 namespace Ixsato.Revit.QuadriConnector.Quadri { }
+namespace Ixsato.Revit.QuadriConnector.Core.Utilities { }
+namespace Ixsato.Revit.QuadriConnector.Core.UI.ViewModels.EditConfigurationWindow.CuttingModelControl { }
+namespace Ixsato.Revit.QuadriConnector.Resources { }
+namespace Ixsato.Revit.QuadriConnector.Resources.Localize { }

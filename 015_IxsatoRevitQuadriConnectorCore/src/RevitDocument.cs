@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using Ixsato.Revit.QuadriConnector.Resources.Localize;
 
 using Autodesk.Revit.ApplicationServices;
 using Autodesk.Revit.DB;

@@ -1,5 +1,4 @@
 using Autodesk.Revit.DB;
-using Autodesk.Revit.Runner;
 using Ixsato.Revit.QuadriConnector.Core;
 using Ixsato.Revit.QuadriConnector.Core.DB;
 using Ixsato.Revit.QuadriConnector.Core.Services;
@@ -16,18 +15,10 @@ namespace Ixsato.Revit.QuadriConnector.Tests;
 /// </summary>
 public class ConfigurationTests : IDisposable
 {
-    private readonly string _directory = Path.Combine(Path.GetTempPath(), "quadri-connector-" + Guid.NewGuid().ToString("N"));
-    private readonly Document _document;
+    private readonly SampleModel _model = new();
+    private Document _document => _model.Document;
 
-    public ConfigurationTests()
-    {
-        Directory.CreateDirectory(_directory);
-        var model = Path.Combine(_directory, "model.rvtx");
-        File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "sample.rvtx"), model);
-        _document = new Runner().OpenModel(model);
-    }
-
-    public void Dispose() => Directory.Delete(_directory, true);
+    public void Dispose() => _model.Dispose();
 
     [Fact]
     public void AConfigurationIsSavedRenamedAndReopened()
@@ -37,11 +28,10 @@ public class ConfigurationTests : IDisposable
         service.SelectedConfiguration = added;
         added.ModelsConfiguration.Add(new ModelConfiguration { DocumentGuid = added.MainDocumentGuid, Categories = { new SerializableCategoryLod { Id = -2000011, LodValue = 2 } } });
 
-        added.Name = "Renamed";
-        added.Save();
-        var savedAs = Path.Combine(_directory, "copy" + DiskModelsConfigurationDataFactory.FileExtension);
+        Assert.True(RenameCommand.Rename(_document, "Renamed"));
+        var savedAs = Path.Combine(_model.Folder, "copy" + DiskModelsConfigurationDataFactory.FileExtension);
         added.SaveAs(savedAs);
-        var reopened = service.GetModelsConfigurationDataFactory<ModelsConfigurationDataFileFactory>(_document).Open(_document, savedAs);
+        var reopened = OpenCommand.Open(_document, savedAs);
 
         Assert.Equal("Renamed", reopened.Name);
         Assert.Equal(added.Id, reopened.Id);

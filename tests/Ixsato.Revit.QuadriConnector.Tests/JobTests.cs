@@ -1,5 +1,4 @@
 using Autodesk.Revit.DB;
-using Autodesk.Revit.Runner;
 using Ixsato.Revit.QuadriConnector.Core;
 using Ixsato.Revit.QuadriConnector.Core.DB;
 using Ixsato.Revit.QuadriConnector.Core.Exceptions;
@@ -34,22 +33,14 @@ public class JobTests : IDisposable
         </quadri>
         """;
 
-    private readonly string _directory = Path.Combine(Path.GetTempPath(), "quadri-connector-" + Guid.NewGuid().ToString("N"));
+    private readonly SampleModel _model = new();
     private readonly QuadriModelFolder _quadri = new(Model);
-    private readonly Document _document;
-
-    public JobTests()
-    {
-        Directory.CreateDirectory(_directory);
-        var model = Path.Combine(_directory, "model.rvtx");
-        File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "sample.rvtx"), model);
-        _document = new Runner().OpenModel(model);
-    }
+    private Document _document => _model.Document;
 
     public void Dispose()
     {
         _quadri.Dispose();
-        Directory.Delete(_directory, true);
+        _model.Dispose();
     }
 
     private ExportStateStep _exportState(Novapoint.Service.TaskConnector.Task task)
@@ -99,7 +90,7 @@ public class JobTests : IDisposable
     {
         var task = QuadriModelFolder.Find("Target");
         TaskConnectionManager.Disconnect();
-        Environment.SetEnvironmentVariable("QUADRI_MODEL_DIR", Path.Combine(_directory, "no-quadri"));
+        Environment.SetEnvironmentVariable("QUADRI_MODEL_DIR", Path.Combine(_model.Folder, "no-quadri"));
         var exportState = _exportState(task);
         var importState = new ImportStateStep(null, _document, new[] { task }, 1);
 

@@ -1,5 +1,3 @@
-using Autodesk.Revit.DB;
-using Autodesk.Revit.Runner;
 using Autodesk.Revit.UI;
 using Ixsato.Revit.QuadriConnector.Commands.Configuration;
 using Ixsato.Revit.QuadriConnector.Core.Services;
@@ -12,25 +10,11 @@ namespace Ixsato.Revit.QuadriConnector.Tests;
 /// <summary>
 /// The add-in started once by the Revit stand-in runner, on a copy of the sample model.
 /// </summary>
-public sealed class StartedAddIn : IDisposable
+public sealed class StartedAddIn : SampleModel
 {
-    private readonly string _directory = Path.Combine(Path.GetTempPath(), "quadri-connector-" + Guid.NewGuid().ToString("N"));
-
-    public StartedAddIn()
+    public StartedAddIn() : base(true)
     {
-        Directory.CreateDirectory(_directory);
-        var model = Path.Combine(_directory, "model.rvtx");
-        File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "sample.rvtx"), model);
-        Runner = new Runner();
-        Result = Runner.StartAddIn(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Ixsato.Revit.QuadriConnector.addin"));
-        Document = Runner.OpenModel(model);
     }
-
-    public Runner Runner { get; }
-    public Document Document { get; }
-    public Result Result { get; }
-
-    public void Dispose() => Directory.Delete(_directory, true);
 }
 
 public class StartTests : IClassFixture<StartedAddIn>

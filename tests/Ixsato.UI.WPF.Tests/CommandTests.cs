@@ -4,8 +4,8 @@ using Xunit;
 
 namespace Ixsato.UI.WPF.Tests
 {
-    // WPF's PresentationFramework does not load under Mono: only the commands and the message
-    // box's sink are tested, not the windows and controls.
+    // WPF's PresentationFramework does not load under Mono: only the commands are tested, not the
+    // windows and controls.
     public class CommandTests
     {
         [Fact]

@@ -104,9 +104,6 @@ namespace Ixsato.Revit.QuadriConnector.Core.DB
         [XmlIgnore]
         public Document Document => _document;
 
-        [XmlIgnore]
-        public bool IsModified => _modified;
-
         #endregion
 
         #region Methods

@@ -16,10 +16,6 @@ namespace Ixsato.Revit.QuadriConnector.Core.DB
 
         private Document _document;
 
-        protected ModelsConfigurationDataFactory()
-        {
-        }
-
         protected ModelsConfigurationDataFactory(ModelsConfigurationDataFactoryAttribute attribute)
         {
             Attribute = attribute;

@@ -8,6 +8,7 @@ using System.Xml.Serialization;
 using Ixsato.Core;
 using Ixsato.Core.Events;
 using Ixsato.Revit.QuadriConnector.Core.Exceptions;
+using Ixsato.Revit.QuadriConnector.Resources.Localize;
 
 using Autodesk.Revit.DB;
 

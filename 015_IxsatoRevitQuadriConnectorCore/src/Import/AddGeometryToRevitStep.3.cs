@@ -22,8 +22,6 @@ namespace Ixsato.Revit.QuadriConnector.Core.Import
         public AddGeometryToRevitStep(string title) : base(title)
         { }
 
-        public List<ElementId> CreatedElementIds { get; } = new List<ElementId>();
-
         protected override void _execute(ImportStateStep state, CompositeProgression Progression, CancellationToken token)
         {
             if (state.IsFaulted)
@@ -52,7 +50,6 @@ namespace Ixsato.Revit.QuadriConnector.Core.Import
                         directShape.ApplicationDataId = features[index].Key.Parent.Id.ToString();
                         directShape.SetShape(geometryObjects);
                         directShape.SetName(features[index].Key.Name);
-                        CreatedElementIds.Add(directShape.Id);
                     }
 
                     Progression.RaiseProgressChanged((double)(index + 1) / features.Count);

@@ -1,6 +1,3 @@
-using System.Windows.Media;
-using System.Windows.Media.Imaging;
-
 using Ixsato.Revit.UI.Ribbon;
 
 namespace Ixsato.Revit.QuadriConnector.Commands
@@ -12,7 +9,7 @@ namespace Ixsato.Revit.QuadriConnector.Commands
   {
     internal static void SetPlaceholder(RevitPushButton button)
     {
-      button.RibbonImage = BitmapSource.Create(32, 32, 96, 96, PixelFormats.Bgra32, null, new byte[32 * 32 * 4], 32 * 4);
+      button.RibbonImage = Ixsato.Revit.QuadriConnector.Resources.ImageResourcePool.Blank(32);
     }
   }
 }

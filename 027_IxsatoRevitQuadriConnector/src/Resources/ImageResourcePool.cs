@@ -8,16 +8,19 @@ namespace Ixsato.Revit.QuadriConnector.Resources
   /// </summary>
   public static class ImageResourcePool
   {
-    public static ImageSource WarningX16Image { get; } = _blank();
+    public static ImageSource WarningX16Image { get; } = Blank(16);
 
-    public static ImageSource NormalX16Image { get; } = _blank();
+    public static ImageSource NormalX16Image { get; } = Blank(16);
 
-    public static ImageSource InfoX16Image { get; } = _blank();
+    public static ImageSource InfoX16Image { get; } = Blank(16);
 
-    public static ImageSource ReferenceX16Image { get; } = _blank();
+    public static ImageSource ReferenceX16Image { get; } = Blank(16);
 
-    public static ImageSource MasterX16Image { get; } = _blank();
+    public static ImageSource MasterX16Image { get; } = Blank(16);
 
-    private static ImageSource _blank() => BitmapSource.Create(16, 16, 96, 96, PixelFormats.Bgra32, null, new byte[16 * 16 * 4], 16 * 4);
+    /// <summary>
+    /// A blank (transparent) square image of the given size.
+    /// </summary>
+    internal static ImageSource Blank(int size) => BitmapSource.Create(size, size, 96, 96, PixelFormats.Bgra32, null, new byte[size * size * 4], size * 4);
   }
 }

@@ -1,5 +1,6 @@
 using Ixsato.Revit.QuadriConnector.Core.DB;
 using Ixsato.Revit.QuadriConnector.Core.Services;
+using Ixsato.Revit.QuadriConnector.Core.UI.ViewModels;
 using Ixsato.Revit.QuadriConnector.Core.UI.ViewModels.EditConfigurationWindow;
 using Ixsato.Revit.QuadriConnector.Core.UI.Windows.EditConfigurationWindow;
 using Ixsato.Revit.UI.Ribbon;

@@ -42,7 +42,6 @@ namespace Ixsato.Revit.QuadriConnector.Commands.Configuration
         return Result.Cancelled;
       }
 
-      var factory = _modelsConfigurationService.GetModelsConfigurationDataFactory<ModelsConfigurationDataFactory>(document);
       foreach (var f in new ModelsConfigurationDataFactory[]
                {
                  _modelsConfigurationService.GetDefaultModelsConfigurationDataFactory(document),

@@ -7,6 +7,9 @@ using System.Windows.Threading;
 
 namespace Ixsato.Revit.QuadriConnector.Commands.Export
 {
+  using Ixsato.Revit.QuadriConnector.Core.UI.ViewModels.EditConfigurationWindow;
+  using Ixsato.Revit.QuadriConnector.Core.UI.ViewModels.ExportStates;
+  using Ixsato.Revit.QuadriConnector.Core.UI.Windows.EditConfigurationWindow;
   using Ixsato.Revit.UI.Ribbon;
   using Extensions;
 

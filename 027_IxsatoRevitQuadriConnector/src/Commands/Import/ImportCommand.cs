@@ -8,6 +8,7 @@ using System.Windows.Threading;
 namespace Ixsato.Revit.QuadriConnector.Commands.Import
 {
   using Ixsato.Revit.UI.Ribbon;
+  using Ixsato.Revit.QuadriConnector.Core.UI.ViewModels.ImportStates;
   using Extensions;
 
   [Transaction(TransactionMode.Manual)]

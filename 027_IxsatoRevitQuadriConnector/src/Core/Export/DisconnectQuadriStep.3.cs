@@ -41,7 +41,7 @@ namespace Ixsato.Revit.QuadriConnector.Core.Export
             {
                 if (state.IsFaulted)
                 {
-                    _showError(state);
+                    state.ShowError();
                 }
             }
         }
@@ -61,18 +61,6 @@ namespace Ixsato.Revit.QuadriConnector.Core.Export
 
             // Cleared unconditionally so a later run does not disconnect twice.
             state.IsConnected = false;
-        }
-
-        /// <summary>
-        /// Shows the error on the UI thread (kept apart, since a runtime without WPF cannot compile this call).
-        /// </summary>
-        private static void _showError(ExportStateStep state)
-        {
-            state.UIDispatcher.Invoke(
-                delegate ()
-                {
-                    return FlatMessageBox.ShowError(state.Exception.Message);
-                });
         }
 
         #endregion Method

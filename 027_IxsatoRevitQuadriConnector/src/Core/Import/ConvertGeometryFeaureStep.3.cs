@@ -72,21 +72,9 @@ namespace Ixsato.Revit.QuadriConnector.Core.Import
                 // the early return too.
                 if (state.IsFaulted)
                 {
-                    _showError(state);
+                    state.ShowError();
                 }
             }
-        }
-
-        /// <summary>
-        /// Shows the error on the UI thread (kept apart, since a runtime without WPF cannot compile this call).
-        /// </summary>
-        private static void _showError(ImportStateStep state)
-        {
-            state.UIDispatcher.Invoke(
-                delegate ()
-                {
-                    return FlatMessageBox.ShowError(state.Exception.Message);
-                });
         }
 
         #endregion Methodes

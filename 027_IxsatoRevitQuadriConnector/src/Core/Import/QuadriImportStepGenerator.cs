@@ -1,4 +1,6 @@
 using Ixsato.Core.Step;
+using Ixsato.Revit.QuadriConnector.Core.Import.Steps;
+using System.Windows.Threading;
 
 namespace Ixsato.Revit.QuadriConnector.Core.Import
 {

@@ -173,7 +173,7 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.Controls
             {
                 // Flatten walks the whole subtree. The recursive call below visits the same nodes
                 // again, which is harmless because it only sets a flag.
-                foreach (var individualTask in new[] { taskVM }.Concat(taskVM.GetChildItems().OfType<TaskWrapperVM>()).Where(vm => vm.Children?.Any() == true))
+                foreach (var individualTask in taskVM.Flatten(vm => vm.Children).Where(vm => vm.Children?.Any() == true))
                 {
                     individualTask.HasChild = true;
                     _disableCheckIfHasChlid(individualTask.Children);

@@ -136,7 +136,7 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.Windows
         private void _taskFilter_NextExecute(object parameter)
         {
             ImportContext.SelectedQuadriTasks = (taskFilterControl.QuadriTasks ?? Enumerable.Empty<TaskWrapperVM>())
-                .SelectMany(t => new[] { t }.Concat(t.GetChildItems().OfType<TaskWrapperVM>()))
+                .SelectMany(t => t.Flatten(vm => vm.Children))
                 .Where(t => t.IsChecked == true).Select(t => t.Task).ToList();
             flipView.MoveToNextPage();
         }

@@ -7,8 +7,11 @@ using Ixsato.Core.Collections.Generic;
 using Ixsato.Revit.QuadriConnector.Core.DB;
 using Ixsato.Revit.QuadriConnector.Core.UI.ObjectModel;
 using Ixsato.Revit.QuadriConnector.Core.UI.ViewModels;
+using Ixsato.Revit.QuadriConnector.Resources;
+using Ixsato.Revit.QuadriConnector.Resources.Command.UI.Views.ConfigurationWindow;
 using Autodesk.Revit.DB;
 
+using AsyncResult = Ixsato.Revit.QuadriConnector.Resources.Command.UI.Views.ConfigurationWindow.AsyncResult;
 
 namespace Ixsato.Revit.QuadriConnector.Core.UI.ViewModels.EditConfigurationWindow.ElementFilterControl
 {
@@ -167,10 +170,6 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.ViewModels.EditConfigurationWindo
     }
 
     /// <summary>
-    /// Recomputes the nearest CategoryTypeVM's state from its children: all checked gives true, all
-    /// unchecked false, mixed null.
-    /// </summary>
-    /// <summary>
     /// Whether the current configuration exports the category: without the element filter, as its default says;
     /// with it, when a model configuration holds the category, or when it has no model configuration yet.
     /// </summary>
@@ -186,6 +185,10 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.ViewModels.EditConfigurationWindo
         : ElementFilterType.No;
     }
 
+    /// <summary>
+    /// Recomputes the nearest CategoryTypeVM's state from its children: all checked gives true, all
+    /// unchecked false, mixed null.
+    /// </summary>
     private void _updateParentCategoryTypeVM()
     {
       CategoryTypeVM categoryTypeVM = null;

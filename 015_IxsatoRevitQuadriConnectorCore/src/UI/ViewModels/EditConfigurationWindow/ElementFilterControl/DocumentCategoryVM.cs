@@ -4,6 +4,8 @@ using System.Threading;
 using Ixsato.Core.Collections.Generic;
 using Ixsato.Revit.QuadriConnector.Core.DB;
 using Ixsato.Revit.QuadriConnector.Core.UI.ViewModels;
+using Ixsato.Revit.QuadriConnector.Resources;
+using Ixsato.Revit.QuadriConnector.Resources.Command.UI.Views.ConfigurationWindow;
 using Autodesk.Revit.DB;
 
 namespace Ixsato.Revit.QuadriConnector.Core.UI.ViewModels.EditConfigurationWindow.ElementFilterControl

@@ -2,6 +2,8 @@ using System;
 using Ixsato.Core.Collections.Generic;
 using Ixsato.Revit.QuadriConnector.Core.UI.ObjectModel;
 using Ixsato.Revit.QuadriConnector.Core.UI.ViewModels;
+using Ixsato.Revit.QuadriConnector.Resources;
+using Ixsato.Revit.QuadriConnector.Resources.Command.UI.Views.ConfigurationWindow;
 
 namespace Ixsato.Revit.QuadriConnector.Core.UI.ViewModels.EditConfigurationWindow.ElementFilterControl
 {

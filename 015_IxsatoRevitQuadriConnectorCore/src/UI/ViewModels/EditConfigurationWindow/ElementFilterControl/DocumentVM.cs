@@ -5,7 +5,10 @@ using Ixsato.Core.Collections.Generic;
 using Ixsato.Revit.QuadriConnector.Core.DB;
 using Ixsato.Revit.QuadriConnector.Core.UI.ObjectModel;
 using Ixsato.Revit.QuadriConnector.Core.UI.ViewModels;
+using Ixsato.Revit.QuadriConnector.Core.Utilities;
 using Ixsato.Revit.QuadriConnector.Quadri;
+using Ixsato.Revit.QuadriConnector.Resources;
+using Ixsato.Revit.QuadriConnector.Resources.Command.UI.Views.ConfigurationWindow;
 using Autodesk.Revit.DB;
 
 

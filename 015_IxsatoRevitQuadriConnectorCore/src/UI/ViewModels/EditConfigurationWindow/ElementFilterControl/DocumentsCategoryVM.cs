@@ -4,6 +4,7 @@ using Ixsato.Core.Collections.Generic;
 using Ixsato.Revit.QuadriConnector.Core.UI.ObjectModel;
 using Ixsato.Revit.QuadriConnector.Core.UI.ViewModels;
 using Ixsato.Revit.QuadriConnector.Core.UI.ViewModels.EditConfigurationWindow;
+using Ixsato.Revit.QuadriConnector.Resources.Command.UI.Views.ConfigurationWindow;
 using Autodesk.Revit.DB;
 
 namespace Ixsato.Revit.QuadriConnector.Core.UI.ViewModels.EditConfigurationWindow.ElementFilterControl

@@ -1,9 +1,12 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
+using System.Windows.Data;
 using Ixsato.Revit.QuadriConnector.Core.DB;
 using Ixsato.Revit.QuadriConnector.Core.UI.ObjectModel;
+using Ixsato.Revit.QuadriConnector.Core.UI.ViewModels.EditConfigurationWindow.CuttingModelControl;
 using Autodesk.Revit.DB;
+using Binding = System.Windows.Data.Binding;
 
 
 namespace Ixsato.Revit.QuadriConnector.Core.UI.ViewModels.EditConfigurationWindow.ElementFilterControl;

@@ -8,6 +8,7 @@ using System.Windows;
 using Ixsato.UI.WPF;
 using Autodesk.Revit.DB;
 using Ixsato.Revit.QuadriConnector.Core.DB;
+using Ixsato.Revit.QuadriConnector.Core.SharedParams;
 using Grid = System.Windows.Controls.Grid;
 using MessageBox = System.Windows.MessageBox;
 using TabControl = Ixsato.UI.WPF.Controls.FlipView;

@@ -40,6 +40,12 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.ViewModels.TaskFilterControl
         public IEnumerable<TaskWrapperVM> Parents() => GetParentItems().OfType<TaskWrapperVM>();
 
         /// <summary>
+        /// The node and every node below it, depth first; <paramref name="children"/> gives a node's children.
+        /// </summary>
+        public IEnumerable<TaskWrapperVM> Flatten(Func<TaskWrapperVM, IEnumerable<TaskWrapperVM>> children)
+            => new[] { this }.Concat(children(this).SelectMany(c => c.Flatten(children)));
+
+        /// <summary>
         /// Names the node after its Quadri task and adds a node for each child task.
         /// </summary>
         private void Initialize()
