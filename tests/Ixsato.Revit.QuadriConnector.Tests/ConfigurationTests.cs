@@ -41,7 +41,7 @@ public class ConfigurationTests : IDisposable
     }
 
     [Fact]
-    public void RemovingAConfigurationDeletesItsFileAndLeavesTheDocumentsConfigurations()
+    public void RemovingAConfigurationOrAnOpenedOneLeavesTheDocumentsConfigurations()
     {
         var service = _document.ModelsConfigurationService();
         var factory = service.GetDefaultModelsConfigurationDataFactory(_document);
@@ -49,7 +49,11 @@ public class ConfigurationTests : IDisposable
         var removed = (ModelsConfigurationDataFile)factory.CreateModelsConfigurationData(_document, "Removed");
         Assert.Equal(new[] { "Kept", "Removed" }, service.ConfigurationCollection.Select(c => c.Name));
 
+        new ModelsConfigurationDataFile(_document) { Name = "Opened" }.SaveAs(Path.Combine(_model.Folder, "elsewhere.qcfg"));
+        var opened = OpenCommand.Open(_document, Path.Combine(_model.Folder, "elsewhere.qcfg"));
+
         factory.RemoveModelsConfigurationData(removed);
+        service.GetModelsConfigurationDataFactory<ModelsConfigurationDataFileFactory>(_document).RemoveModelsConfigurationData(opened);
 
         Assert.False(File.Exists(removed.Path));
         Assert.Equal(new[] { kept }, service.ConfigurationCollection);

@@ -27,6 +27,7 @@ public class JobTests : IDisposable
               <basis bySelectedTask="false">
                 <feature id="7"><attribute key="OBJ_NAME" value="Ground"/><multi><tin indexes="0 1 2 2 3 0"><v x="0" y="0" z="0"/><v x="10" y="0" z="0"/><v x="10" y="10" z="1"/><v x="0" y="10" z="0"/></tin></multi></feature>
                 <feature id="8"><attribute key="OBJ_NAME" value="Axis"/><multi><polyline><v x="0" y="0" z="0"/><v x="5" y="0" z="0"/><v x="5" y="5" z="0"/></polyline></multi></feature>
+                <feature id="9"><attribute key="OBJ_NAME" value="Pile"/><multi><extrusion dx="0" dy="0" dz="2"><boundedSurface><circle x="2" y="2" z="0" radius="0.5"/></boundedSurface></extrusion></multi></feature>
               </basis>
             </task>
           </category>
@@ -43,11 +44,12 @@ public class JobTests : IDisposable
         _model.Dispose();
     }
 
-    private ExportStateStep _exportState(Novapoint.Service.TaskConnector.Task task)
+    private ExportStateStep _exportState(Novapoint.Service.TaskConnector.Task task, bool onlyWalls = true)
     {
         var configuration = (ModelsConfigurationDataFile)_document.ModelsConfigurationService()
             .GetDefaultModelsConfigurationDataFactory(_document).CreateModelsConfigurationData(_document, "Walls");
-        configuration.ModelsConfiguration.Add(new ModelConfiguration
+        if (onlyWalls)
+            configuration.ModelsConfiguration.Add(new ModelConfiguration
         {
             DocumentGuid = configuration.MainDocumentGuid,
             Categories = { new SerializableCategoryLod { Id = -2000011, LodValue = 1 } }
@@ -59,30 +61,36 @@ public class JobTests : IDisposable
     [Fact]
     public void TheConfiguredElementsAreExportedIntoTheTask()
     {
-        var state = _exportState(QuadriModelFolder.Find("Target"));
+        // A configuration just added exports every category, as its element filter page shows them ticked; once its
+        // model configuration holds the walls, only the walls.
+        foreach (var (onlyWalls, expected) in new[] { (false, new[] { "Floor 1", "Wall 1", "Wall 2" }), (true, new[] { "Wall 1", "Wall 2" }) })
+        {
+            var state = _exportState(QuadriModelFolder.Find("Target"), onlyWalls);
 
-        QuadriExportStepGenerator.Generate().RunStepAsync(state).Wait();
+            QuadriExportStepGenerator.Generate().RunStepAsync(state).Wait();
 
-        Assert.False(state.IsFaulted, state.Exception?.ToString());
-        Assert.False(state.IsConnected);
-        var features = QuadriModelFolder.Find("Target").Features;
-        Assert.Equal(new[] { "Wall 1", "Wall 2" }, features.Select(f => f.Attributes.Single(a => a.Key == "OBJ_NAME").Value).OrderBy(n => n));
-        Assert.All(features, f => Assert.NotEmpty(((Cyvovo.Novapoint.Service.Geometry.NDAPI_MultiGeometry)f.Geometry).Geometries));
+            Assert.False(state.IsFaulted, state.Exception?.ToString());
+            Assert.False(state.IsConnected);
+            var features = QuadriModelFolder.Find("Target").Features;
+            Assert.Equal(expected, features.Select(f => f.Attributes.Single(a => a.Key == "OBJ_NAME").Value).OrderBy(n => n));
+            Assert.All(features, f => Assert.NotEmpty(((Cyvovo.Novapoint.Service.Geometry.NDAPI_MultiGeometry)f.Geometry).Geometries));
+        }
     }
 
     [Fact]
     public void TheFeaturesOfATaskAreImportedAsDirectShapes()
     {
-        // The task as the import window's task filter lists it.
-        var terrain = new ImportContext(_document).GetTasks().Result.Single(t => t.Header == "Terrain");
-        var state = new ImportStateStep(null, _document, new[] { terrain.Task.Parent }, 1);
+        // The task as the import window's task filter lists it, at the level of detail the window passes.
+        var context = new ImportContext(_document);
+        var terrain = context.GetTasks().Result.Single(t => t.Header == "Terrain");
+        var state = new ImportStateStep(null, _document, new[] { terrain.Task.Parent }, context.LodValue);
 
         QuadriImportStepGenerator.Generate().RunStepAsync(state).Wait();
 
         Assert.False(state.IsFaulted, state.Exception?.ToString());
         Assert.False(state.IsConnected);
         var shapes = new FilteredElementCollector(_document).OfClass(typeof(DirectShape)).Cast<DirectShape>().ToList();
-        Assert.Equal(new[] { "Axis", "Ground" }, shapes.Select(s => s.Name).OrderBy(n => n));
+        Assert.Equal(new[] { "Axis", "Ground", "Pile" }, shapes.Select(s => s.Name).OrderBy(n => n));
     }
 
     [Fact]

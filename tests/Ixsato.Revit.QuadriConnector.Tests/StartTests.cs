@@ -49,6 +49,17 @@ public class StartTests : IClassFixture<StartedAddIn>
     }
 
     [Fact]
+    public void AddTemplateRegistersTheTemplateFolderShippedBesideTheAddInInTheQuadriModel()
+    {
+        using var quadri = new QuadriModelFolder("<quadri version=\"2.1\" />");
+
+        Assert.Equal(0, _addIn.Runner.Run("AddTemplate", new StringWriter()));
+        var template = Assert.Single(System.Xml.Linq.XDocument.Load(Path.Combine(quadri.Path, "model.xml")).Root.Elements("template"));
+        Assert.Equal(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Template"), (string)template.Attribute("path"));
+        Assert.True(File.Exists(Path.Combine((string)template.Attribute("path"), "template.xml")));
+    }
+
+    [Fact]
     public void TheConfigurationComboBoxFollowsTheActiveDocumentsConfigurations()
     {
         var service = _addIn.Document.ModelsConfigurationService();

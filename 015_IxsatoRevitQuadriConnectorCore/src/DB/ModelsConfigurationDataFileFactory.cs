@@ -25,8 +25,12 @@ namespace Ixsato.Revit.QuadriConnector.Core.DB
             return null;
         }
 
+        /// <summary>
+        /// The opened configuration leaves the document's configurations; its file, opened from elsewhere, stays.
+        /// </summary>
         public override void RemoveModelsConfigurationData(ModelsConfigurationData modelsConfigurationData)
         {
+            Collection.Remove(modelsConfigurationData);
         }
 
         /// <summary>

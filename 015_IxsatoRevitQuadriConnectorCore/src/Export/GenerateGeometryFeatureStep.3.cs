@@ -7,6 +7,7 @@ using Ixsato.Core.Progress;
 using Ixsato.Core.Step;
 using Ixsato.Quadri.TaskConnector.Wrapper;
 using Ixsato.Revit.QuadriConnector.Core.DB;
+using Ixsato.Revit.QuadriConnector.Core.UI.ViewModels.EditConfigurationWindow.ElementFilterControl;
 
 using Autodesk.Revit.DB;
 
@@ -35,7 +36,7 @@ namespace Ixsato.Revit.QuadriConnector.Core.Export
                 {
                     foreach (var document in state.Documents)
                     {
-                        var lodByElementIds = _getLodByElementIds(document);
+                        var lodByElementIds = _getLodByElementIds(state.ModelsConfigurationData, document);
                         foreach (var instance in _getInstances(state, document))
                         {
                             token.ThrowIfCancellationRequested();
@@ -74,22 +75,24 @@ namespace Ixsato.Revit.QuadriConnector.Core.Export
                 .FirstOrDefault(v => !v.IsTemplate)?.Id ?? definitionZoneId;
 
         /// <summary>
-        /// The level of detail of each element of the document that its model configuration exports: that of its
-        /// category, else that of its workset.
+        /// The level of detail of each element of the document that the configuration exports, by the rule of the element
+        /// filter page: an element of a category the page shows ticked, at the level of detail its model configuration holds
+        /// for the category, else the configuration's default; else an element of a workset the model configuration holds,
+        /// at that workset's.
         /// </summary>
-        private static IDictionary<long, double> _getLodByElementIds(RevitDocumentInformation document)
+        private static IDictionary<long, double> _getLodByElementIds(ModelsConfigurationData configurationData, RevitDocumentInformation document)
         {
             var configuration = document.ModelConfiguration;
             var result = new Dictionary<long, double>();
-            if (configuration is null)
+            if (configurationData is null)
                 return result;
 
             foreach (var element in new FilteredElementCollector(document.Document).WhereElementIsNotElementType().ToElements())
             {
-                var category = element.Category is null ? null : configuration.Categories.FirstOrDefault(c => c.Id == element.Category.Id.Value);
-                var workset = configuration.Worksets.FirstOrDefault(w => w.Id == element.WorksetId.IntegerValue);
-                if (category is not null)
-                    result[element.Id.Value] = category.LodValue;
+                var workset = configuration?.Worksets.FirstOrDefault(w => w.Id == element.WorksetId.IntegerValue);
+                if (element.Category is not null && CategoryVM.IsCheckedCategory(configurationData, element.Category) != ElementFilterType.No)
+                    result[element.Id.Value] = configuration?.Categories.FirstOrDefault(c => c.Id == element.Category.Id.Value)?.LodValue
+                                               ?? configurationData.DefaultLodValue;
                 else if (workset is not null)
                     result[element.Id.Value] = workset.LodValue;
             }

@@ -28,16 +28,15 @@ namespace Novapoint.Service.TaskConnector
 
         /// <summary>
         /// Sweeps the profile (the outer ring of the first bounded surface shell) along the extrusion direction. A circle
-        /// is split so that no chord lies farther than chordHeight from the arc; withCaps adds both end faces.
+        /// is split so that no chord lies farther than chordHeight from the arc (with no positive chord height, as in a plain
+        /// surface); withCaps adds both end faces.
         /// </summary>
         public static TriangleSet Tesselate(NDAPI_ExtrusionSolid extrusionSolid, bool withCaps, double chordHeight)
         {
-            if (chordHeight <= 0)
-                throw new Exception("The chord height must be positive.");
             var profile = extrusionSolid?.Shells.OfType<NDAPI_BoundedSurface>().FirstOrDefault()?.OuterRing
                           ?? throw new Exception("The extrusion solid has no profile.");
             var d = extrusionSolid.Direction;
-            var segments = profile is NDAPI_Circle circle
+            var segments = profile is NDAPI_Circle circle && chordHeight > 0
                 ? Math.Max(3, (int)Math.Ceiling(Math.PI / Math.Acos(1 - Math.Min(chordHeight / circle.Radius, 1))))
                 : 0;
             var bottom = _ring(profile, d, segments);

@@ -15,7 +15,7 @@ using Ixsato.UI.WPF.Commands;
 namespace Ixsato.Revit.QuadriConnector.Core.UI.Windows
 {
   /// <summary>
-  /// The export window: its context holds the active document, the selected models configuration, the Quadri task picked
+  /// The export window: its context holds the active document, the selected models configuration (else the first), the Quadri task picked
   /// in the window and whether the task's features are deleted first; Export runs the export steps
   /// (QuadriExportStepGenerator) on that task, the active view being the definition zone.
   /// </summary>
@@ -27,7 +27,8 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.Windows
       var document = ServiceManager.GetService<IRevitApplicationService>().ActiveUIDocument.Document;
       ExportContext = new ExportContext(document)
       {
-        ModelsConfigurationData = document.ModelsConfigurationService().SelectedConfiguration,
+        // The selected configuration, else the first.
+        ModelsConfigurationData = document.ModelsConfigurationService().SelectedConfiguration ?? document.ModelsConfigurationService().ConfigurationCollection.FirstOrDefault(),
         DeleteAllElements = true
       };
       Title = Core.Resources.ExportCommand_Text;
@@ -42,7 +43,7 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.Windows
       };
       var panel = new StackPanel();
       panel.Children.Add(tasks);
-      panel.Children.Add(new Button { Content = Core.Resources.ExportCommand_Text, Command = new ActionCommand(Export, () => !ExportContext.IsRunning && tasks.SelectedItem != null) });
+      panel.Children.Add(new Button { Content = Core.Resources.ExportCommand_Text, Command = new ActionCommand(Export, () => !ExportContext.IsRunning && tasks.SelectedItem != null && ExportContext.ModelsConfigurationData != null) });
       Content = panel;
     }
 

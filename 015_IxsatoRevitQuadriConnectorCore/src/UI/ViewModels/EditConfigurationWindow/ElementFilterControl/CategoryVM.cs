@@ -173,9 +173,14 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.ViewModels.EditConfigurationWindo
     /// Whether the current configuration exports the category: without the element filter, as its default says;
     /// with it, when a model configuration holds the category, or when it has no model configuration yet.
     /// </summary>
-    public static ElementFilterType IsCheckedCategory(Category category)
+    public static ElementFilterType IsCheckedCategory(Category category) =>
+      IsCheckedCategory(ConfigurationManager.CurrentConfiguration, category);
+
+    /// <summary>
+    /// The same rule for a given configuration (the export's).
+    /// </summary>
+    public static ElementFilterType IsCheckedCategory(ModelsConfigurationData configuration, Category category)
     {
-      var configuration = ConfigurationManager.CurrentConfiguration;
       if (configuration.ElementFilterIsActivate == false)
         return configuration.DefaultElementFilter;
 
