@@ -36,8 +36,14 @@ namespace Ixsato.Revit.QuadriConnector.Core
         /// The level of detail the document's model configuration holds for the category, else the configuration's default.
         /// </summary>
         double ICategoryInformation.GetCategoryLod(Category category) =>
+            GetCategoryLod(category, DB.ConfigurationManager.CurrentConfiguration);
+
+        /// <summary>
+        /// The same for a given configuration (the export's).
+        /// </summary>
+        internal double GetCategoryLod(Category category, DB.ModelsConfigurationData configurationData) =>
             ModelConfiguration?.Categories.FirstOrDefault(c => c.Id == category.Id.Value)?.LodValue
-            ?? DB.ConfigurationManager.CurrentConfiguration?.DefaultLodValue ?? 0;
+            ?? configurationData?.DefaultLodValue ?? 0;
     }
 
     internal static class DocumentFindExtension

@@ -49,8 +49,9 @@ public class ConfigurationTests : IDisposable
         var removed = (ModelsConfigurationDataFile)factory.CreateModelsConfigurationData(_document, "Removed");
         Assert.Equal(new[] { "Kept", "Removed" }, service.ConfigurationCollection.Select(c => c.Name));
 
-        new ModelsConfigurationDataFile(_document) { Name = "Opened" }.SaveAs(Path.Combine(_model.Folder, "elsewhere.qcfg"));
-        var opened = OpenCommand.Open(_document, Path.Combine(_model.Folder, "elsewhere.qcfg"));
+        var elsewhere = Path.Combine(_model.Folder, "elsewhere.qcfg");
+        new ModelsConfigurationDataFile(_document) { Name = "Opened" }.SaveAs(elsewhere);
+        var opened = OpenCommand.Open(_document, elsewhere);
 
         factory.RemoveModelsConfigurationData(removed);
         service.GetModelsConfigurationDataFactory<ModelsConfigurationDataFileFactory>(_document).RemoveModelsConfigurationData(opened);

@@ -89,11 +89,9 @@ namespace Ixsato.Revit.QuadriConnector.Core.Export
 
             foreach (var element in new FilteredElementCollector(document.Document).WhereElementIsNotElementType().ToElements())
             {
-                var workset = configuration?.Worksets.FirstOrDefault(w => w.Id == element.WorksetId.IntegerValue);
                 if (element.Category is not null && CategoryVM.IsCheckedCategory(configurationData, element.Category) != ElementFilterType.No)
-                    result[element.Id.Value] = configuration?.Categories.FirstOrDefault(c => c.Id == element.Category.Id.Value)?.LodValue
-                                               ?? configurationData.DefaultLodValue;
-                else if (workset is not null)
+                    result[element.Id.Value] = document.GetCategoryLod(element.Category, configurationData);
+                else if (configuration?.Worksets.FirstOrDefault(w => w.Id == element.WorksetId.IntegerValue) is { } workset)
                     result[element.Id.Value] = workset.LodValue;
             }
 

@@ -25,10 +25,11 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.Windows
     {
       CommandState = commandState;
       var document = ServiceManager.GetService<IRevitApplicationService>().ActiveUIDocument.Document;
+      var service = document.ModelsConfigurationService();
       ExportContext = new ExportContext(document)
       {
         // The selected configuration, else the first.
-        ModelsConfigurationData = document.ModelsConfigurationService().SelectedConfiguration ?? document.ModelsConfigurationService().ConfigurationCollection.FirstOrDefault(),
+        ModelsConfigurationData = service.SelectedConfiguration ?? service.ConfigurationCollection.FirstOrDefault(),
         DeleteAllElements = true
       };
       Title = Core.Resources.ExportCommand_Text;

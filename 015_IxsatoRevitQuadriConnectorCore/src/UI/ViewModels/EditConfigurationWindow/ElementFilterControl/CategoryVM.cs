@@ -184,8 +184,7 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.ViewModels.EditConfigurationWindo
       if (configuration.ElementFilterIsActivate == false)
         return configuration.DefaultElementFilter;
 
-      var categories = configuration.ModelsConfiguration.SelectMany(m => m.Categories).ToList();
-      return configuration.ModelsConfiguration.Count == 0 || categories.Any(c => c.Id == category.Id.Value)
+      return configuration.ModelsConfiguration.Count == 0 || configuration.ModelsConfiguration.Any(m => m.Categories.Any(c => c.Id == category.Id.Value))
         ? ElementFilterType.Yes
         : ElementFilterType.No;
     }
