@@ -87,13 +87,13 @@ namespace Ixsato.AutoCadPublisher.Dwg
                     // DXF saves always add the answer 16 after the version parts, then the target
                     // path on its own line.
                     acadCmd += " 16\n";
-                    acadCmd += targetFullFileName;
+                    acadCmd += "\"" + targetFullFileName + "\"";
                     acadCmd += "\n";
                 }
                 else
                 {
                     acadCmd = "._SAVEAS " + SpecificConfiguration.TargetAutoCadDwgVersion.ToString().Replace("ac", "") +
-                              " " + targetFullFileName + "\n";
+                              " \"" + targetFullFileName + "\"\n";
                 }
 
                 AcadDoc.SendCommand(acadCmd);
