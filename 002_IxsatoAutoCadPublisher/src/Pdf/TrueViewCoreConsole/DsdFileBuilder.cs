@@ -175,9 +175,12 @@ namespace Ixsato.AutoCadPublisher.Pdf.TrueViewCoreConsole
 
             string content = CreateDsdContent(dwgFile, layouts, outputPath, outputFileName);
 
-            // Throws if dsdFileName has no directory part, since the directory name is then null
-            // or empty.
-            Directory.CreateDirectory(Path.GetDirectoryName(dsdFileName));
+            // When dsdFileName has no directory part, the file goes to the current working folder.
+            var dsdDirectory = Path.GetDirectoryName(dsdFileName);
+            if (!string.IsNullOrEmpty(dsdDirectory))
+            {
+                Directory.CreateDirectory(dsdDirectory);
+            }
             // Written as UTF-16 with the encoding's byte-order mark.
             File.WriteAllText(dsdFileName, content, Encoding.Unicode);
         }
