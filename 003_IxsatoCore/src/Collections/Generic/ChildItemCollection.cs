@@ -135,7 +135,7 @@ namespace Ixsato.Core.Collections.Generic
                 }
 
                 ((IList<T>)this).RemoveAt(index);
-                // After RemoveAt, the last slot equals Count, which Insert rejects. For example,
+                // After RemoveAt, the last slot equals Count, which appends. For example,
                 // with 3 items, setting [2] leaves Count 2, so Add is used.
                 if (index == this._collection.Count)
                 {
@@ -243,12 +243,12 @@ namespace Ixsato.Core.Collections.Generic
         #region IList<T-Member>
         #region Insert
         /// <summary>
-        /// An index equal to Count is rejected, so appending must go through Add. With 3 items only
-        /// indexes 0 to 2 are accepted, and an empty collection rejects every Insert.
+        /// An index equal to Count appends the item. With 3 items indexes 0 to 3 are accepted,
+        /// and an empty collection accepts index 0.
         /// </summary>
         public virtual void Insert(int index, T item)
         {
-            if (this._collection.Count <= index)
+            if (this._collection.Count < index)
             {
                 throw new IndexOutOfRangeException(nameof(index));
             }
