@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.ComponentModel;
 using System.Linq;
+using System.Runtime.Serialization;
 
 namespace Ixsato.Core.Collections.Generic
 {
@@ -72,7 +73,7 @@ namespace Ixsato.Core.Collections.Generic
         protected bool _isDisposed;
 
         [NonSerialized]
-        private readonly object _lock = new object();
+        private object _lock = new object();
 
         private readonly IDisposeTokenSource _disposeTokenSource;
 
@@ -248,6 +249,12 @@ namespace Ixsato.Core.Collections.Generic
             this._disposeTokenSource.Dispose();
         }
         #endregion
+
+        [OnDeserialized]
+        private void _onDeserialized(StreamingContext context)
+        {
+            this._lock = new object();
+        }
 
         #region protected
         protected void _throwIfDisposed()
