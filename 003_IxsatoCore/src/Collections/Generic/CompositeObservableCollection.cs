@@ -100,7 +100,14 @@ namespace Ixsato.Core.Collections.Generic
             // collection.
             _monitoredCollections.CollectionChanged -= Collection_CollectionChanged;
 
+            List<MonitoredCollection> removedCollections = _monitoredCollections.ToList();
+
             _monitoredCollections.Clear();
+
+            foreach (MonitoredCollection removedCollection in removedCollections)
+            {
+                removedCollection.Dispose();
+            }
 
             // Subscribers are dropped last so nothing raised during teardown reaches them and the
             // collection keeps no references to them.
@@ -734,6 +741,8 @@ namespace Ixsato.Core.Collections.Generic
                 void ResetCollection()
                 {
                     _backupCollection.Clear();
+
+                    _backupCollection.AddRange(Collection);
                 }
 
                 switch (e.Action)
@@ -795,13 +804,19 @@ namespace Ixsato.Core.Collections.Generic
                         {
                             // Reset is reported as a Remove of every item from the copy, starting
                             // at 0, so outer positions can be shifted; the source's new items are
-                            // not announced.
+                            // then announced as an Add.
                             OnNotifyCollectionChanged(new NotifyCollectionChangedEventArgs(
                                 NotifyCollectionChangedAction.Remove, _backupCollection.ToList(), 0));
                         }
                         finally
                         {
                             ResetCollection();
+                        }
+
+                        if (_backupCollection.Count > 0)
+                        {
+                            OnNotifyCollectionChanged(new NotifyCollectionChangedEventArgs(
+                                NotifyCollectionChangedAction.Add, _backupCollection.ToList(), 0));
                         }
                         break;
                 }
