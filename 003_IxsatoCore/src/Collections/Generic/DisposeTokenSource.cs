@@ -25,11 +25,13 @@ namespace Ixsato.Core.Collections.Generic
 
         public void Dispose()
         {
-            ThrowIfDisposed();
+            if (IsDisposed)
+                return;
 
             lock (_syncLock)
             {
-                ThrowIfDisposed();
+                if (IsDisposed)
+                    return;
 
                 // Disposing handlers run while IsDisposed is still false, so they can still use
                 // the token; Disposed handlers run after the flag is set.
