@@ -104,6 +104,14 @@ public class DistinctKeyedCollection<
 
     public virtual void Clear( )
     {
+        foreach( var list in _sortedList.Values )
+        {
+            foreach( var item in list )
+            {
+                item.KeyChanged -= Item_KeyChanged;
+            }
+        }
+
         _sortedList.Clear( );
     }
 
@@ -231,6 +239,8 @@ public class DistinctKeyedCollection<
     /// </summary>
     protected void ChangeItemKey( TValue item, TKey oldKey )
     {
+        lock( ( ( ICollection ) this ).SyncRoot )
+        {
         if( !_sortedList.TryGetValue( oldKey, out var distinctCollection ) )
         {
             throw new ArgumentException( "Old item key not exist" );
@@ -244,6 +254,7 @@ public class DistinctKeyedCollection<
         if( !distinctCollection.Any( ) )
         {
             _sortedList.Remove( oldKey );
+        }
         }
 
         Add( item );
