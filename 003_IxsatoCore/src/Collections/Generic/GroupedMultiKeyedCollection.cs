@@ -55,7 +55,9 @@ namespace Ixsato.Core.Collections.Generic
             {
                 foreach (TValue item in subList)
                 {
+                    item.KeysPropertyChanged -= _keys_PropertyChanged;
                     item.KeysPropertyChanged += _keys_PropertyChanged;
+                    item.KeysCollectionChanged -= _keys_CollectionChanged;
                     item.KeysCollectionChanged += _keys_CollectionChanged;
                 }
             }
