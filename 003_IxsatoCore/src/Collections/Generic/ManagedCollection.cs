@@ -142,7 +142,7 @@ namespace Ixsato.Core.Collections.Generic
 
             void reset()
             {
-                TargetCollection.Clear();
+                _initializeCollection();
             }
 
             // Listeners get the Changing event before the target is modified and the Changed event
