@@ -132,7 +132,7 @@ namespace Ixsato.Core.Collections.Generic
 
             _onPropertyChanged(COUNT_STRING);
             _onPropertyChanged(INDEXER_NAME);
-            // Raises a Remove with all old items at index 0 and then a Reset. Listeners that need
+            // Raises a Remove at index 0 for each old item and then a Reset. Listeners that need
             // the removed items get them, and views see a Reset.
             _onCollectionReset(oldItems);
         }
@@ -253,7 +253,8 @@ namespace Ixsato.Core.Collections.Generic
 
         private void _onCollectionReset(IList<T> oldItems)
         {
-            _onCollectionChanged(NotifyCollectionChangedAction.Remove, oldItems, 0);
+            foreach (T oldItem in oldItems)
+                _onCollectionChanged(NotifyCollectionChangedAction.Remove, oldItem, 0);
             OnCollectionChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset));
         }
 
