@@ -84,6 +84,8 @@ namespace Ixsato.Core.Collections.Generic
                     action?.Invoke(i);
                 }
 
+                OnPropertyChanged(new PropertyChangedEventArgs(nameof(Count)));
+                OnPropertyChanged(new PropertyChangedEventArgs("Item[]"));
                 OnCollectionChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset));
 
                 return;
