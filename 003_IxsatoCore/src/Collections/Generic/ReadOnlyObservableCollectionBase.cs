@@ -111,6 +111,7 @@ public abstract class ReadOnlyObservableCollectionBase<T_In, T_Out> : IReadOnlyO
         }
         else
         {
+            _disposeToken.Disposing -= _onTokenDisposing;
             _dispose();
         }
     }
@@ -306,6 +307,7 @@ public abstract class ReadOnlyObservableCollectionBase<T_In, T_Out> : IReadOnlyO
                 break;
             case NotifyCollectionChangedAction.Reset:
                 Reset();
+                InitializeCollection();
                 break;
         }
     }
