@@ -73,5 +73,9 @@ public class ReadOnlyOrderedObservableCollection<T> : ReadOnlyObservableCollecti
     protected override void Reset()
     {
         InternalCollection!.Clear();
+        foreach (T item in ParentCollection)
+        {
+            InternalCollection!.Add(item);
+        }
     }
 }
