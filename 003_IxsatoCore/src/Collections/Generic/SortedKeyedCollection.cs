@@ -179,6 +179,8 @@ public class SortedKeyedCollection<TKey, TValue> :
     /// </summary>
     protected virtual void ChangeItemKey(TValue item, TKey oldKey, out int oldIndex, out TKey newKey, out int newIndex)
     {
+        lock (((ICollection)this).SyncRoot)
+        {
         // The item was found. It needs to be replaced with a new key.
         // Get the index of the item.
         oldIndex = _sortedList.IndexOfKey(oldKey);
@@ -192,9 +194,18 @@ public class SortedKeyedCollection<TKey, TValue> :
         // Get the new key of the item.
         newKey = KeyedItemHelper.GetKey<TKey, TValue>(item);
         // Add the changed item with new key to the list.
-        _sortedList.Add(newKey, item);
+        try
+        {
+            _sortedList.Add(newKey, item);
+        }
+        catch (ArgumentException)
+        {
+            _sortedList.Add(oldKey, item);
+            throw;
+        }
         // Get new index of the item.
         newIndex = _sortedList.IndexOfKey(newKey);
+        }
     }
 
     /// <summary>
