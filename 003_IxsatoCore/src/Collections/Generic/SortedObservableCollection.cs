@@ -65,7 +65,7 @@ namespace Ixsato.Core.Collections.Generic
         /// </summary>
         public void Add(TKey key, TValue item)
         {
-            lock (((ICollection)_sortedList).SyncRoot)
+            lock (((ICollection)this).SyncRoot)
             {
                 _sortedList.Add(key, item);
             }
@@ -179,7 +179,7 @@ namespace Ixsato.Core.Collections.Generic
         public void CopyTo(Array array, int index)
         {
             // not calling this from a locked index because an upper code might call GetValue (ex.: through Linq Select)
-            ((ICollection)_sortedList).CopyTo(array, index);
+            ((ICollection)_sortedList.Values).CopyTo(array, index);
         }
 
         /// <summary>
@@ -338,7 +338,7 @@ namespace Ixsato.Core.Collections.Generic
         {
             get
             {
-                lock (((ICollection)_sortedList).SyncRoot)
+                lock (((ICollection)this).SyncRoot)
                 {
                     return _sortedList.Values[index];
                 }
