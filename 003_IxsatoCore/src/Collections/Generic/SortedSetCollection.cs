@@ -216,7 +216,7 @@ namespace Ixsato.Core.Collections.Generic
 
         IEnumerator System.Collections.IEnumerable.GetEnumerator()
         {
-            return _sortedList.GetEnumerator();
+            return _sortedList.Keys.GetEnumerator();
         }
 
         public IEnumerator<TItem> GetEnumerator()
