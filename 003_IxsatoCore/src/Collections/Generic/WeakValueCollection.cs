@@ -110,8 +110,13 @@ namespace Ixsato.Core.Collections.Generic
         /// </summary>
         private IEnumerable<TValue> _enumerateValues(List<WeakReference<TValue>> references)
         {
+            List<WeakReference<TValue>> snapshot;
+            lock (_syncLock)
+            {
+                snapshot = references.ToList();
+            }
             List<WeakReference<TValue>> deleted = new List<WeakReference<TValue>>();
-            foreach (WeakReference<TValue> weak in references)
+            foreach (WeakReference<TValue> weak in snapshot)
             {
                 if (weak.TryGetTarget(out TValue callback))
                 {
@@ -122,7 +127,10 @@ namespace Ixsato.Core.Collections.Generic
                     deleted.Add(weak);
                 }
             }
-            deleted.ForEach(weak => references.Remove(weak));
+            lock (_syncLock)
+            {
+                deleted.ForEach(weak => references.Remove(weak));
+            }
         }
 
         #endregion Basic methods
