@@ -50,7 +50,12 @@ namespace Ixsato.Core.Dialog
             presenter.Start();
             presenter.Cancelled += OnPresenterHaveBeenCancelled;
 
-            resultProvider.GetResult();
+            resultProvider.GetResult().ContinueWith(t =>
+            {
+                completed = true;
+                presenter.Cancelled -= OnPresenterHaveBeenCancelled;
+                tcs.TrySetResult(t.Result);
+            }, TaskContinuationOptions.OnlyOnRanToCompletion);
             return tcs.Task;
 
             void OnPresenterHaveBeenCancelled(object sender, EventArgs e)
