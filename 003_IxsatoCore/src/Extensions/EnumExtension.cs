@@ -16,5 +16,5 @@ public static class EnumExtension
     public static IEnumerable<T> GetCombination<T>(this T enumValue) where T : Enum
         => Enum.GetValues(typeof(T))
                .Cast<T>()
-               .Where(e => (int)(object)enumValue != 0 && enumValue.HasFlag(e));
+               .Where(e => !enumValue.Equals(default(T)) && !e.Equals(default(T)) && enumValue.HasFlag(e));
 }
