@@ -168,5 +168,5 @@ public static class EnumerableExtension
     #endregion ThrowIfOutOfRange
 
     public static int IndexOf<T>(this IEnumerable<T> obj, T value)
-        => obj.Select<T, int>((item, i) => item.Equals(value) ? i : -1).DefaultIfEmpty(-1).Max();
+        => obj.Select<T, int>((item, i) => EqualityComparer<T>.Default.Equals(item, value) ? i : -1).Where(i => i >= 0).DefaultIfEmpty(-1).First();
 }
