@@ -65,7 +65,12 @@ public static class ReadOnlyObservableCollectionExtension
 		// once per existing item.
 		if (loadExisting && internalCollection.Any())
 		{
-			CollectionOnCollectionChanged(collection, new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Add, internalCollection.ToArray(), 0));
+			lock (syncLock)
+			{
+				var existingItems = internalCollection.ToArray();
+				internalCollection.Clear();
+				CollectionOnCollectionChanged(collection, new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Add, existingItems, 0));
+			}
 		}
 		
 		if (disposeToken is not null)
