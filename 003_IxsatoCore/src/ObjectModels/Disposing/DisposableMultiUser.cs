@@ -16,6 +16,7 @@ namespace Ixsato.Core.ObjectModels.Disposing;
 public class DisposableMultiUser : IDisposable
 {
 	private uint _userCount;
+	private uint _generation;
 	private readonly object _lock = new();
 
 	/// <summary>
@@ -114,6 +115,11 @@ public class DisposableMultiUser : IDisposable
 	private IDisposable _createDisposer()
 	{
 		var disposed = false;
+		uint generation;
+		lock (_lock)
+		{
+			generation = _generation;
+		}
 		// Each user gets its own disposer, so disposing one twice removes that user only once.
 		var disposer = new DisposableAction(() =>
 		{
@@ -121,7 +127,14 @@ public class DisposableMultiUser : IDisposable
 			if (ObjectHelper.DefineIfNotDefined(ref disposed))
 			{
 				Disposed -= saveDisposed;
-				_removeUser();
+				lock (_lock)
+				{
+					// A disposer from before a Reset leaves the count of a later round untouched.
+					if (generation == _generation)
+					{
+						_removeUser();
+					}
+				}
 			}
 			else
 			{
@@ -183,6 +196,7 @@ public class DisposableMultiUser : IDisposable
 		if (HasUser)
 		{
 			_userCount = 0;
+			_generation++;
 
 			if (callOnDispose)
 			{
