@@ -12,8 +12,8 @@ class DependencyObjectFactory(IServiceManager owner, Type type, IServiceAttribut
     private readonly Type _type = type;
 
     /// <summary>
-    /// Built once and cached, and keyed by how many parameters lack DependencyAttribute. Two
-    /// constructors with the same count make Dictionary.Add throw.
+    /// Built once and cached, and keyed by how many parameters lack DependencyAttribute. Of two
+    /// constructors with the same count, the first one is kept.
     /// </summary>
     internal IReadOnlyDictionary<int, MethodBase> Initializers => ObjectHelper.GetProperty( ref _initializers, () =>
         {
@@ -34,7 +34,8 @@ class DependencyObjectFactory(IServiceManager owner, Type type, IServiceAttribut
                 {
                     var parameters = ctor.GetParameters();
                     int argCount = parameters.Count(p => !p.IsDefined(typeof(DependencyAttribute)));
-                    _initializers.Add(argCount, ctor);
+                    if (!_initializers.ContainsKey(argCount))
+                        _initializers.Add(argCount, ctor);
                 }
             }
 
@@ -58,7 +59,7 @@ class DependencyObjectFactory(IServiceManager owner, Type type, IServiceAttribut
 
         object[]? getArguments( )
         {
-            return argObjects ??= args?.Except( getArgDependencies( )! ).ToArray( );
+            return argObjects ??= args?.Where( x => x is not Dependency ).ToArray( );
         }
 
         Dependency[]? getArgDependencies( )
@@ -88,6 +89,8 @@ class DependencyObjectFactory(IServiceManager owner, Type type, IServiceAttribut
         bool activate( out object? inst )
         {
             inst = null;
+            parameters.Clear( );
+            argCarret = 0;
 
             // Picks the initializer whose plain-parameter count equals the number of
             // non-Dependency arguments; with no arguments that count is 0.
@@ -132,6 +135,7 @@ class DependencyObjectFactory(IServiceManager owner, Type type, IServiceAttribut
         if (getArguments( )?.Length is 0 or null)
         {
             args = [ Attribute.ContractType ];
+            argObjects = null;
         }
 
         return activate( out instance );
