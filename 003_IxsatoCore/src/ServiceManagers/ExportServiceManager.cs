@@ -2,6 +2,7 @@ using System.Reflection;
 using Ixsato.Core.Attributes;
 using Ixsato.Core.ServiceManagers.Attributes;
 using System.Linq;
+using System.Diagnostics;
 
 namespace Ixsato.Core.ServiceManagers;
 
@@ -56,10 +57,16 @@ public class ExportServiceManager : ServiceManager
             // Lower Priority values register first.
             foreach (var attribute in assembly.GetCustomAttributes<ExportServiceAttribute>().OrderBy(x => x.Priority))
             {
-                // Exceptions are swallowed, so one bad attribute skips the rest of that assembly's
-                // attributes without a report.
-                AddService(attribute.FactoryMode, attribute.ContractType, attribute.ServiceType,
-                    attribute.FactoryMethodName, attribute.AutoLoad, attribute.OverrideMode);
+                // A failing attribute is reported and skipped; the remaining attributes still register.
+                try
+                {
+                    AddService(attribute.FactoryMode, attribute.ContractType, attribute.ServiceType,
+                        attribute.FactoryMethodName, attribute.AutoLoad, attribute.OverrideMode);
+                }
+                catch (Exception ex)
+                {
+                    Trace.TraceError($"Failed to register exported service {attribute.ServiceType} from {assembly.FullName}: {ex}");
+                }
             }
         }
         catch (Exception)
