@@ -79,6 +79,7 @@ public class RunableStepCollection<TState> : IObservableCollection<IStep<TState,
     {
         var task = new Task(() =>
         {
+            var started = false;
             try
             {
                 lock (_stepCollection.SyncRoot)
@@ -87,6 +88,7 @@ public class RunableStepCollection<TState> : IObservableCollection<IStep<TState,
                     // cannot both pass.
                     _throwIfRunning();
                     Running = true;
+                    started = true;
                 }
                 foreach (var item in _stepCollection)
                 {
@@ -142,7 +144,8 @@ public class RunableStepCollection<TState> : IObservableCollection<IStep<TState,
                 {
                     // In finally, so Running goes back to false after a fault too and the
                     // collection can be edited again.
-                    Running = false;
+                    if (started)
+                        Running = false;
                 }
             }
         }, TaskCreationOptions.LongRunning);
