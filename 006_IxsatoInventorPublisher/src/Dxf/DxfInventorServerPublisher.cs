@@ -8,8 +8,8 @@ using System.Diagnostics;
 namespace Ixsato.InventorPublisher.Dxf
 {
     /// <summary>
-    /// Server variant of the DXF publisher. It runs no iLogic rules and never closes the document
-    /// or quits the server.
+    /// Server variant of the DXF publisher. It runs no iLogic rules, closes the document without
+    /// saving when done and never quits the server.
     /// </summary>
     public class DxfInventorServerPublisher : DxfPublisher
     {
@@ -20,6 +20,7 @@ namespace Ixsato.InventorPublisher.Dxf
 
         public override void Publishing()
         {
+            Document document = null;
             try
             {
                 InvPublisherCore.UpdatedTempPublishingFullFileNames.Clear();
@@ -28,8 +29,8 @@ namespace Ixsato.InventorPublisher.Dxf
 
                 InvPublisherCore.VPCCore.VPLogger.Log(string.Format(Properties.Resources.OpeningDocument, PublishingRequest.SourceFullFileName), TraceLevel.Verbose);
 
-                // Declared inside try, so no finally block can close this document.
-                Document document = InvServer.Documents.OpenWithOptions(PublishingRequest.SourceFullFileName, modelOpenOptions, true);
+                // Declared before try, so the finally block can close this document.
+                document = InvServer.Documents.OpenWithOptions(PublishingRequest.SourceFullFileName, modelOpenOptions, true);
 
                 IsDocumentSheetMetalPart(document);
 
@@ -66,6 +67,13 @@ namespace Ixsato.InventorPublisher.Dxf
             catch (Exception ex)
             {
                 throw new Exception(string.Format(Properties.Resources.ErrorDuringPublishingDxfFileByInventorServer, GetType().Name, System.Reflection.MethodBase.GetCurrentMethod().Name, ex.Message));
+            }
+            finally
+            {
+                if (document != null)
+                {
+                    document.Close(true);
+                }
             }
         }
     }
