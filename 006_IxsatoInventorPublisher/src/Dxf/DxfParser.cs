@@ -263,9 +263,9 @@ namespace Ixsato.InventorPublisher.Dxf
                             LayerInfoParser += string.Format("&{0}={1}", cfgLayerName, arrayValues[0].Substring(0, index));
                             // Field 2 has "," turned into "." and then "." into the current
                             // decimal separator.
-                            LayerInfoParser += string.Format("&{0}{1}", cfgLayerName, arrayValues[2].Replace(",", ".").Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator));
+                            LayerInfoParser += string.Format("&{0}LineWeight={1}", cfgLayerName, arrayValues[2].Replace(",", ".").Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator));
                             // Commas in field 3 become ";".
-                            LayerInfoParser += string.Format("&{0}{1}", cfgLayerName, arrayValues[3].Replace(",", ";"));
+                            LayerInfoParser += string.Format("&{0}Color={1}", cfgLayerName, arrayValues[3].Replace(",", ";"));
                         }
                     }
                 }
