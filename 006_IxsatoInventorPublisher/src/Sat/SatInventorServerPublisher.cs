@@ -7,7 +7,7 @@ using Ixsato.VaultPublisherConfiguration;
 namespace Ixsato.InventorPublisher.Sat
 {
      /// <summary>
-     /// Server variant of the SAT export; the document stays open and the server keeps running
+     /// Server variant of the SAT export; the document is closed and the server keeps running
      /// after the call.
      /// </summary>
      public class SatInventorServerPublisher: SatPublisher
@@ -19,6 +19,7 @@ namespace Ixsato.InventorPublisher.Sat
 
           public override void Publishing()
           {
+               Document documentIam = null;
                try
                {
                     InvPublisherCore.UpdatedTempPublishingFullFileNames.Clear();
@@ -27,8 +28,8 @@ namespace Ixsato.InventorPublisher.Sat
                     SetModelOpenOptions(ref nameValueMap, SpecificConfiguration);
 
                     InvPublisherCore.VPCCore.VPLogger.Log(string.Format(Ixsato.InventorPublisher.Properties.Resources.OpeningDocument, PublishingRequest.SourceFullFileName), System.Diagnostics.TraceLevel.Verbose);
-                    // Held only in a local, so on failure it is not closed.
-                    Document documentIam = ((InventorServerObject)InvServer).Documents.OpenWithOptions(PublishingRequest.SourceFullFileName, nameValueMap, true);
+                    // Closed in the finally block, whether publishing succeeds or fails.
+                    documentIam = ((InventorServerObject)InvServer).Documents.OpenWithOptions(PublishingRequest.SourceFullFileName, nameValueMap, true);
 
                     IsDocumentInventorModel(documentIam);
                     UpdateDocumentBySpecificSettings(documentIam, SpecificConfiguration);
@@ -51,6 +52,13 @@ namespace Ixsato.InventorPublisher.Sat
                     // A server-specific message distinguishes failures here from those of the
                     // desktop path.
                     throw new Exception(string.Format(Ixsato.InventorPublisher.Properties.Resources.ErrorDuringPublishingSatFileByInventorServer, GetType().Name, System.Reflection.MethodBase.GetCurrentMethod().Name, e.Message));
+               }
+               finally
+               {
+                    if (documentIam != null)
+                    {
+                         documentIam.Close(true);
+                    }
                }
           }
 
