@@ -7,7 +7,7 @@ using Ixsato.VaultPublisherConfiguration;
 namespace Ixsato.InventorPublisher.Step
 {
      /// <summary>
-     /// Server variant of the STEP export; it leaves the document open and the server running after
+     /// Server variant of the STEP export; it closes the document and leaves the server running after
      /// the publish.
      /// </summary>
      public class StepInventorServerPublisher: StepPublisher
@@ -19,6 +19,7 @@ namespace Ixsato.InventorPublisher.Step
 
           public override void Publishing()
           {
+               Document documentIam = null;
                try
                {
                     InvPublisherCore.UpdatedTempPublishingFullFileNames.Clear();
@@ -27,8 +28,8 @@ namespace Ixsato.InventorPublisher.Step
                     SetModelOpenOptions(ref nameValueMap, SpecificConfiguration);
 
                     InvPublisherCore.VPCCore.VPLogger.Log(string.Format(Ixsato.InventorPublisher.Properties.Resources.OpeningDocument, PublishingRequest.SourceFullFileName), System.Diagnostics.TraceLevel.Verbose);
-                    // Held only in a local, so on failure the document is not closed.
-                    Document documentIam = ((InventorServerObject)InvServer).Documents.OpenWithOptions(PublishingRequest.SourceFullFileName, nameValueMap, true);
+                    // Held outside the try so that it is closed after the publish, also on failure.
+                    documentIam = ((InventorServerObject)InvServer).Documents.OpenWithOptions(PublishingRequest.SourceFullFileName, nameValueMap, true);
 
                     IsDocumentInventorModel(documentIam);
                     UpdateDocumentBySpecificSettings(documentIam, SpecificConfiguration);
@@ -51,6 +52,13 @@ namespace Ixsato.InventorPublisher.Step
                     // A server-specific message distinguishes failures here from those of the
                     // desktop path.
                     throw new Exception(string.Format(Ixsato.InventorPublisher.Properties.Resources.ErrorDuringPublishingStepFileByInventorServer, GetType().Name, System.Reflection.MethodBase.GetCurrentMethod().Name, e.Message));
+               }
+               finally
+               {
+                    if (documentIam != null)
+                    {
+                         documentIam.Close(true);
+                    }
                }
           }
 
