@@ -5,7 +5,7 @@ using Inventor;
 namespace Ixsato.InventorPublisher.Stl
 {
      /// <summary>
-     /// Server variant of the STL export; it neither closes the document nor quits the engine, so
+     /// Server variant of the STL export; it closes the document but does not quit the engine, so
      /// the server stays usable for further requests.
      /// </summary>
      internal class StlInventorServerPublisher : StlPublisher
@@ -17,6 +17,7 @@ namespace Ixsato.InventorPublisher.Stl
 
           public override void Publishing()
           {
+               Document documentStl = null;
                try
                {
                     InvPublisherCore.UpdatedTempPublishingFullFileNames.Clear();
@@ -25,8 +26,8 @@ namespace Ixsato.InventorPublisher.Stl
                     SetModelOpenOptions(ref nameValueMap, SpecificConfiguration);
 
                     InvPublisherCore.VPCCore.VPLogger.Log(string.Format(Ixsato.InventorPublisher.Properties.Resources.OpeningDocument, PublishingRequest.SourceFullFileName), System.Diagnostics.TraceLevel.Verbose);
-                    // The server document is kept only in a local, so on failure it is left open.
-                    Document documentStl = ((InventorServerObject)InvServer).Documents.OpenWithOptions(PublishingRequest.SourceFullFileName, nameValueMap, true);
+                    // The server document is closed once the request finishes, on success or failure.
+                    documentStl = ((InventorServerObject)InvServer).Documents.OpenWithOptions(PublishingRequest.SourceFullFileName, nameValueMap, true);
 
                     IsDocumentInventorModel(documentStl);
                     UpdateDocumentBySpecificSettings(documentStl, SpecificConfiguration);
@@ -49,6 +50,13 @@ namespace Ixsato.InventorPublisher.Stl
                {
                     // A server-specific message, so logs show which engine failed.
                     throw new Exception(string.Format(Ixsato.InventorPublisher.Properties.Resources.ErrorDuringPublishingStlFileByInventorServer, GetType().Name, System.Reflection.MethodBase.GetCurrentMethod().Name, e.Message));
+               }
+               finally
+               {
+                    if (documentStl != null)
+                    {
+                         documentStl.Close(true);
+                    }
                }
           }
 
