@@ -95,6 +95,13 @@ namespace Ixsato.Licence.Common.Helpers
             else
             {
                 var result = IsVAlidXml(xmlStream, xsdStream, "urn:ispoc-config", out var exceptions, encoding);
+                if (!result)
+                {
+                    if (throwError)
+                        throw new SerializationException("The XML does not conform to the provided schema!");
+                    else
+                        return default;
+                }
                 xmlStream.Position = 0;
                 return Deserialize<T>(xmlStream, encoding, throwError);
             }
