@@ -147,6 +147,8 @@ namespace Ixsato.Licence.Common.Licence
             if (!_fileInfo.Exists)
                 Save();
 
+            _fileWatcher?.Dispose();
+
             _fileWatcher = new FileSystemWatcher(_fileInfo.DirectoryName ?? string.Empty, _fileInfo.Name)
             {
                 EnableRaisingEvents = false,
