@@ -140,7 +140,7 @@ namespace Ixsato.OfficePublisher
                             var pageSetup = GetProperty(activeSheet, "PageSetup");
                             var currentPri = GetProperty(pageSetup, "PrintArea");
 
-                            SetProperty(pageSetup, "PrintArea", "A1:B2");
+                            SetProperty(pageSetup, "PrintArea", GetProperty(usedRange, "Address"));
                             InvokeMethod(WorkBook, "ExportAsFixedFormat", [0, tffn]);
                         }
                     }
@@ -226,8 +226,8 @@ namespace Ixsato.OfficePublisher
                     return;
                 }
 
-                // One null argument is passed to the late-bound Quit call.
-                InvokeMethod(OfficeApplication, "Quit", [null]);
+                // No argument is passed to the late-bound Quit call.
+                InvokeMethod(OfficeApplication, "Quit", []);
             }
             catch (Exception ex)
             {
