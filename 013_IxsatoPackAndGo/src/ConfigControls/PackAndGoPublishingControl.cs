@@ -50,6 +50,7 @@ namespace Ixsato.PackAndGo.ConfigControls
         InitializePackAndGoRulesCombobox();
         InitializePathModeCombobox();
         InitializePackageTypesComboBox();
+        ComboBoxPackAndGoRules_SelectedIndexChanged(this, EventArgs.Empty);
         // Cells hold several file names each, so text wraps and rows grow to fit.
         this.dgv.AutoSizeRowsMode = DataGridViewAutoSizeRowsMode.AllCells;
         this.dgv.RowsDefaultCellStyle.WrapMode = DataGridViewTriState.True;
@@ -437,9 +438,9 @@ namespace Ixsato.PackAndGo.ConfigControls
 
           if (this.cbPathModeSetting != null)
           {
-            // During construction the path-mode and package-type lists are still empty here, so
-            // the Count guards skip them. A rule whose folder structure is MetaInfo finds no
-            // entry, and the previous selection stays.
+            // On the first call during construction the path-mode and package-type lists are
+            // still empty here, so the Count guards skip them. A rule whose folder structure is
+            // MetaInfo finds no entry, and the previous selection stays.
             if (this.cbPathModeSetting.Items.Count > 0 && this.cbPathModeSetting.Items.Contains(GetTargetStructureName(pagConfigClone.PublishingOutSetting.FolderStructure)))
               this.cbPathModeSetting.SelectedItem = GetTargetStructureName(pagConfigClone.PublishingOutSetting.FolderStructure);
           }
