@@ -318,7 +318,7 @@ namespace Ixsato.PackAndGo.ConfigControls
                 // from the grid and then from the request list, so the two stay in step.
                 foreach (DataGridViewCell cell in this.dgv.SelectedCells)
                 {
-                    if (!cell.Selected) continue;
+                    if (cell.RowIndex < 0 || !cell.Selected) continue;
                     if (!(this.dgv.Rows[cell.RowIndex].Tag is PackAndGoJobRequest entitiesPublishingTag)) continue;
                     this.dgv.Rows.RemoveAt(cell.RowIndex);
                     // This list is the same instance the caller passed in, so the removal reaches
