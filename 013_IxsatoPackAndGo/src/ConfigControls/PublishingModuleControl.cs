@@ -195,8 +195,7 @@ namespace Ixsato.PackAndGo.ConfigControls
 
             // With no direction, the whole panel is disabled. The checkboxes below still get their
             // own state for later.
-            if (SelectedPublishingDirectionType == PublishingTargetTypes.Undefined)
-                tlpConfigs.Enabled = false;
+            tlpConfigs.Enabled = SelectedPublishingDirectionType != PublishingTargetTypes.Undefined;
 
             if (tlpConfigs.Controls.Count <= 0) return;
 
