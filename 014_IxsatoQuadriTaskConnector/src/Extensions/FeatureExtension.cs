@@ -44,9 +44,12 @@ namespace Ixsato.Quadri.TaskConnector.Extensions
             {
                 throw new System.ArgumentNullException(nameof(feature));
             }
-            // A feature geometry that is not a multi-geometry becomes null here and then fails
-            // inside the local function.
-            return GetGeometries(feature.Geometry as NDAPI_MultiGeometry);
+            // A feature geometry that is not a multi-geometry is returned as its only geometry.
+            if (feature.Geometry is NDAPI_MultiGeometry multiGeometry)
+            {
+                return GetGeometries(multiGeometry);
+            }
+            return new System.Collections.Generic.List<Cyvovo.Novapoint.Service.Geometry.Geometry> { feature.Geometry };
         }
 
         public static string FeatureName(this Feature feature)
