@@ -32,12 +32,24 @@ namespace Ixsato.Quadri.TaskConnector.Helpers
             }
             var templateDirectoryInfo = new DirectoryInfo(templateDirectoryPath);
             // The registration runs inside a transaction and the connection is always closed
-            // afterwards. If registration throws, the transaction is not ended and the connection
-            // is not closed.
+            // afterwards. If registration throws, the transaction is still ended and the connection
+            // is still closed.
             TaskConnectionManager.StartTransaction();
-            TaskConnectionManager.RegisterGeneralDesignTaskTemplate("", templateDirectoryInfo.Name, templateDirectoryInfo.FullName);
-            TaskConnectionManager.EndTransaction();
-            TaskConnectionManager.Disconnect();
+            try
+            {
+                TaskConnectionManager.RegisterGeneralDesignTaskTemplate("", templateDirectoryInfo.Name, templateDirectoryInfo.FullName);
+            }
+            finally
+            {
+                try
+                {
+                    TaskConnectionManager.EndTransaction();
+                }
+                finally
+                {
+                    TaskConnectionManager.Disconnect();
+                }
+            }
         }
     }
 }
