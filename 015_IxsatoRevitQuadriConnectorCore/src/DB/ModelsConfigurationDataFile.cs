@@ -152,7 +152,7 @@ namespace Ixsato.Revit.QuadriConnector.Core.DB
                         returnValue._mainDocumentGuid = returnValue._documentGuidByRevitLinkTypeId
                             .OrderBy(kvp => kvp.Key)
                             .Select(kvp => kvp.Value)
-                            .First(bmvGuid1 => returnValue._documentGuidByRevitLinkTypeId.Values.Count(bmvGuid2 => bmvGuid1 == bmvGuid2) > 1);
+                            .FirstOrDefault(bmvGuid1 => returnValue._documentGuidByRevitLinkTypeId.Values.Count(bmvGuid2 => bmvGuid1 == bmvGuid2) > 1);
                     }
                 }
             }
