@@ -44,9 +44,8 @@ namespace Ixsato.Revit.QuadriConnector.Core.Export
             else
             {
                 var subStepProgresses = stepProgress.NextCompositStepProgress(state.DefinitionZonesPerLinkInstance(null).Count());
-                // The loop body does not use es, so the zone export runs once per zone of the host
-                // with identical arguments.
-                foreach (var es in state.DefinitionZonesPerLinkInstance(null))
+                // The zone export runs once when the host has definition zones.
+                if (state.DefinitionZonesPerLinkInstance(null).Any())
                 {
                     _exportDefinitionZones(state, null, state.HostDocument, state.HostDocument.Document, subStepProgresses, token);
                 }
@@ -92,9 +91,8 @@ namespace Ixsato.Revit.QuadriConnector.Core.Export
                 var documentOfWork = linkInstance.GetLinkDocument();
 
                 var dzStepProgress = stepProgresses.NextCompositStepProgress(state.DefinitionZonesPerLinkInstance(linkInstance).Count());
-                // Runs the zone export once per definition zone of this link instance, each time
-                // with the same arguments.
-                foreach (var es in state.DefinitionZonesPerLinkInstance(linkInstance))
+                // Runs the zone export once when this link instance has definition zones.
+                if (state.DefinitionZonesPerLinkInstance(linkInstance).Any())
                 {
                     _exportDefinitionZones(state, linkInstance, revitDocument, documentOfWork, dzStepProgress, token);
                 }
@@ -209,11 +207,11 @@ namespace Ixsato.Revit.QuadriConnector.Core.Export
 
                 foreach (var elementId in geometryIds)
                 {
-                    // Workset elements keep the first value of 1.0; category factors set later
+                    // Workset elements keep the first workset factor; category factors set later
                     // overwrite it.
                     if (!ids.ContainsKey(elementId.AsInt64()))
                     {
-                        ids.Add(elementId.AsInt64(), 1.0);
+                        ids.Add(elementId.AsInt64(), serializableLod.LodFactor.Factor);
                     }
                 }
             }
