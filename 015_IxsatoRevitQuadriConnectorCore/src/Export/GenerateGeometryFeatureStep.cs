@@ -90,6 +90,8 @@ namespace Ixsato.Revit.QuadriConnector.Core.Export
             
             try
             {                
+                newView.IsSectionBoxActive = false;
+
                 SortedList<long, double> elementIdsFromConfiguration
                     = _getElementIdsFromConfiguration(revitDocument, Document, newView);
 
@@ -373,8 +375,14 @@ namespace Ixsato.Revit.QuadriConnector.Core.Export
                 return;
 
             const double specialOffset = 0.01d;
-            var min = documentTransform.Inverse.OfPoint(new XYZ(elementBox.Min.X - specialOffset, elementBox.Min.Y - specialOffset, elementBox.Min.Z - specialOffset));
-            var max = documentTransform.Inverse.OfPoint(new XYZ(elementBox.Max.X + specialOffset, elementBox.Max.Y + specialOffset, elementBox.Max.Z + specialOffset));
+            var corners = new List<XYZ>();
+            foreach (double x in new[] { elementBox.Min.X - specialOffset, elementBox.Max.X + specialOffset })
+                foreach (double y in new[] { elementBox.Min.Y - specialOffset, elementBox.Max.Y + specialOffset })
+                    foreach (double z in new[] { elementBox.Min.Z - specialOffset, elementBox.Max.Z + specialOffset })
+                        corners.Add(documentTransform.Inverse.OfPoint(new XYZ(x, y, z)));
+
+            var min = new XYZ(corners.Min(c => c.X), corners.Min(c => c.Y), corners.Min(c => c.Z));
+            var max = new XYZ(corners.Max(c => c.X), corners.Max(c => c.Y), corners.Max(c => c.Z));
 
             // The inverse transform can flip axes, so min and max are reordered per coordinate;
             // e.g. x of 5 and -3 gives min -3, max 5.
