@@ -146,6 +146,14 @@ internal class GeometryFeatureGenerator
                     surfaces.AddRange(vertices);
                     continue;
                 }
+
+                case GeometryInstance instance:
+                {
+                    var vertices = _exportGeometryElement(context, instance.GetInstanceGeometry(), levelOfDetail,
+                        cancellationToken);
+                    surfaces.AddRange(vertices);
+                    continue;
+                }
             }
         }
 
