@@ -37,7 +37,7 @@ public partial class InitializeQuadriStep : Step<ExportStateStep>
 
 			if (state.RemoteQuadriEnv != null && state.RemoteQuadriEnv.LocalPath.Length >= 10)
 			{
-				string[] directories = state.RemoteQuadriEnv.LocalPath.Split('\\');
+				string[] directories = state.RemoteQuadriEnv.LocalPath.TrimEnd('\\').Split('\\');
 				int length = directories.Length - 1;
 				string dirMatch = directories[length];
 				bool isMatch = false;
@@ -102,7 +102,7 @@ public partial class InitializeQuadriStep : Step<ExportStateStep>
 				: new System.Uri($"file://{remotePath}");
 			// Only the authority (host and port) of DecryptionUrl is kept. The credentials are
 			// carried in the URI's user-info part.
-			var decryptionUri = new System.Uri($"https://{state.QuadriDsUiSettings.QuadriUsername}:{state.QuadriDsUiSettings.QuadriPassword}@{new System.Uri(state.QuadriDsUiSettings.DecryptionUrl).Authority}");
+			var decryptionUri = new System.Uri($"https://{System.Uri.EscapeDataString(state.QuadriDsUiSettings.QuadriUsername ?? "")}:{System.Uri.EscapeDataString(state.QuadriDsUiSettings.QuadriPassword ?? "")}@{new System.Uri(state.QuadriDsUiSettings.DecryptionUrl).Authority}");
 			_integration = new QuadriIntegration(state.FunctionEnv, remoteUri, decryptionUri);
 		}
 	}
