@@ -249,9 +249,9 @@ internal static class FeatureGeometryExtension
                     switch (parameter.Definition.GetDataType().TypeId)
                     {
                         case "autodesk.spec:spec.boolean-2.0.0":
-                            // Boolean parameters receive the bit value as a string through
-                            // Set(string).
-                            parameter.Set(prop.ValueAsBit.ToString());
+                            // Boolean parameters receive the bit value as an integer through
+                            // Set(int).
+                            parameter.Set(Convert.ToInt32(prop.ValueAsBit));
                             break;
                         case "autodesk.spec:spec.int-2.0.0" or "autodesk.spec:spec.int.digitCount-1.0.0":
                         {
