@@ -84,7 +84,7 @@ public static class RefPointTypeExtension
             return transform;
         }
 
-        var copyOfTransform = document.ActiveProjectLocation.GetTransform();
+        var copyOfTransform = Transform.Identity;
 
         var transProjectLocationPosition = Transform.CreateTranslation(new XYZ(projectLocationEastWest.EastWest, 0,
             0));
@@ -99,10 +99,6 @@ public static class RefPointTypeExtension
         copyOfTransform = copyOfTransform.Multiply(transProjectLocationNorthSouth);
         copyOfTransform = copyOfTransform.Multiply(transProjectLocationElevation);
         copyOfTransform = copyOfTransform.Multiply(rotPhiProjectLocation);
-
-        // The project location transform is applied twice: it starts the chain and is also
-        // multiplied on the left.
-        copyOfTransform = document.ActiveProjectLocation.GetTransform().Multiply(copyOfTransform);
 
         transform = transform.Multiply(copyOfTransform);
 
