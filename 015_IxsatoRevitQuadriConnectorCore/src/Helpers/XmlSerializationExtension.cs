@@ -25,10 +25,11 @@ namespace Ixsato.Revit.QuadriConnector.Core.Helpers
             XmlReaderSettings read_settings = new XmlReaderSettings();
             read_settings.Schemas = schemaset;
             read_settings.ValidationType = ValidationType.Schema;
+            read_settings.ValidationEventHandler += (obj, e) => { };
 
             xmlStream.Position = 0;
-            // The reader validates while loading, so a schema error here surfaces as an
-            // XmlSchemaValidationException thrown from Load, not as an entry in the returned list.
+            // The reader validates while loading; its schema errors are not thrown here and are
+            // collected by the pass over the loaded document below.
             XmlReader xr = XmlReader.Create(xmlStream, read_settings);
 
             XmlDocument doc = new XmlDocument();
@@ -152,8 +153,8 @@ namespace Ixsato.Revit.QuadriConnector.Core.Helpers
                         byte[] buffer = new byte[memory_stream.Length];
                         memory_stream.Read(buffer, 0, (int)memory_stream.Length);
                         // Without an explicit encoding, the one declared in the XML header is
-                        // used, so the first node must be that declaration.
-                        System.Text.Encoding xml_encoding = encoding ?? System.Text.Encoding.GetEncoding(xmlDocument.FirstChild.Attributes["encoding"].Value);
+                        // used, or UTF-8 when the header declares none.
+                        System.Text.Encoding xml_encoding = encoding ?? (xmlDocument.FirstChild is XmlDeclaration declaration && !string.IsNullOrEmpty(declaration.Encoding) ? System.Text.Encoding.GetEncoding(declaration.Encoding) : new System.Text.UTF8Encoding(false));
                         using (XmlTextWriter textWriter = new XmlTextWriter(memory_stream, xml_encoding))
                         {
                             textWriter.Formatting = indent ? Formatting.Indented : Formatting.None;
@@ -172,19 +173,22 @@ namespace Ixsato.Revit.QuadriConnector.Core.Helpers
                     xmlDocument.Load(stream);
                     byte[] buffer = new byte[stream.Length];
                     stream.Read(buffer, 0, (int)stream.Length);
-                    System.Text.Encoding xml_encoding = encoding ?? System.Text.Encoding.GetEncoding(xmlDocument.FirstChild.Attributes["encoding"].Value);
+                    System.Text.Encoding xml_encoding = encoding ?? (xmlDocument.FirstChild is XmlDeclaration declaration && !string.IsNullOrEmpty(declaration.Encoding) ? System.Text.Encoding.GetEncoding(declaration.Encoding) : new System.Text.UTF8Encoding(false));
                     using (XmlTextWriter textWriter = new XmlTextWriter(stream, xml_encoding))
                     {
                         stream.Position = 0;
                         textWriter.Formatting = indent ? Formatting.Indented : Formatting.None;
                         xmlDocument.WriteTo(textWriter);
                         textWriter.Flush();
+                        stream.SetLength(stream.Position);
                     }
                 }
             }
             catch (System.Exception e)
             {
                 string error_message = e.Message;
+                stream?.Close();
+                throw;
             }
             stream?.Close();
         }
