@@ -33,14 +33,14 @@ namespace Ixsato.Revit.QuadriConnector.Core.Import
                 .Sum(gr => gr.Count());
             int totalCompletedTasks = 0;
 
-            // These aggregates dereference geometries before the null check below, so a null array
-            // throws here first.
-            double totalProgression = geometries.SelectMany(g => g.GeometryConvertionResultItem)
-                .SelectMany(s => s.FeatureGeometry).Count();
+            // These aggregates run before the null check below and fall back to zero for a null
+            // array.
+            double totalProgression = geometries?.SelectMany(g => g.GeometryConvertionResultItem)
+                .SelectMany(s => s.FeatureGeometry).Count() ?? 0;
 
             // Example: 12 feature geometries over 4 result items gives 3 progress units per item.
             double progressPerGeometryConversionResult =
-                totalProgression / geometries.SelectMany(s => s.GeometryConvertionResultItem).Count();
+                totalProgression / (geometries?.SelectMany(s => s.GeometryConvertionResultItem).Count() ?? 0);
 
 
             IProgression progress = Progression.CreatePart(totalProgression);
