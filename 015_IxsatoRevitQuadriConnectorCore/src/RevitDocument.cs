@@ -89,17 +89,17 @@ namespace Ixsato.Revit.QuadriConnector.Core
         public static bool operator ==(RevitDocument leftRevirDocument,
                                        RevitDocument rightRevirDocument)
         {
-            // Two null operands compare as not equal here, unlike the default reference equality.
-            return ((leftRevirDocument is not null && rightRevirDocument is not null) &&
-                    (leftRevirDocument.DocumentPath == rightRevirDocument.DocumentPath));
+            // Two null operands compare as equal, as with the default reference equality.
+            if (leftRevirDocument is null || rightRevirDocument is null)
+                return leftRevirDocument is null && rightRevirDocument is null;
+            return leftRevirDocument.DocumentPath == rightRevirDocument.DocumentPath;
         }
 
         public static bool operator !=(RevitDocument leftRevirDocument,
                                        RevitDocument rightRevirDocument)
         {
-            // Kept as the exact negation of ==, so two nulls are counted as different.
-            return ((leftRevirDocument is null || rightRevirDocument is null) ||
-                    (leftRevirDocument.DocumentPath != rightRevirDocument.DocumentPath));
+            // Kept as the exact negation of ==, so two nulls are counted as equal.
+            return !(leftRevirDocument == rightRevirDocument);
         }
 
         #endregion
