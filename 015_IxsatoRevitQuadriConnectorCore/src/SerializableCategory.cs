@@ -46,18 +46,17 @@ namespace Ixsato.Revit.QuadriConnector.Core
         public static bool operator == (SerializableCategory left,
                                         SerializableCategory right)
         {
-            // Null on either side gives false, so a == null is always false. Use "is null" for
-            // null checks.
-            return ((left is not null && right is not null) &&
-                    (left.Id == right.Id));
+            // Two nulls are equal; null on only one side gives false.
+            return ((left is null && right is null) ||
+                    ((left is not null && right is not null) &&
+                     (left.Id == right.Id)));
         }
 
         public static bool operator != (SerializableCategory left,
                                         SerializableCategory right)
         {
-            // Kept as the exact negation of ==, so comparing with null always gives true.
-            return ((left is null || right is null) ||
-                    (left.Id != right.Id));
+            // Kept as the exact negation of ==.
+            return !(left == right);
         }
 
         #endregion
