@@ -126,7 +126,7 @@ internal partial class ModelsConfigurationService : IModelsConfigurationService,
   {
     if (document is null)
     {
-      document = _revitApplicationService?.ActiveUIDocument.Document;
+      document = _revitApplicationService?.ActiveUIDocument?.Document;
       if (document is null)
       {
         return null;
