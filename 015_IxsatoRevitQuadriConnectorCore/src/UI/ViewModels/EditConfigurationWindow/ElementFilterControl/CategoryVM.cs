@@ -211,9 +211,9 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.ViewModels.EditConfigurationWindo
         switch (IsChecked)
         {
           case true:
-            // A null child does not count as unchecked here, so true plus null children still
-            // gives true.
-            if (items.Any(i => i.IsChecked == false))
+            // A null child counts as not fully checked here, so true plus null children gives
+            // null.
+            if (items.Any(i => i.IsChecked != true))
               // At least one element was not checked.
               categoryTypeVM.IsChecked = null;
             else
@@ -221,7 +221,7 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.ViewModels.EditConfigurationWindo
               categoryTypeVM.IsChecked = true;
             break;
           case false:
-            if (items.Any(i => i.IsChecked == true))
+            if (items.Any(i => i.IsChecked != false))
               // At least one element has been checked
               categoryTypeVM.IsChecked = null;
             else
