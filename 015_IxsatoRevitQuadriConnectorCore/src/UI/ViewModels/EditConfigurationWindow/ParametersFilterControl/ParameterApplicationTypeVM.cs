@@ -74,7 +74,7 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.ViewModels.EditConfigurationWindo
             var parent = _parentDocumentVM;
             parent.Add(this);
             _parentDocumentVM = _parentDocumentVM.CategoryVM.ParametersFilter
-                .First(p => p.DocumentInformation == _documentInformation);
+                .FirstOrDefault(p => p.DocumentInformation == _documentInformation) ?? parent;
         }
 
         private void _initializeParameters()
