@@ -92,7 +92,7 @@ namespace Ixsato.Revit.Extensions
       {
         // Each corner is mapped out of its own box's frame and then through the inverse of the
         // target frame.
-        Transform currentTransform = boundingBoxXYZ.Transform * transform.Inverse;
+        Transform currentTransform = transform.Inverse * boundingBoxXYZ.Transform;
         foreach (XYZ p in new XYZ[]{
                       new XYZ(boundingBoxXYZ.Min.X, boundingBoxXYZ.Min.Y, boundingBoxXYZ.Min.Z),
                     new XYZ(boundingBoxXYZ.Min.X, boundingBoxXYZ.Min.Y, boundingBoxXYZ.Max.Z),
