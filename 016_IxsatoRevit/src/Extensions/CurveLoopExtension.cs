@@ -178,13 +178,13 @@ namespace Ixsato.Revit.Extensions
         /// <returns></returns>
         public static double GetAngleAtIndex(this CurveLoop curveLoop, XYZ normal, int index)
         {
-            // On an open loop, only interior joints have an angle, so index 0 and any index at or
-            // past the curve count are rejected.
+            // On an open loop, only interior joints have an angle, so a negative index and any
+            // index at or past the last curve are rejected.
             index = NormalizeIndex(curveLoop, index);
 
             if (curveLoop.IsOpen())
             {
-                if (index <= 0 || curveLoop.NumberOfCurves() <= index)
+                if (index < 0 || curveLoop.NumberOfCurves() - 1 <= index)
                 {
                     throw new InvalidOperationException("invalid Index");
                 }
@@ -422,7 +422,7 @@ namespace Ixsato.Revit.Extensions
             // The point is projected onto the loop's plane, and the test from here on runs in that
             // plane.
             plane.Project(point, out point, out var distance);
-            if (!projectToPlane && distance.IsEqualTo(0))
+            if (!projectToPlane && !distance.IsEqualTo(0))
                 return false;
             // A point lying on any curve counts as inside.
             if (curveLoop.Cast<Curve>().Any(c => c.Project(point).Distance.IsEqualTo(0)))
