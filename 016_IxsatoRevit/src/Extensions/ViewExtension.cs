@@ -64,7 +64,7 @@ namespace Ixsato.Revit.Extensions
             var finalPath = Path.Combine(filePath, fileName);
             // The export adds the view name and extension after the given file name, so the file
             // is found by prefix instead of by exact path.
-            var regexfile = new Regex("^" + Regex.Escape(fileName) + ".*(" + Regex.Escape(".png") + ")|(" + Regex.Escape(".jpg") + ")$");
+            var regexfile = new Regex("^" + Regex.Escape(fileName) + @".*\.[^.]+$");
             try
             {
                 // Export image
