@@ -20,7 +20,7 @@ namespace Ixsato.Revit.Extensions
 
         /// <summary>
         /// The new sheet copies the type, legends, schedules, text, detail lines and family
-        /// instances, and the writable parameters; other viewports are not copied.
+        /// instances, and the writable parameters except the sheet number; other viewports are not copied.
         /// </summary>
         public static ViewSheet DuplicateSheet(this ViewSheet viewSheet)
         {
@@ -103,6 +103,10 @@ namespace Ixsato.Revit.Extensions
                     // Paramètre automatiquement renseigné par Revit. Impossible de le supprimer ou le renseigner
                     case BuiltInParameter.VIEWS_ON_SHEET_DEPENDENT:
                     case BuiltInParameter.VIEWS_ON_SHEET:
+                        continue;
+
+                    // Sheet numbers must be unique; the new sheet keeps the number Revit gave it.
+                    case BuiltInParameter.SHEET_NUMBER:
                         continue;
 
                     default:
