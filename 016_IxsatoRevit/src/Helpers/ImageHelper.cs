@@ -132,16 +132,13 @@ namespace Ixsato.Revit.Helpers
             byte[] imageBytes
                 = System.Convert.FromBase64String(
                     bas64String);
-            using (
-                var memoryStream
-                    = new MemoryStream(imageBytes))
-            {
-                // The bitmap is created while the stream is open; it is returned from inside the
-                // using block, so the stream is disposed as it is handed back.
-                var image
-                    = new Bitmap(memoryStream);
-                return image;
-            }
+            // The stream is not disposed here because the bitmap keeps reading from it for its
+            // whole lifetime.
+            var memoryStream
+                = new MemoryStream(imageBytes);
+            var image
+                = new Bitmap(memoryStream);
+            return image;
         }
 
         /// <summary>
@@ -154,10 +151,11 @@ namespace Ixsato.Revit.Helpers
             using (var stream = new MemoryStream())
             {
                 // The image is saved in its own raw format, so the base64 text holds the same
-                // encoding the image was loaded from.
+                // encoding the image was loaded from; in-memory bitmaps have no encoder and are
+                // saved as PNG.
                 image.Save(
                     stream,
-                    image.RawFormat);
+                    image.RawFormat.Guid == ImageFormat.MemoryBmp.Guid ? ImageFormat.Png : image.RawFormat);
                 return System.Convert.ToBase64String(stream.ToArray());
             }
         }
