@@ -61,6 +61,8 @@ namespace Ixsato.Revit.Helpers
                 return FailureProcessingResult.Continue;
             }
 
+            var hasUnresolvedError = false;
+
             foreach (FailureMessageAccessor failureMessageAccessor in
                 failureMessageAccessors)
             {
@@ -91,6 +93,14 @@ namespace Ixsato.Revit.Helpers
                                 failuresAccessor.ResolveFailure(
                                     failureMessageAccessor);
                             }
+                            else
+                            {
+                                hasUnresolvedError = true;
+                            }
+                        }
+                        else
+                        {
+                            hasUnresolvedError = true;
                         }
                         break;
                     }
@@ -107,8 +117,10 @@ namespace Ixsato.Revit.Helpers
                 }
             }
 
-            // Commit is requested after the loop whether or not every error was resolved.
-            return FailureProcessingResult.ProceedWithCommit;
+            // Commit is requested after the loop only when every error was resolved; otherwise the transaction is rolled back.
+            return hasUnresolvedError
+                ? FailureProcessingResult.ProceedWithRollBack
+                : FailureProcessingResult.ProceedWithCommit;
         }
     }
 }
