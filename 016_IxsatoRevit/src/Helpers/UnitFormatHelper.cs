@@ -346,6 +346,9 @@ namespace Ixsato.Revit.Helpers
             {
                 formatOptions.SuppressTrailingZeros = true;
             }
+            units.SetFormatOptions(
+                unitType.ToUnitType(),
+                formatOptions);
 
             return
                 units;
