@@ -11,9 +11,10 @@ namespace Ixsato.Revit.Helpers
     public static SketchPlane GetCorrespondingSketchPlane(this ViewPlan viewPlan)
     {
       Document doc = viewPlan.Document;
-      Level lvl = doc.GetElement(viewPlan.GenLevel.Id) as Level;
-      // The offset is relative to the level, so the plane's height is the level elevation plus
-      // this value.
+      Level lvl = doc.GetElement(viewPlan.GetViewRange().GetLevelId(PlanViewPlane.TopClipPlane)) as Level
+        ?? viewPlan.GenLevel;
+      // The offset is relative to the top clip plane's level, so the plane's height is that level's
+      // elevation plus this value.
       double offset = viewPlan.GetViewRange().GetOffset(PlanViewPlane.TopClipPlane);
       // Only Z matters for a horizontal plane; X and Y stay at zero.
       XYZ origin = new XYZ(0, 0, lvl.Elevation + offset);
