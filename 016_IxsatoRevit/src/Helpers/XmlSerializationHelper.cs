@@ -209,9 +209,9 @@ namespace Ixsato.Revit.Helpers
       XmlSerializer s = new XmlSerializer(typeof(T));
       XmlWriterSettings settings = new XmlWriterSettings { Indent = indent, OmitXmlDeclaration = omitXmlDeclaration };
       XmlSerializerNamespaces ns = new XmlSerializerNamespaces(new XmlQualifiedName[] { new XmlQualifiedName(string.Empty, string.Empty) });
-      // This StreamWriter is not opened with leaveOpen, so disposing it also closes the caller's
-      // stream.
-      using (StreamWriter sw = new StreamWriter(stream, encoding))
+      // This StreamWriter is opened with leaveOpen, so disposing it leaves the caller's
+      // stream open.
+      using (StreamWriter sw = new StreamWriter(stream, encoding, 1024, true))
       using (XmlWriter writer = XmlWriter.Create(sw, settings))
         s.Serialize(writer, serializableObject, ns);
     }
