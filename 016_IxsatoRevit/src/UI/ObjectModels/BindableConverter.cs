@@ -57,7 +57,7 @@ namespace Ixsato.Revit.UI.ObjectModels
                         var baseValue = _get();
                         var errorList = Validate(baseValue);
 
-                        if ((errorList == null || errorList.Any()) && TryConvertFromTBase(baseValue, out T value, out errorList))
+                        if ((errorList == null || !errorList.Any()) && TryConvertFromTBase(baseValue, out T value, out errorList))
                         {
                             _value = value;
                         }
