@@ -174,7 +174,7 @@ namespace Ixsato.Revit.UI.Ribbon
         /// and id "Wrap" give "CustomCtrl_%CustomCtrl_%Tools%Walls%Wrap".
         /// </summary>
         private void _updateId()
-            => RibbonItemBase.Text = $"CustomCtrl_%CustomCtrl_%{RevitRibbonElementAttribute.TabTitle}%{RevitRibbonElementAttribute.PanelTitle}%{RevitCheckbox.Id}";
+            => RibbonItemBase.Id = $"CustomCtrl_%CustomCtrl_%{RevitRibbonElementAttribute.TabTitle}%{RevitRibbonElementAttribute.PanelTitle}%{RevitCheckbox.Id}";
 
         private void _updateDescription()
             => RibbonItemBase.Description = RevitCheckbox.Description;
