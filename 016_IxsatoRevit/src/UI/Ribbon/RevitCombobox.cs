@@ -179,7 +179,7 @@ internal sealed class RevitComboboxGenerator : RevitRibbonItemGenerator
     /// combo's Id as the last segment.
     /// </summary>
     private void _updateId()
-        => RibbonItemBase.Text = $"CustomCtrl_%CustomCtrl_%{RevitRibbonElementAttribute.TabTitle}%{RevitRibbonElementAttribute.PanelTitle}%{RevitRibbonItem.Id}";
+        => RibbonItemBase.Id = $"CustomCtrl_%CustomCtrl_%{RevitRibbonElementAttribute.TabTitle}%{RevitRibbonElementAttribute.PanelTitle}%{RevitRibbonItem.Id}";
 
     /// <summary>
     /// A null or empty property name refreshes both copied values. Items, SelectedItem and
