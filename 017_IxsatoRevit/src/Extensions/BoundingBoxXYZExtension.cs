@@ -104,7 +104,7 @@ namespace Ixsato.Revit.Extensions
          foreach (var bounding in boundingBoxCollection)
          {
             // Maps each box's local corners into the result's frame.
-            var currentTransform = bounding.Transform * transform.Inverse;
+            var currentTransform = transform.Inverse * bounding.Transform;
 
             var corners = new XYZ[]
             {
