@@ -17,9 +17,9 @@ public static class ContextualHelpExtension
                 // the input.
                 return new ContextualHelp(ContextualHelpType.None, string.Empty);
             case ContextualHelpType.ChmFile:
-                return new ContextualHelp(ContextualHelpType.ChmFile, string.Empty);
+                return new ContextualHelp(ContextualHelpType.ChmFile, contextualHelp.HelpPath) { HelpTopicUrl = contextualHelp.HelpTopicUrl };
             case ContextualHelpType.Url:
-                return new ContextualHelp(ContextualHelpType.Url, contextualHelp.HelpTopicUrl);
+                return new ContextualHelp(ContextualHelpType.Url, contextualHelp.HelpPath);
             case ContextualHelpType.ContextId:
                 return new ContextualHelp(ContextualHelpType.ContextId, contextualHelp.HelpPath);
             default:
