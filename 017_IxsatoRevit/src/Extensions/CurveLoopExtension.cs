@@ -127,7 +127,6 @@ public static class CurveLoopExtension
                 yield return CurveLoop.Create(
                     curveLoop.Skip(deletedCurveIndexCollection.Last() + 1).Concat(curveLoop.Take(deletedCurveIndexCollection.First())).ToList()
                 );
-                continue;
             }
 
             // In a closed loop the tail after the last index is already part of the wrapped piece,
@@ -139,7 +138,7 @@ public static class CurveLoopExtension
 
             var startIndex = 0;
 
-            if (i == 0)
+            if (i == 0 && curveLoop.IsOpen())
             {
                 // Curve [0,first)
                 var endIndex = deletedCurveIndexCollection.ElementAt(i);
@@ -162,15 +161,15 @@ public static class CurveLoopExtension
 
         if (curveLoop.IsOpen())
         {
-            if (index <= 0 || curveLoop.NumberOfCurves() <= index)
+            if (index < 0 || curveLoop.NumberOfCurves() - 1 <= index)
             {
                 throw new InvalidOperationException("invalid Index");
             }
         }
 
         // Angle between the reversed end tangent of curve index and the start tangent of curve
-        // index+1, measured about the given normal. In an open loop index must lie in 1..count-1,
-        // and for the last curve index+1 is not wrapped.
+        // index+1, measured about the given normal. In an open loop index must lie in 0..count-2,
+        // since index+1 is not wrapped.
         return
             curveLoop.GetCurveAtIndex(index).ComputeDerivatives(1, true).BasisX.Negate().AngleOnPlaneTo(
                 curveLoop.GetCurveAtIndex(index + 1).ComputeDerivatives(0, true).BasisX, normal);
@@ -350,9 +349,8 @@ public static class CurveLoopExtension
     /// </summary>
     public static bool IsQuadrilateral(this CurveLoop curveLoop)
     {
-        // Returns false for any simple closed planar loop, so only loops that fail that test can
-        // count as quadrilaterals.
-        if (IsSimple2dShape(curveLoop))
+        // Returns false for any loop that is not a simple closed planar shape.
+        if (!IsSimple2dShape(curveLoop))
         {
             return false;
         }
@@ -421,7 +419,7 @@ public static class CurveLoopExtension
 
                 // Have overlap
                 var result = ci.Intersect(cj, CurveIntersectResultOption.Simple).Result;
-                if (!(result.HasFlag(SetComparisonResult.Equal) || result.HasFlag(SetComparisonResult.Overlap)))
+                if (!(result.HasFlag(SetComparisonResult.Disjoint) || result.HasFlag(SetComparisonResult.Overlap)))
                 {
                     return false;
                 }
