@@ -84,16 +84,15 @@ namespace Ixsato.Revit.Extensions
 
         public static ElementId OwnerViewLevelId(this Element element)
         {
-            // GenLevel is read without a null check, so an owner view with no associated level
-            // throws rather than returning null.
-            return element?.OwnerView()?.GenLevel.Id;
+            // An owner view with no associated level gives null.
+            return element?.OwnerView()?.GenLevel?.Id;
         }
 
         public static Level OwnerLevel(this Element element)
         {
             // Falls back to the invalid id so a missing owner view gives a null level rather than
             // a cast failure.
-            return (Level)element.Document.GetElement(element?.OwnerView()?.GenLevel.Id ?? ElementId.InvalidElementId);
+            return (Level)element.Document.GetElement(element?.OwnerView()?.GenLevel?.Id ?? ElementId.InvalidElementId);
         }
 
         public static Parameter GetParameter(this Element element, string parameterName, ForgeTypeId parameterType = default, ForgeTypeId unitType = default, StorageType? storageType = default)
@@ -117,7 +116,7 @@ namespace Ixsato.Revit.Extensions
                 parameters = parameters.Where(p => p.StorageType == storageType).ToList();
 
             // If after this elimination the result is different from 1, we cannot distinguish parameters.
-            parameter = parameters.SingleOrDefault();
+            parameter = parameters.Count == 1 ? parameters[0] : null;
             return parameter != null;
         }
 
