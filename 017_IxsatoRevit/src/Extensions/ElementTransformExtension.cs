@@ -94,7 +94,7 @@ public static class ElementTransformExtension
             double num = transform.BasisX.AngleOnPlaneTo(vector, line.Direction);
             ElementTransformUtils.RotateElements(document, list, line, num);
             // Only the axes change here, because the rotation line runs through the world origin.
-            transform *= Autodesk.Revit.DB.Transform.CreateRotationAtPoint(line.Direction, num, transform.Inverse.OfPoint(line.Origin));
+            transform *= Autodesk.Revit.DB.Transform.CreateRotationAtPoint(transform.Inverse.OfVector(line.Direction), num, transform.Inverse.OfPoint(line.Origin));
         }
 
         // IsParallel also accepts an opposite vector, so an X pointing the wrong way is turned
@@ -103,7 +103,7 @@ public static class ElementTransformExtension
         {
             using Line line2 = Line.CreateUnbound(XYZ.Zero, transform.BasisZ);
             ElementTransformUtils.RotateElements(document, list, line2, Math.PI);
-            transform *= Autodesk.Revit.DB.Transform.CreateRotationAtPoint(line2.Direction, Math.PI, transform.Inverse.OfPoint(line2.Origin));
+            transform *= Autodesk.Revit.DB.Transform.CreateRotationAtPoint(transform.Inverse.OfVector(line2.Direction), Math.PI, transform.Inverse.OfPoint(line2.Origin));
         }
 
         // Rotating about an axis through X keeps X in place, so aligning Y after X does not undo
@@ -113,14 +113,14 @@ public static class ElementTransformExtension
             using Line line3 = Line.CreateUnbound(XYZ.Zero, transform.BasisY.CrossProduct(basisY).Normalize());
             double num2 = transform.BasisY.AngleOnPlaneTo(basisY, line3.Direction);
             ElementTransformUtils.RotateElements(document, list, line3, num2);
-            transform *= Autodesk.Revit.DB.Transform.CreateRotationAtPoint(line3.Direction, num2, transform.Inverse.OfPoint(line3.Origin));
+            transform *= Autodesk.Revit.DB.Transform.CreateRotationAtPoint(transform.Inverse.OfVector(line3.Direction), num2, transform.Inverse.OfPoint(line3.Origin));
         }
 
         if (!transform.BasisY.IsEqualTo(basisY, 1E-08))
         {
             using Line line4 = Line.CreateUnbound(XYZ.Zero, transform.BasisX);
             ElementTransformUtils.RotateElements(document, list, line4, Math.PI);
-            transform *= Autodesk.Revit.DB.Transform.CreateRotationAtPoint(line4.Direction, Math.PI, transform.Inverse.OfPoint(line4.Origin));
+            transform *= Autodesk.Revit.DB.Transform.CreateRotationAtPoint(transform.Inverse.OfVector(line4.Direction), Math.PI, transform.Inverse.OfPoint(line4.Origin));
         }
 
         // Mirror across the XZ plane of the tracked frame, which reverses Y and restores the
