@@ -118,8 +118,8 @@ public static class LineExtension
     }
 
     // Several overlap points, such as collinear overlapping lines, give null just as no overlap
-    // does, because SingleOrDefault returns null for an empty list.
-    return overLapPoints.SingleOrDefault()?.Point;
+    // does, because only a single overlap point is returned.
+    return overLapPoints.Count == 1 ? overLapPoints[0]?.Point : null;
   }
 
   /// <summary>
