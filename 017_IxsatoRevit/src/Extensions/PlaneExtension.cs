@@ -194,6 +194,12 @@ public static class PlaneExtension
     // normal, so that foot point is the intersection.
     if (p0.IsEqualTo(p1))
     {
+      if (line.IsBound && !line.Project(p0).Distance.IsEqualTo(0d))
+      {
+        result = new PlaneIntersectionResult();
+        return result.IntersectionResultType;
+      }
+
       result = new PlaneIntersectionResult(PlaneIntersectionResultType.Point, p0);
       return result.IntersectionResultType;
     }
