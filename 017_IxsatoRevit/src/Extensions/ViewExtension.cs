@@ -68,9 +68,9 @@ namespace Ixsato.Revit.Extensions
             string tempPath = Path.GetTempPath() + Guid.NewGuid().ToString();
             string uniqueId = Guid.NewGuid().ToString();
             string filepath = Path.Combine(tempPath, uniqueId);
-            // The alternation binds as "^id.*(.png)" or "(.jpg)$", so a name matches when it
-            // starts with the id and has .png in it, or when it ends in .jpg.
-            var regexfile = new Regex("^" + Regex.Escape(uniqueId) + ".*(" + Regex.Escape(".png") + ")|(" + Regex.Escape(".jpg") + ")$");
+            // A name matches when it starts with the id and ends in a file extension, whatever
+            // image file type was exported.
+            var regexfile = new Regex("^" + Regex.Escape(uniqueId) + @".*\.\w+$");
             try
             {
                 if (!Directory.Exists(tempPath))
@@ -100,6 +100,7 @@ namespace Ixsato.Revit.Extensions
                     // the folder is deleted before the caller uses the image.
                     MemoryStream ms = new MemoryStream();
                     fsSource.CopyTo(ms);
+                    ms.Position = 0;
 
                     return System.Drawing.Image.FromStream(ms);
                 }
