@@ -87,7 +87,8 @@ public static class ImageHelper
     /// </summary>
     public static Image ToImage(string bas64String)
     {
-        using MemoryStream memoryStream = new(Convert.FromBase64String(bas64String));
+        // The stream is not disposed because the bitmap reads from it for its whole lifetime.
+        MemoryStream memoryStream = new(Convert.FromBase64String(bas64String));
         Bitmap bmpReturn = new(memoryStream);
         return bmpReturn;
     }
@@ -95,8 +96,10 @@ public static class ImageHelper
     public static string ToBase64(this Image image)
     {
         using MemoryStream memoryStream = new();
-        // Saves in the image's own format so the base64 text keeps that encoding.
-        image.Save(memoryStream, image.RawFormat);
+        // Saves in the image's own format so the base64 text keeps that encoding; in-memory
+        // bitmaps have no encoder and are saved as PNG.
+        ImageFormat format = image.RawFormat.Guid == ImageFormat.MemoryBmp.Guid ? ImageFormat.Png : image.RawFormat;
+        image.Save(memoryStream, format);
         return Convert.ToBase64String(memoryStream.ToArray());
     }
 }
