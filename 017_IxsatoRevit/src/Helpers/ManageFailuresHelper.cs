@@ -61,6 +61,7 @@ public static class ManageFailuresHelper
 
         // Warnings are deleted and errors are resolved with their current resolution when
         // permitted; errors without a permitted resolution stay in place.
+        bool hasUnresolvedError = false;
         foreach (FailureMessageAccessor? failure in failureList)
         {
             FailureSeverity failureSeverity = failure.GetSeverity();
@@ -70,15 +71,28 @@ public static class ManageFailuresHelper
             }
             else if (failureSeverity == FailureSeverity.Error)
             {
+                bool resolved = false;
                 if (failure.HasResolutions())
                 {
                     FailureResolutionType currentResolutionType = failure.GetCurrentResolutionType();
                     if (failuresAccessor.IsFailureResolutionPermitted(failure, currentResolutionType))
                     {
                         failuresAccessor.ResolveFailure(failure);
+                        resolved = true;
                     }
                 }
+
+                if (!resolved)
+                {
+                    hasUnresolvedError = true;
+                }
             }
+        }
+
+        // An error that could not be resolved cannot be committed; the transaction is rolled back.
+        if (hasUnresolvedError)
+        {
+            return FailureProcessingResult.ProceedWithRollBack;
         }
 
         // Asks Revit to commit after warnings and errors have been handled.
