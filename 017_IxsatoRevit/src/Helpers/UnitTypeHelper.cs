@@ -12,9 +12,9 @@ public static class UnitTypeHelper
 
     public static ForgeTypeId GetSpecType(ForgeTypeId unitType)
     {
-        // The first read is outside the lock; the check is repeated inside it so only one thread
+        // The read and the add both happen inside the lock so only one thread
         // adds a key.
-        if (!_unitTypeBySpecType.TryGetValue(unitType, out ForgeTypeId value))
+        ForgeTypeId value;
         {
             lock (_staticLock)
             {
