@@ -313,8 +313,11 @@ namespace Ixsato.Revit.Services
                 // are told.
                 if (_closingDocument.Key == _currentDocument.Key)
                 {
+                    var prev = _currentDocument;
                     _currentDocument = new KeyValuePair<int, Document>(-1, null);
-                    _onActiveDocumentChanged(new Ixsato.Revit.DB.Events.ActiveDocumentChangedEventArgs(null, _currentDocument.Value));
+                    _currentView = new KeyValuePair<int, View>(-1, null);
+                    _onActiveDocumentChanged(new Ixsato.Revit.DB.Events.ActiveDocumentChangedEventArgs(null, prev.Value));
+                    _onPropertyChanged(nameof(ActiveUIDocument), nameof(ActiveDocument), nameof(ActiveView));
                 }
 
                 _onDocumentClosed(new Ixsato.Revit.DB.Events.DocumentClosedEventArgs((Ixsato.Revit.DB.Events.EventStatus)e.Status, _closingDocument.Key));
