@@ -134,7 +134,7 @@ namespace Ixsato.Revit.UI.ObjectModels
                 // Accuracy applies only to unit-based formatting; spec-based text uses the
                 // document's own format options.
                 var formatOptions = new FormatValueOptions();
-                formatOptions.SetFormatOptions(new FormatOptions() { Accuracy = Accuracy });
+                formatOptions.SetFormatOptions(new FormatOptions(UnitType) { Accuracy = Accuracy });
                 var specType = Ixsato.Revit.Helpers.UnitTypeHelper.GetSpecType(UnitType);
                 convertValue = UnitFormatUtils.Format(Units, specType, value, _forEditing, formatOptions);
             }
