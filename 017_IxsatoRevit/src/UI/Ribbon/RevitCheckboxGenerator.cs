@@ -76,7 +76,7 @@ namespace Ixsato.Revit.UI.Ribbon
 
 		private void _updateId()
 		{
-			this.RibbonItemBase.Text = $"CustomCtrl_%CustomCtrl_%{RevitRibbonElementAttribute.TabTitle}%{RevitRibbonElementAttribute.PanelTitle}%{this.RevitCheckbox.Id}";
+			this.RibbonItemBase.Id = $"CustomCtrl_%CustomCtrl_%{RevitRibbonElementAttribute.TabTitle}%{RevitRibbonElementAttribute.PanelTitle}%{this.RevitCheckbox.Id}";
 		}
 
 		private void _updateDescription()
