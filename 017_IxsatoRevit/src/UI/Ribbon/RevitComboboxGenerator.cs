@@ -84,7 +84,7 @@ namespace Ixsato.Revit.UI.Ribbon
 
         private void _updateId()
         {
-            this.RibbonItemBase.Text = $"CustomCtrl_%CustomCtrl_%{RevitRibbonElementAttribute.TabTitle}%{RevitRibbonElementAttribute.PanelTitle}%{this.RevitRibbonItem.Id}";
+            this.RibbonItemBase.Id = $"CustomCtrl_%CustomCtrl_%{RevitRibbonElementAttribute.TabTitle}%{RevitRibbonElementAttribute.PanelTitle}%{this.RevitRibbonItem.Id}";
         }
 
         /// <summary>
