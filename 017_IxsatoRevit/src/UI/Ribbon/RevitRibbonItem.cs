@@ -47,7 +47,7 @@ namespace Ixsato.Revit.UI.Ribbon
 
         protected IRevitContextService RevitContextService { get; private set; }
 
-        protected bool UIIsAlreadyInitialized { get; }
+        protected bool UIIsAlreadyInitialized { get; private set; }
 
         #endregion
 
@@ -55,6 +55,7 @@ namespace Ixsato.Revit.UI.Ribbon
 
         protected internal virtual void OnInitialized()
         {
+            this.UIIsAlreadyInitialized = true;
         }
 
         #endregion
