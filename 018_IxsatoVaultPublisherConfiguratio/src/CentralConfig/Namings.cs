@@ -39,9 +39,10 @@ public class Namings : ICloneable
     /// </returns>
     public object Clone()
     {
-        // RenameBeforePublishing is not copied, so a clone always has it false whatever the source
+        // RenameBeforePublishing is copied, so a clone keeps whatever value the source
         // held.
         var retval = new Namings();
+        retval.RenameBeforePublishing = RenameBeforePublishing;
         // Each item is copied through NamingItem.Clone, which is shallow, so the clones share
         // their sub-items with the originals.
         Name.ForEach(n => retval.Name.Add((NamingItem)n.Clone()));
