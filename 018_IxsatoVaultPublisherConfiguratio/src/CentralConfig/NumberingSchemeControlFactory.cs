@@ -113,7 +113,10 @@ namespace Ixsato.VaultPublisherConfiguration.CentralConfig
                             };
                         ((ComboBox)ctrl).Items.AddRange(this.GetCodeArray(castField));
 
-                        ((ComboBox)ctrl).SelectedIndex = 0;
+                        if (((ComboBox)ctrl).Items.Count > 0)
+                        {
+                            ((ComboBox)ctrl).SelectedIndex = 0;
+                        }
                         // After selection, ctrl.Text holds the first code, so the width fits that
                         // code plus 20 pixels for the drop-down button; longer codes further down
                         // may be clipped.
