@@ -59,11 +59,13 @@ namespace Ixsato.VaultPublisherConfiguration.CentralConfig
         public new object Clone()
         {
             // This is a deep copy of the nested settings objects and of the association levels
-            // list. Id, DisplayName and Enable from ConfigIdentification are not copied, so the
-            // clone keeps the constructor defaults for them.
+            // list. Id, DisplayName and Enable from ConfigIdentification are copied as well.
             PackAndGoConfiguration retval = new PackAndGoConfiguration()
             {
-                ConfigurationType = ConfigurationType
+                Id = Id
+                , DisplayName = DisplayName
+                , Enable = Enable
+                , ConfigurationType = ConfigurationType
                 , PublishingOutSetting = (PublishingOutSettingConfiguration)PublishingOutSetting.Clone()
                 , PublishingFileNameSettings = (Namings)PublishingFileNameSettings.Clone()
                 , PackAndGoPackageType = PackAndGoPackageType
