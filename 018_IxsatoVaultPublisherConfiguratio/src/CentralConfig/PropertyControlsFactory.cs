@@ -80,9 +80,17 @@ namespace Ixsato.VaultPublisherConfiguration.CentralConfig
                         break;
 
                     case PropertyTypes.Boolean:
-                        // The boolean combo ignores propInst and always starts on the first entry,
-                        // not the entity's value.
+                        // The boolean combo starts on the first entry and is moved to the second
+                        // entry when the entity's value is false.
                         control = GetBooleanComboBoxControl();
+                        bool boolValue;
+                        if (propInst != null &&
+                            propInst.Val != null &&
+                            bool.TryParse(propInst.Val.ToString(), out boolValue) &&
+                            !boolValue)
+                        {
+                            ((ComboBox)control).SelectedIndex = 1;
+                        }
                         break;
 
                     default:
