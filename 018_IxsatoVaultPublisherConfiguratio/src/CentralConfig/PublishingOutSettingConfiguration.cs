@@ -36,12 +36,12 @@ namespace Ixsato.VaultPublisherConfiguration.CentralConfig
         /// </summary>
         public PublishingOutSettingConfiguration DeepCopy()
         {
-            // The new instance gets only RootPath and FolderStructure. UseParameterTargetFileName
-            // keeps its constructor default, false.
+            // The new instance gets RootPath, FolderStructure and UseParameterTargetFileName.
             return new PublishingOutSettingConfiguration()
             {
                 RootPath=RootPath,
                 FolderStructure=FolderStructure,
+                UseParameterTargetFileName=UseParameterTargetFileName,
             };
         }
 
