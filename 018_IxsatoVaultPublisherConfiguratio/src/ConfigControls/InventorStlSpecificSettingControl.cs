@@ -254,10 +254,16 @@ namespace Ixsato.VaultPublisherConfiguration.ConfigControls
 
                         // Set after the radio buttons so the sliders show the saved values rather
                         // than the preset values the radio handlers just wrote.
+                        internalChange = true;
                         nsbSurfaceDeviation.Value = stlSetup.SurfaceDeviation;
                         nsbNormalDeviation.Value = stlSetup.NormalDeviation;
                         nsbMaxEdgeLength.Value = stlSetup.MaxEdgeLength;
                         nsbAspectRatio.Value = stlSetup.AspectRatio;
+                        internalChange = false;
+                        TempSpecificConfig.SurfaceDeviation = stlSetup.SurfaceDeviation;
+                        TempSpecificConfig.NormalDeviation = stlSetup.NormalDeviation;
+                        TempSpecificConfig.MaxEdgeLength = stlSetup.MaxEdgeLength;
+                        TempSpecificConfig.AspectRatio = stlSetup.AspectRatio;
                         // The combo is filled only when VPCCore is non-null.
                         if (cbStlExportUnitsEnum.Items.Count > 0)
                         {
