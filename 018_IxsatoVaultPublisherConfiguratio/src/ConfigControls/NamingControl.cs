@@ -617,8 +617,8 @@ namespace Ixsato.VaultPublisherConfiguration.ConfigControls
                             ref newRow,
                             pni.EntityName.PropertyValue == null ? "" : pni.EntityName.PropertyValue.ToString(),
                             pni.EntityName.EntityItem.EntityClassId.GetDescription(),
-                            pni.PropertyProjectName.Property.DataType.GetDescription(),
-                            (pni.PropertyProjectName.Property.DataType == PropertyTypes.Date ? pni.PropertyProjectName.DateFormat.ToString() : ""));
+                            pni.EntityName.Property.DataType.GetDescription(),
+                            (pni.EntityName.Property.DataType == PropertyTypes.Date ? pni.EntityName.DateFormat.ToString() : ""));
 
                         break;
 
@@ -739,9 +739,9 @@ namespace Ixsato.VaultPublisherConfiguration.ConfigControls
                         break;
 
                     case NamingTypes.ByVaultProperty:
-                        dgv.Rows[SelectedDataGridIndex].Cells[1].Value = item.PropertyProjectName.Property.ToString();
+                        dgv.Rows[SelectedDataGridIndex].Cells[1].Value = item.PropertyProjectName.Property?.ToString() ?? "";
                         dgv.Rows[SelectedDataGridIndex].Cells[2].Value = item.PropertyProjectName.EntityClassId.GetDescription();
-                        dgv.Rows[SelectedDataGridIndex].Cells[3].Value = item.PropertyProjectName.Property.DataType.GetDescription();
+                        dgv.Rows[SelectedDataGridIndex].Cells[3].Value = item.PropertyProjectName.Property?.DataType.GetDescription() ?? "";
                         dgv.Rows[SelectedDataGridIndex].Cells[4].Value = item.PropertyProjectName.DateFormat.ToString();
                         break;
 
