@@ -89,10 +89,12 @@ namespace Ixsato.VaultPublisherConfiguration.ConfigControls
             try
             {
                 // Items.Clear() in ChangeNumberingSchemeByVaultEntity raises this event with an
-                // empty list. Returning here leaves SelectedNumberingScheme and the field layout
-                // unchanged until a new item is selected.
+                // empty list. SelectedNumberingScheme and the field layout are cleared here
+                // until a new item is selected.
                 if (!(cbNumberingScheme?.Items.Count > 0))
                 {
+                    SelectedNumberingScheme = null;
+                    ChangeTableLayout();
                     return;
                 }
 
