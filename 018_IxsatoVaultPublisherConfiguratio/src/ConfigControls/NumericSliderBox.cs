@@ -90,7 +90,7 @@ namespace Ixsato.VaultPublisherConfiguration.ConfigControls
             // The current culture is tried first, then the invariant culture, so "1.5" is still
             // accepted where the decimal separator is a comma. Unparsable or empty text is
             // replaced by the current Value.
-            if (double.TryParse(tbValue.Text, out double d) == false
+            if (double.TryParse(tbValue.Text, NumberStyles.Float, CultureInfo.CurrentCulture, out double d) == false
                 && double.TryParse(tbValue.Text, NumberStyles.Any, CultureInfo.InvariantCulture, out d) == false)
             {
                 tbValue.Text = Value.ToString();
