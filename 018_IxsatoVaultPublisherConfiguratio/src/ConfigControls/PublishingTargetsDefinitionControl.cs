@@ -60,7 +60,7 @@ namespace Ixsato.VaultPublisherConfiguration.ConfigControls
                 PublishingIntoVaultSettingCtrl = new PublishToVaultSettingControl(VPCCore, Config, EntityClassId);
 
                 //---------------------------------------
-                PublishingIntoVaultSettingCtrl.Visible = PublishModuleType != PublishModuleTypes.UpdateVisualization;
+                PublishingOutSettingCtrl.Visible = PublishModuleType != PublishModuleTypes.UpdateVisualization;
 
                 // Both sub-panels are created once and kept for the lifetime of this control, so
                 // values entered in one survive switching to the other and back.
@@ -126,9 +126,10 @@ namespace Ixsato.VaultPublisherConfiguration.ConfigControls
                 if (Config == null) return;
 
                 //---------------------------------------
-                SelectedPublishingTargetType = Config.PublishingTargetType;
-
                 cbPublishingTargetsType.SelectedItem = Config.PublishingTargetType.GetDescription();
+                if (cbPublishingTargetsType.SelectedIndex >= 0)
+                    SelectedPublishingTargetType =
+                        Extensions.ToPublishingTargetTypeByDescription(cbPublishingTargetsType.SelectedItem.ToString());
                 // The combobox must be set first. Setting Checked raises CheckedChanged, which
                 // enables or disables the sub-panel that the combobox selection put in place.
                 chbUseParameterTargetFileName.Checked = Config.UseParameterTargetFileName;
@@ -226,6 +227,7 @@ namespace Ixsato.VaultPublisherConfiguration.ConfigControls
 
                     SelectedPublishingTargetSettingCtrl.Padding = new Padding(0);
                     SelectedPublishingTargetSettingCtrl.Margin = new Padding(0);
+                    SelectedPublishingTargetSettingCtrl.Enabled = !chbUseParameterTargetFileName.Checked;
 
                     // Column 0, row 2 sits below the designer's group boxes in rows 0 and 1.
                     tlpMain.Controls.Add(SelectedPublishingTargetSettingCtrl, 0, 2);
