@@ -39,6 +39,9 @@ public partial class ResultsControl : BaseConfigControl
                 // Inserting at index 0 pushes the existing row styles down one place. The label
                 // row gets a fixed height of the label's own height plus 10 pixels.
                 tlpMain.RowStyles.Insert(0, new global::System.Windows.Forms.RowStyle(global::System.Windows.Forms.SizeType.Absolute, labelinfo.Height + 10));
+                foreach (global::System.Windows.Forms.Control c in tlpMain.Controls)
+                    tlpMain.SetRow(c, tlpMain.GetPositionFromControl(c).Row + 1);
+                tlpMain.RowCount++;
                 tlpMain.Controls.Add(labelinfo, 0, 0);
             }
             // Rows size to their wrapped text, so long messages are not clipped to the fixed row
