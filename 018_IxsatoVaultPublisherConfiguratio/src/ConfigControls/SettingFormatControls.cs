@@ -14,7 +14,7 @@ namespace Ixsato.VaultPublisherConfiguration.ConfigControls
         #region --- Private Control Properties ---
         private List<PaperFormat> Config { get; set; }
         private List<PaperFormat> Formats { get; set; }
-        private string FormatDescription { get; set; }
+        private string FormatDescription { get; set; } = string.Empty;
         private double AxisX { get; set; }
         private double AxisY { get; set; }
         private MeasuringUnits SelectedMeasuringUnit { get; set; }
