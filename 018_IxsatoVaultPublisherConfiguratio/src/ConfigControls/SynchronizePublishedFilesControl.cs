@@ -228,7 +228,7 @@ namespace Ixsato.VaultPublisherConfiguration.ConfigControls
                         // in the rebuilt list. With no match, the source-entity option is searched
                         // instead.
                         CentralConfig.VaultRevisionScheme rs = cfg.SynchronizeCategory?.RevisionSchemes.Find(r => r.RevisionDefinition.Id.Equals(cfg.SynchronizeRevisionScheme?.RevisionDefinition?.Id));
-                        cbSelectRevisionScheme.SelectedIndex = cbSelectRevisionScheme.FindStringExact(rs is not null ? rs.ToString() : cfg.SynchronizeRevisionSchemeBySourceEntity.ToString());
+                        cbSelectRevisionScheme.SelectedIndex = cbSelectRevisionScheme.FindStringExact(rs is not null ? rs.ToString() : cfg.SynchronizeRevisionSchemeBySourceEntity?.ToString());
                     }
                     break;
             }
@@ -251,7 +251,7 @@ namespace Ixsato.VaultPublisherConfiguration.ConfigControls
                         // lifecycle. A state is only searched under the lifecycle it belongs to.
                         CentralConfig.VaultLifecycle lf = cfg.SynchronizeCategory?.LifeCycles.Find(lf => lf.LifecycleDefinition.Id.Equals(cfg.SynchronizeLifecycle?.LifecycleDefinition?.Id));
                         CentralConfig.VaultLifecycleState lfs = lf?.LifecycleStates.Find(lfs => lfs.LifeCycleState.Id.Equals(cfg.SynchronizeLifecycleState?.LifeCycleState?.Id));
-                        cbSelectLifecycleState.SelectedIndex = cbSelectLifecycleState.FindStringExact(lfs is not null ? lfs.ToString() : cfg.SynchronizeLifecycleStateBySourceEntity.ToString());
+                        cbSelectLifecycleState.SelectedIndex = cbSelectLifecycleState.FindStringExact(lfs is not null ? lfs.ToString() : cfg.SynchronizeLifecycleStateBySourceEntity?.ToString());
                     }
                     break;
             }
@@ -273,7 +273,7 @@ namespace Ixsato.VaultPublisherConfiguration.ConfigControls
                         // The match is by LifecycleDefinition.Id, so the text used for
                         // FindStringExact comes from the category's own lifecycle entry.
                         CentralConfig.VaultLifecycle lf = cfg.SynchronizeCategory?.LifeCycles.Find(lf => lf.LifecycleDefinition.Id.Equals(cfg.SynchronizeLifecycle?.LifecycleDefinition?.Id));
-                        cbSelectLifecyle.SelectedIndex = cbSelectLifecyle.FindStringExact(lf is not null ? lf.ToString() : cfg.SynchronizeLifecycleBySourceEntity.ToString());
+                        cbSelectLifecyle.SelectedIndex = cbSelectLifecyle.FindStringExact(lf is not null ? lf.ToString() : cfg.SynchronizeLifecycleBySourceEntity?.ToString());
                     }
                     break;
             }
