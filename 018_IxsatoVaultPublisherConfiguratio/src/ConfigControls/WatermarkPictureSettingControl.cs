@@ -328,7 +328,7 @@ namespace Ixsato.VaultPublisherConfiguration.ConfigControls
                 switch (this.TempConfig.FileLocation)
                 {
                     case FileLocations.Local:
-                        this.tbPictureFileName.Text = SelectFileInLocalFolder();
+                        this.tbPictureFileName.Text = SelectFileInLocalFolder(this.tbPictureFileName.Text);
                         break;
                     case FileLocations.Vault:
                         this.tbPictureFileName.Text = SelectFileInVaultFolder();
