@@ -361,6 +361,18 @@ namespace Ixsato.VaultPublisherConfiguration.ConfigControls
                 dgv.Rows[index].Tag = wc;
                 dgv.Rows[index].Cells[dgvEnableColumn.Index].Value = wc.Enable;
                 dgv.Rows[index].Cells[dgvWatermarkTypeColumn.Index].Value = wc.WatermarkType.GetDescription();
+                if (wc is BaseWatermarkConfiguration bwc)
+                {
+                    dgv.Rows[index].Cells[dgvWatermarkValueColumn.Index].Value = bwc.WatermarkType switch
+                    {
+                        WatermarkTypes.Text => ((WatermarkTextConfiguration)bwc).WatermarkTextSettings.ExampleName,
+                        WatermarkTypes.Picture => ((WatermarkPictureConfiguration)bwc).PictureFileName,
+                        _ => null
+                    };
+                    dgv.Rows[index].Cells[dgvWatermarkLocationColumn.Index].Value = bwc.LocationType.GetDescription();
+                    dgv.Rows[index].Cells[dgvPaperFormatColumn.Index].Value =
+                        bwc.EnableSpecificFormatSettings ? bwc.Format.ToString() : "Specific format is disabled";
+                }
                 dgv.Rows[index].DefaultCellStyle.BackColor = wc.Enable ? VPCCore.Utils.SelectedDataGridViewRow : dgv.BackgroundColor;
             }
             catch (Exception ex)
