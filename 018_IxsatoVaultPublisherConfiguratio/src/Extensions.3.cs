@@ -582,7 +582,7 @@ namespace Ixsato.VaultPublisherConfiguration
       }
       catch (Exception)
       {
-
+        throw;
       }
      
       return retval;
