@@ -413,7 +413,7 @@ namespace Ixsato.VaultPublisherConfiguration
     {
       var retval = new NamingItemXml()
       {
-        EntityClassId = ni.NumberingScheme.EntityClassId,
+        EntityClassId = ni.NumberingScheme?.EntityClassId ?? default,
       };
       // Scheme name, id and fields are written only for schemes on file entities that have a
       // scheme selected. Other entity classes keep just EntityClassId.
@@ -462,7 +462,7 @@ namespace Ixsato.VaultPublisherConfiguration
       // With no entity selection the record stays empty, and its replace rules are dropped too.
       if (ni.EntityName != null)
       {
-        retval.EntityClassId = ni.EntityName.EntityItem.EntityClassId;
+        retval.EntityClassId = ni.EntityName.EntityItem?.EntityClassId ?? default;
         if (ni.EntityName.DateFormat != null)
         {
           retval.ConversionDateFormat = ni.EntityName.DateFormat.ConversionDateFormat;
