@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO.Compression;
 using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
 using System.Xml.Serialization;
 using System.Linq;
 
@@ -41,13 +42,24 @@ namespace Ixsato.VaultPublisherConfiguration
             attributes.SetColorMatrix(matrix);
 
             //now draw the image 
-            g.DrawImage(originalIcon.ToBitmap(), new Rectangle(0, 0, originalIcon.Width, originalIcon.Height), 0, 0, originalIcon.Width, originalIcon.Height, GraphicsUnit.Pixel, attributes);
+            using (Bitmap source = originalIcon.ToBitmap())
+                g.DrawImage(source, new Rectangle(0, 0, originalIcon.Width, originalIcon.Height), 0, 0, originalIcon.Width, originalIcon.Height, GraphicsUnit.Pixel, attributes);
             g.Dispose();
+            attributes.Dispose();
 
-            // Icon.FromHandle does not take ownership of the HICON from GetHicon, so disposing the
-            // returned icon leaves that handle open.
-            return System.Drawing.Icon.FromHandle(bmp.GetHicon());
+            // Icon.FromHandle does not take ownership of the HICON from GetHicon, so an owned copy
+            // is returned and the handle is destroyed here.
+            IntPtr hIcon = bmp.GetHicon();
+            bmp.Dispose();
+            System.Drawing.Icon result;
+            using (System.Drawing.Icon temp = System.Drawing.Icon.FromHandle(hIcon))
+                result = (System.Drawing.Icon)temp.Clone();
+            DestroyIcon(hIcon);
+            return result;
         }
+
+        [DllImport("user32.dll", SetLastError = true)]
+        private static extern bool DestroyIcon(IntPtr hIcon);
 
 #region LocalConfigLoginHistory Mapper
 
@@ -233,8 +245,10 @@ private static List<SerializableEntityTypeConfiguration> ToSerializableEntityTyp
             retval.Add(newItem);
         });
     }
-    catch (Exception)
-    { }
+    catch (Exception ex)
+    {
+        throw new Exception($"Extensions/ToSerializableEntityTypesConfigs: {Properties.Resources.ErrorDuringConversionOfConfigurationObjects}.\r\n{ex.Message}");
+    }
 
     return retval;
 }
