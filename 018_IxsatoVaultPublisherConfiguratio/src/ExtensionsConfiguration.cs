@@ -58,10 +58,9 @@ public static partial class Extensions
                 retVal.PublishOutSetting = ToPublishingOutSetting(c.PublishOutSetting);
             }
 
-            // The into-vault setting is copied only when the target is PublishingOutFromVault, not
-            // PublishingIntoVault.
+            // Into-vault settings are kept only for modules that publish into the vault.
             if (c.PublishToVaultSetting != null
-                && c.PublishingTargetType == Enums.PublishingTargetTypes.PublishingOutFromVault)
+                && c.PublishingTargetType == Enums.PublishingTargetTypes.PublishingIntoVault)
             {
                 retVal.PublishIntoVaultSetting = ToPublishingIntoVaultSetting(c.PublishToVaultSetting, vpcCore);
             }
@@ -82,9 +81,8 @@ public static partial class Extensions
             // the constructor leaves it null, this throws and is reported as a conversion error.
             retVal.TargetPublicationConfig.UseParameterTargetFileName = c.UseParameterTargetFileName;
 
-            // Naming settings are copied only when an into-vault setting exists, and
-            // PublishingFileNameSettings is read without its own null check.
-            if (c.PublishToVaultSetting != null)
+            // Naming settings are copied only when stored naming settings exist.
+            if (c.PublishingFileNameSettings != null)
             {
                 retVal.PublishingFileNameSettings.Name = ToNamingConfiguration(c.PublishingFileNameSettings, vpcCore);
                 retVal.PublishingFileNameSettings.RenameBeforePublishing = c.PublishingFileNameSettings.RenameBeforePublishing;
