@@ -63,6 +63,7 @@ namespace Ixsato.VaultPublisherConfiguration.Services
 
                     // synchronous method
                     process.Start();
+                    process.StandardOutput.ReadToEnd();
                     process.WaitForExit();
                 }
             }
@@ -90,6 +91,7 @@ namespace Ixsato.VaultPublisherConfiguration.Services
                     outputFile.WriteLine("FILEDIA");
                     outputFile.WriteLine("0");
 
+                    outputFile.WriteLine("(setq oldSecureLoad (getvar \"SECURELOAD\"))");
                     outputFile.WriteLine(";Command:");
                     outputFile.WriteLine("SECURELOAD");
                     outputFile.WriteLine("0");
@@ -105,6 +107,7 @@ namespace Ixsato.VaultPublisherConfiguration.Services
                     // In a script a blank line acts as Enter and ends the previous command's
                     // input.
                     outputFile.WriteLine("");
+                    outputFile.WriteLine("(setvar \"SECURELOAD\" oldSecureLoad)");
                     outputFile.WriteLine(";Command:");
                     outputFile.WriteLine("QUIT");
 
@@ -191,6 +194,7 @@ namespace Ixsato.VaultPublisherConfiguration.Services
                 ScriptFullFileName = Path.Combine(Path.GetDirectoryName(sourceFullFileName), "ExportLayout.scr");
                 BatchFullFileName = Path.ChangeExtension(ScriptFullFileName, "cmd");
                 LayoutFullFileName = Path.ChangeExtension(ScriptFullFileName, "txt");
+                File.Delete(LayoutFullFileName);
 
                 SaveScript();
                 SaveBatchScript();
