@@ -268,7 +268,7 @@ public class BehaviourService : BaseService
 		// Steps run in the order category, lifecycle, state, revision index. Each update returns a
 		// new file iteration. Reassigning PublishedFile makes the next comparison and the next
 		// update use that iteration instead of a stale one.
-		if (synchronizeInfo.PublishedFile.CategoryId != synchronizeInfo.SynchronizeCategory.Category.ID)
+		if (synchronizeInfo.SynchronizeCategory?.Category != null && synchronizeInfo.PublishedFile.CategoryId != synchronizeInfo.SynchronizeCategory.Category.ID)
 		{
 			retval = this.SynchronizeCategory(synchronizeInfo);
 			synchronizeInfo.PublishedFile = retval; // to ensure that the next synchronization method uses the latest entity state
