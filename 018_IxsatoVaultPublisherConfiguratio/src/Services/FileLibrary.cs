@@ -529,8 +529,11 @@ namespace Ixsato.VaultPublisherConfiguration.Services
                     // case.
                     var retFile = vaultFileArrays[0].Files.Where (f => f.FileRev.Label.Equals (sourceEntity.RevisionIndex, StringComparison.InvariantCultureIgnoreCase) &&
                                                                        f.FileLfCyc.LfCycStateName.Equals (sourceEntity.StateName, StringComparison.InvariantCultureIgnoreCase)).OrderByDescending (o => o.VerNum).ToList ().FirstOrDefault ();
-                    // If no version matches, retFile is null and it is passed on as it is.
-                    retval = new EntityItem (new FileIteration (VPCCore.Connection, retFile), null);
+                    // If no version matches, retFile is null and the source entity is kept.
+                    if (retFile != null)
+                    {
+                        retval = new EntityItem (new FileIteration (VPCCore.Connection, retFile), null);
+                    }
                 }
                 VPCCore.VPLogger.Log (string.Format ($"The last version file for publication is '{retval.EntityInfo}'."), TraceLevel.Verbose);
                 return retval;
@@ -1394,7 +1397,7 @@ namespace Ixsato.VaultPublisherConfiguration.Services
                 fileObject = results.FileResults.FirstOrDefault().NewFileIteration;
                 // The checkin changes only the classification and hidden flag. It passes no stream
                 // and no associations.
-                VPCCore.Connection.FileManager.CheckinFile(fileObject, comment, false, DateTime.Now, null, null, false, fileObject.EntityName,fileClassification,hidden, (Stream)null);
+                fileObject = VPCCore.Connection.FileManager.CheckinFile(fileObject, comment, false, DateTime.Now, null, null, false, fileObject.EntityName,fileClassification,hidden, (Stream)null);
 
 
                 // The caller's EntityItem is updated in place with the new iteration, so the later
