@@ -289,7 +289,7 @@ namespace Ixsato.VaultPublisherConfiguration.Services
 				{
 					// File ids are gathered across all items into a set, so a file attached to
 					// several items is fetched once.
-					var fileIds = attachments.SelectMany(attachment => { return from t in attachment.AttmtArray select t.FileId; }).ToHashSet();
+					var fileIds = attachments.SelectMany(attachment => { return from t in attachment.AttmtArray ?? Array.Empty<Attmt>() select t.FileId; }).ToHashSet();
 					if (fileIds.Any())
 					{
 						files = [.. VPCCore.Connection.WebServiceManager.DocumentService.GetFilesByIds([.. fileIds])];
@@ -297,7 +297,7 @@ namespace Ixsato.VaultPublisherConfiguration.Services
 
 					foreach (var attachment in attachments)
 					{
-						foreach (var attmt in attachment.AttmtArray)
+						foreach (var attmt in attachment.AttmtArray ?? Array.Empty<Attmt>())
 						{
 							var f = files.FirstOrDefault(f => f.Id.Equals(attmt.FileId));
 							var e = sourceEntities.FirstOrDefault(e => e.IterationId.Equals(attachment.ItemId));
@@ -814,9 +814,9 @@ namespace Ixsato.VaultPublisherConfiguration.Services
 
 				// Get as File objects
 				if (!fsIds.Any()) return retValAttachments;
-				// The latest versions are fetched so that the master id comparison in
-				// IsAttachmentaddable sees the current file for each attachment.
-				var files = VPCCore.Connection.WebServiceManager.DocumentService.GetLatestFilesByIds([.. fsIds]);
+				// The attached versions are fetched so each file matches its attachment by id;
+				// the master id comparison in IsAttachmentaddable holds for any version.
+				var files = VPCCore.Connection.WebServiceManager.DocumentService.GetFilesByIds([.. fsIds]);
 				if (files == null) return retValAttachments;
 				foreach (var file in files)
 				{
