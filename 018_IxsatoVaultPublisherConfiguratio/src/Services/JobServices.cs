@@ -602,14 +602,12 @@ namespace Ixsato.VaultPublisherConfiguration.Services
                     }
 
                     // With ContinueWithTargetEntity the follow-up job acts on the first published
-                    // file instead of the source: EntityId is replaced whenever publishing goes
-                    // into the vault, PublishingEntityId only when at least one published file
-                    // exists.
+                    // file instead of the source: EntityId and PublishingEntityId are replaced
+                    // only when at least one published file exists.
                     if (tj.ContinueWithTargetEntity)
                     {
-                        // EntityId is overwritten without checking PublishedFiles, so an empty or
-                        // null list makes First throw here.
-                        if (tp.Name.Equals(PublishersKeyWords.EntityId) || ((tp.Name.Equals(PublishersKeyWords.PublishingEntityId)) && pr.PublishedFiles?.Count > 0))
+                        // With no published files both ids keep their source values.
+                        if ((tp.Name.Equals(PublishersKeyWords.EntityId) || tp.Name.Equals(PublishersKeyWords.PublishingEntityId)) && pr.PublishedFiles?.Count > 0)
                         {
                             jp.Val = pr.PublishedFiles.First().PublishedFile.VdfEntity.EntityIterationId.ToString();
                         }
