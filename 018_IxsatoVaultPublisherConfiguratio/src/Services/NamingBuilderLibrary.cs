@@ -48,7 +48,9 @@ public class NamingBuilderLibrary : BaseService
                 // The default name is built from the module's own naming with no property
                 // instances. It serves as the reference for how much of the existing file name is
                 // the base part.
-                string defaultFileName = GetPublishFileNameByConfig(publishFile.PublishingSettingConfig.PublishingFileNameSettings, publishFile?.PublishingSettingConfig?.BaseSpecificConfig, true, null, null);
+                string defaultFileName = publishFile?.PublishingSettingConfig != null
+                    ? GetPublishFileNameByConfig(publishFile.PublishingSettingConfig.PublishingFileNameSettings, publishFile.PublishingSettingConfig.BaseSpecificConfig, true, null, null)
+                    : Path.GetFileName(publishFile.FullFileName);
                 // When the existing name is longer than the default name, the extra tail is kept
                 // and moved onto the custom name. For example, a default name "A100" and an
                 // existing name "A100_Sheet1" give the tail "_Sheet1", so the custom name "X"
@@ -408,7 +410,7 @@ public class NamingBuilderLibrary : BaseService
     /// <summary>
     /// Resets the per-call state so that flags and entities from an earlier file do not leak into
     /// this one. Item and change order are looked up only on Vault Professional and only when the
-    /// source is an item; otherwise they keep their earlier values.
+    /// source is an item; otherwise they are cleared.
     /// </summary>
     private void SetProcessingEntities(EntityItem publishingEntity, EntityItem sourceEntity, EntityItem visualizationFile, EntityItem folder = null)
     {
@@ -419,6 +421,8 @@ public class NamingBuilderLibrary : BaseService
         // An explicit folder takes priority. Otherwise the source folder is used, or else the
         // folder of the published file.
         ProcessingFolder = folder ?? GetProcessingFolder(publishingEntity, sourceEntity);
+        ProcessingItem = null;
+        ProcessingChangeOrder = null;
         if (VPCCore.AdminService.IsVaultPro && sourceEntity?.EntityClassId == EntityClassIds.Item)
         {
             ProcessingItem = GetProcessingItem(publishingEntity, sourceEntity);
@@ -693,7 +697,7 @@ public class NamingBuilderLibrary : BaseService
         }
 
         // Only file and item properties can be served from supplied instances. Any other class
-        // throws here, before the vault fallback is reached.
+        // returns null here, so the vault fallback is used.
         switch (ni.PropertyProjectName.EntityClassId)
         {
             case EntityClassIds.File:
@@ -701,7 +705,7 @@ public class NamingBuilderLibrary : BaseService
             case EntityClassIds.Item:
                 return itemPropInsts?.Find(pi => pi.PropDefId.Equals(ni.PropertyProjectName.Property.VdfProperty.Id) && pi.EntityId.Equals(ProcessingItem.IterationId));
             default:
-                throw new ArgumentOutOfRangeException();
+                return null;
         }
     }
 
