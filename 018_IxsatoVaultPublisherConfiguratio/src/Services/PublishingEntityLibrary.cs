@@ -894,10 +894,9 @@ namespace Ixsato.VaultPublisherConfiguration.Services
             if (pr.PublishingSettingConfig.PublishModuleType != PublishModuleTypes.InventorRaster)
             {
                 // DWG output uses a unique temp file name, while other modules reuse the entity
-                // name with the target extension. Path.GetTempFileName also creates an empty file
-                // on disk.
+                // name with the target extension. Path.GetRandomFileName creates no file on disk.
                 var fileName = pr.PublishingSettingConfig.PublishModuleType == PublishModuleTypes.AutoCadDwg
-                    ? Path.GetFileName(Path.GetTempFileName())
+                    ? Path.GetRandomFileName()
                     : ei.VdfEntity.EntityName;
                 var tempPublishingFullFileName = Path.Combine(tempFolderPath, Path.ChangeExtension(fileName, VPCCore.FileServices.GetExtensions(pr.PublishingSettingConfig, ei)));
                 retval.Add(tempPublishingFullFileName);
@@ -1033,6 +1032,7 @@ namespace Ixsato.VaultPublisherConfiguration.Services
                 case PublishModuleTypes.InventorStep:
                 case PublishModuleTypes.InventorStl:
                 case PublishModuleTypes.InventorJt:
+                case PublishModuleTypes.Inventor3dPdf:
                     retval = CheckEntityIsInventorModel(sourceEntity);
                     break;
                 case PublishModuleTypes.InventorBom:
@@ -1527,7 +1527,8 @@ namespace Ixsato.VaultPublisherConfiguration.Services
 
             // Only the first entity type configuration for the class is used; with no enabled
             // configs, nothing is published.
-            var configs = GetEnabledConfigurationsByEntityClassId(EntityClassIds.File);
+            var configs = FilterConfigurationsByNames(EntityClassIds.File,
+                GetEnabledConfigurationsByEntityClassId(EntityClassIds.File), publisherConfigNames);
             if (!configs.Any()) return retval;
 
             var publishingEntities = GetBasePublishingEntitiesForFile(sourceEntities, configs);
@@ -1552,6 +1553,17 @@ namespace Ixsato.VaultPublisherConfiguration.Services
             }
 
             return retval;
+        }
+
+        private List<PublishingModuleConfiguration> FilterConfigurationsByNames(EntityClassIds entityClassId,
+            List<PublishingModuleConfiguration> configs, List<string> publisherConfigNames)
+        {
+            var entityConfig = VPCCore.Config.EntityTypesConfigs.FirstOrDefault(c => c.EntityClassId.Equals(entityClassId));
+            if (entityConfig == null) return configs;
+            var allowed = configs.Select(c => c.PublishModuleType).Distinct()
+                .SelectMany(m => entityConfig.GetBaseEntityConfigsByPublishingModule(VPCCore, m, publisherConfigNames))
+                .ToList();
+            return configs.Where(c => allowed.Contains(c)).ToList();
         }
 
         private List<PublishingEntity> GetBasePublishingEntitiesForFile(List<EntityItem> sourceEntities,
@@ -1790,7 +1802,8 @@ namespace Ixsato.VaultPublisherConfiguration.Services
 
             // Item configs drive both the item property lookup (by item iteration) and the file
             // property lookup (by associated file iteration).
-            var configs = GetEnabledConfigurationsByEntityClassId(EntityClassIds.Item);
+            var configs = FilterConfigurationsByNames(EntityClassIds.Item,
+                GetEnabledConfigurationsByEntityClassId(EntityClassIds.Item), publisherConfigNames);
             if (!configs.Any()) return retval;
 
             var associatedEntities = GetAssociatedFilesByPublishModules(sourceEntities, configs);
