@@ -75,7 +75,7 @@ namespace Ixsato.VaultPublisherConfiguration.Services
             SrchStatus status = null;
             try
             {
-                while (status == null)
+                while (status == null || retval.Count < status.TotalHits)
                 {
                     var files = VPCCore.Connection.WebServiceManager.DocumentService.FindFilesBySearchConditions(
                    searchConditions.ToArray(),
@@ -95,6 +95,10 @@ namespace Ixsato.VaultPublisherConfiguration.Services
                         // caller starting at 0 that gets 100 files back ends with 100, even if
                         // totalHits is 250.
                         entitiesCount += files.Length;
+                    }
+                    if (files == null || files.Length == 0)
+                    {
+                        break;
                     }
                 }
                 return retval;
@@ -153,7 +157,7 @@ namespace Ixsato.VaultPublisherConfiguration.Services
             SrchStatus status = null;
             try
             {
-                while (status == null)
+                while (status == null || retval.Count < status.TotalHits)
                 {
                     var items = VPCCore.Connection.WebServiceManager.ItemService.FindItemRevisionsBySearchConditions(
                    searchConditions.ToArray(),
@@ -166,6 +170,10 @@ namespace Ixsato.VaultPublisherConfiguration.Services
                     {
                         items.ToList().ForEach(i => retval.Add(new ItemRevision(VPCCore.Connection, i)));
                         entitiesCount += items.Length;
+                    }
+                    if (items == null || items.Length == 0)
+                    {
+                        break;
                     }
                 }
                 return retval;
