@@ -66,7 +66,9 @@ public class DynamicFontResolver : IFontResolver
             var fileName = Path.GetFileNameWithoutExtension(file).ToLowerInvariant();
             // This is a substring match, so a family name can also match files of other families
             // that contain it.
-            if (fileName.Contains(familyName.ToLowerInvariant()) && fileName.EndsWith(styleSuffix))
+            if (fileName.Contains(familyName.ToLowerInvariant()) && (fileName.EndsWith(styleSuffix)
+                || (styleSuffix == "b" && fileName.EndsWith("bd"))
+                || (styleSuffix == "r" && fileName == familyName.ToLowerInvariant())))
                 return file;
         }
 
