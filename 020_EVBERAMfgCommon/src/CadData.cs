@@ -196,7 +196,7 @@ public class CadData {
             if (cadData[i] != null) {
                 if (!string.IsNullOrEmpty(cadData[i].CadPropName)) {
                     try {
-                        var ctrlTypeName = cadData[i].FormControl.GetType().Name.ToLower();
+                        var ctrlTypeName = cadData[i].FormControl?.GetType().Name.ToLower();
                         if (ctrlTypeName == "textbox" || ctrlTypeName == "combobox") {
                             if (cadData[i].CadPropValue == null) {
                                 //Ujisti se, ze hodnota vlastnosti neni NULL
@@ -254,7 +254,7 @@ public class CadData {
         for (var i = 0; i <= cadData.Length - 1; i++) {
             if (cadData[i] != null) {
                 try {
-                    var ctrlTypeName = cadData[i].FormControl.GetType().Name.ToLower();
+                    var ctrlTypeName = cadData[i].FormControl?.GetType().Name.ToLower();
                     if (ctrlTypeName == "textbox" || ctrlTypeName == "combobox") {
                         switch (cadData[i].CadPropType) {
                             case CadData.CadPropertyType.Text:
