@@ -58,7 +58,15 @@ namespace EVBERA.MfgCommon
             }
             catch (Exception ex)
             {
-                File.AppendAllText(FullFileName,$"{DateTime.Now.ToString(_dateTimeFormat)} {TraceLevel.Error}\t{ex.Message}\r\n");
+                try
+                {
+                    File.AppendAllText(FullFileName,$"{DateTime.Now.ToString(_dateTimeFormat)} {TraceLevel.Error}\t{ex.Message}\r\n");
+                }
+                catch (Exception)
+                {
+                    // log file not writable -> do not disturb the caller
+                    Trace.WriteLine(ex.Message);
+                }
             }
 
             return msg;
