@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 
@@ -134,11 +135,19 @@ namespace EVBERA.MfgCommon.Forms
 
             if (_DataAdapter != null)
             {
-                // The adapter's command text is overwritten on every query, so the caller's
-                // original SELECT survives only inside _FullSQLQuery.
+                // The adapter's command text is set for this query only and put back afterwards,
+                // so the caller's original SELECT stays on the adapter.
+                string originalCommandText = _DataAdapter.SelectCommand.CommandText;
                 _DataAdapter.SelectCommand.CommandText = NewFullSQLQuery;
 
-                DataSource = DbData.GetDataTable(_DataAdapter);
+                try
+                {
+                    DataSource = DbData.GetDataTable(_DataAdapter);
+                }
+                finally
+                {
+                    _DataAdapter.SelectCommand.CommandText = originalCommandText;
+                }
                 DataSourceModified();
             }
             else
@@ -276,13 +285,13 @@ namespace EVBERA.MfgCommon.Forms
         }
 
         /// <summary>
-        /// Filters are created only once, while _Filters is null; a new data source with other
-        /// columns keeps the old filters until the source is first set to null.
+        /// Filters are created while _Filters is null; a new data source with other columns
+        /// removes the old filters and creates new ones.
         /// </summary>
         private void InitializeOrDestroyFilters()
         {
             // Remove filters
-            if (_DataGridView.DataSource == null)
+            if (_DataGridView.DataSource == null || (_Filters != null && (_Filters.Length != DataSource.Columns.Count || Enumerable.Range(0, _Filters.Length).Any(i => _Filters[i].Name != DataSource.Columns[i].ColumnName))))
             {
                 if (_Filters != null)
                 {
@@ -307,7 +316,7 @@ namespace EVBERA.MfgCommon.Forms
                 }
             }
             // Initialize filters if they are not
-            else if (_Filters == null)
+            if (_Filters == null && _DataGridView.DataSource != null)
             {
                 _Filters = new LookupFilter[DataSource.Columns.Count];
 
@@ -620,14 +629,14 @@ namespace EVBERA.MfgCommon.Forms
                                 // RowFilter needs #...# date literals, while SQL needs the
                                 // database formatting; only the date part is used, so bounds are
                                 // whole days.
-                                value = mode == LookupFilterSyntax.RowFilter ? string.Format("#{0:dd/MMM/yyyy}#", dtValue) : DbData.GetStringValueForDatabaseInsert(dtValue, false);
+                                value = mode == LookupFilterSyntax.RowFilter ? string.Format(CultureInfo.InvariantCulture, "#{0:MM/dd/yyyy}#", dtValue) : DbData.GetStringValueForDatabaseInsert(dtValue, false);
                                 filters.Add(string.Format("[{0}] >= {1}", filter.Name, value));
                             }
 
                             if (datePicker2nd.Checked)
                             {
                                 dtValue = datePicker2nd.Value.Date;
-                                value = mode == LookupFilterSyntax.RowFilter ? string.Format("#{0:dd/MMM/yyyy}#", dtValue) : DbData.GetStringValueForDatabaseInsert(dtValue, false);
+                                value = mode == LookupFilterSyntax.RowFilter ? string.Format(CultureInfo.InvariantCulture, "#{0:MM/dd/yyyy}#", dtValue) : DbData.GetStringValueForDatabaseInsert(dtValue, false);
                                 filters.Add(string.Format("[{0}] <= {1}", filter.Name, value));
                             }
 
