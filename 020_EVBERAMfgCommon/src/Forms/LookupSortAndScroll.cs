@@ -45,14 +45,15 @@ namespace EVBERA.MfgCommon.Forms
 
         public void Save()
         {
-            FirstDisplayedScrollingRowIndex = this.DataGridView.FirstDisplayedScrollingColumnIndex;
+            FirstDisplayedScrollingRowIndex = this.DataGridView.FirstDisplayedScrollingRowIndex;
             SortedColumn = this.DataGridView.SortedColumn;
             SortOrder = this.DataGridView.SortOrder;
         }
 
         public void Restore()
         {
-            this.DataGridView.FirstDisplayedScrollingColumnIndex = FirstDisplayedScrollingRowIndex;
+            if (FirstDisplayedScrollingRowIndex >= 0 && FirstDisplayedScrollingRowIndex < this.DataGridView.Rows.Count)
+                this.DataGridView.FirstDisplayedScrollingRowIndex = FirstDisplayedScrollingRowIndex;
             // The column is looked up by name, so a column with the same name in the reloaded grid
             // is matched.
             if (SortedColumn != null)
