@@ -409,9 +409,8 @@ namespace Cyvovo.Novapoint.NDAPI
       GetQuantitiesCommandResult result = cmd.Result;
       quantities = result.QuantityValues;
 
-      // Returns 0 even when the command result carries an error code. Callers must inspect
-      // quantities instead.
-      return 0;
+      // The command's error code is returned, so callers can check it before using quantities.
+      return result.ErrorCode;
     }
 
     /// <summary>
@@ -442,8 +441,8 @@ namespace Cyvovo.Novapoint.NDAPI
       GetQuantitiesCommandResult result = cmd.Result;
       quantities = result.QuantityValues;
 
-      // Same as GetTaskQuantities: success is reported without checking result.ErrorCode.
-      return 0;
+      // Same as GetTaskQuantities: the command's error code is returned.
+      return result.ErrorCode;
     }
 
     /// <summary>
@@ -471,8 +470,8 @@ namespace Cyvovo.Novapoint.NDAPI
       GetQuantitiesCommandResult result = cmd.Result;
       quantities = result.QuantityValues;
 
-      // Same as above: the command's error code is not returned.
-      return 0;
+      // Same as above: the command's error code is returned.
+      return result.ErrorCode;
     }
 
     /// <summary>
@@ -897,6 +896,7 @@ namespace Cyvovo.Novapoint.NDAPI
 
       List<KeyValuePair<Cyvovo.Novapoint.Service.Point, List<HeightInfo>>> heights = new List<KeyValuePair<Cyvovo.Novapoint.Service.Point, List<HeightInfo>>>();
       int count = 0;
+      int errorCode = 0;
       // One command per point. The first opens the document and keeps it open, middle ones
       // continue, and the last closes it. A single point uses a plain open, so the document is
       // never left open. An empty list sends nothing.
@@ -921,6 +921,10 @@ namespace Cyvovo.Novapoint.NDAPI
         cmd.TaskGUID = taskGuid;
         NovapointClient.Instance.ProcessCommand(cmd);
         GetHeightCommandResult result = cmd.Result;
+        if (errorCode == 0)
+        {
+          errorCode = result.ErrorCode;
+        }
 
         // Each entry pairs the input point with its heights, in input order.
         var compoundResult = new KeyValuePair<Cyvovo.Novapoint.Service.Point, List<HeightInfo>>(points[count], result.Heights);
@@ -930,11 +934,10 @@ namespace Cyvovo.Novapoint.NDAPI
         count++;
       }
 
-      // Always returns 0. Per-point error codes are not checked, so a failed point appears only as
-      // its Heights value.
+      // Returns the first per-point error code, or 0 when every point succeeded.
       heightsByPoint = heights;
 
-      return 0;
+      return errorCode;
     }
 
     /// <summary>
