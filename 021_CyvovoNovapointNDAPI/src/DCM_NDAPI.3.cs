@@ -518,8 +518,8 @@ namespace Cyvovo.Novapoint.NDAPI
                     in_out_data.ReferenceScale = result.ReferenceScale;
                     in_out_data.AnnotationOn = result.AnnotationOn;
                     in_out_data.SymbolMode = result.SymbolMode;
-                    in_out_data.TextRefX = command.TextRefX;
-                    in_out_data.TextRefY = command.TextRefY;
+                    in_out_data.TextRefX = result.TextRefX;
+                    in_out_data.TextRefY = result.TextRefY;
                     in_out_data.ReferencePoint = result.RepresentationPoint;
                     in_out_data.InsertionPoints = result.InsertionPoints;
                     in_out_data.CurveGeometry = result.Polyline;
