@@ -168,14 +168,13 @@ namespace Cyvovo.Novapoint.NDAPI
                     *in_out_typeID = (int)result.TypeId;
                     *in_out_version = (int)result.Version;
                 }
-                // In mode 0 the attributes come from the result, while the reference line and
-                // shape are taken from the command object after processing.
+                // In mode 0 the attributes, reference line and shape come from the result.
                 if (0 == mode)
                 {
                     in_out_attributes = result.Attributes;
 
-                    in_out_referenceline = command.ReferenceLine;
-                    in_out_shape = command.Shape;
+                    in_out_referenceline = result.ReferenceLine;
+                    in_out_shape = result.Shape;
                 }
 
                 return_error = result.ErrorCode;
