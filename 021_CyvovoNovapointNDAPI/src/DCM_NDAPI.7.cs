@@ -346,7 +346,7 @@ namespace Cyvovo.Novapoint.NDAPI
         /// <summary>
         /// Runs a read, write or create on a generic feature; objectID and typeID are always read
         /// from the pointers, so both must point at valid memory in every mode, while version is
-        /// only dereferenced for writing in Write mode.
+        /// only dereferenced for writing in Write and Create modes.
         /// </summary>
         unsafe public int GenericFeature(int mode, [In] string taskGuid64, [In] string DBGUID, [In, Out] int* in_out_objectID, [In, Out] int* in_out_typeID, [In, Out] int* in_out_version, [In, Out] ref List<KeyValuePair<string, string>> in_out_attributes, int updateMode)
         {
@@ -378,10 +378,10 @@ namespace Cyvovo.Novapoint.NDAPI
 
                 var result = command.Result;
 
-                // Only Write mode copies the identity triple back to the caller; Create mode
-                // leaves the caller's objectID, typeID and version as they were, even though the
-                // command ran.
-                if (Write_Mode == mode)
+                // Write and Create modes copy the identity triple back to the caller, so after
+                // Create the caller's objectID, typeID and version hold what the service
+                // assigned.
+                if (Write_Mode == mode || Create_Mode == mode)
                 {
                     *in_out_objectID = (int)result.ObjectId;
                     *in_out_typeID = (int)result.TypeId;
