@@ -614,6 +614,9 @@ internal partial class Module1
 			{
 				disposable.Dispose();
 			}
+
+			FreeTextureHandle(ptr);
+			delete((void*)ptr, 8uL);
 		}
 	}
 
