@@ -81,6 +81,7 @@ namespace Ixsato
 
 			public void RegisterInstance(object instance)
 			{
+				_tryDetachTransient(_serviceInstance);
 				_serviceInstance = _tryAttachTransient(instance);
 			}
 
@@ -188,8 +189,8 @@ namespace Ixsato
 			return manager;
 		}
 
-		public static IEnumerable<TService> GetImplementations<TService>(object[] args = null) => _instance.GetServiceInstance<IEnumerable<TService>>(typeof(TService), args);
-		public static IEnumerable<TService> GetImplementations<TService>(Type serviceContract, object[] args = null) => _instance.GetServiceInstance<IEnumerable<TService>>(serviceContract, args);
+		public static IEnumerable<TService> GetImplementations<TService>(object[] args = null) => _instance.GetServiceInstance<object[]>(typeof(TService), args)?.Cast<TService>();
+		public static IEnumerable<TService> GetImplementations<TService>(Type serviceContract, object[] args = null) => _instance.GetServiceInstance<object[]>(serviceContract, args)?.Cast<TService>();
 
 		public static TService GetService<TService>() => _instance.GetServiceInstance<TService>();
 		public static TService GetService<TService>(Type serviceContract, object[] args) => _instance.GetServiceInstance<TService>(serviceContract, args);
@@ -252,7 +253,7 @@ namespace Ixsato
 				}
 				object[] getArguments()
 				{
-					return arguments ?? (arguments = args?.Except(getArgDependencies()).ToArray());
+					return arguments ?? (arguments = args?.Where(x => !(x is Dependency)).ToArray());
 				}
 				object popNonDependencyParameter()
 				{
@@ -323,6 +324,9 @@ namespace Ixsato
 				{
 					args = new object[] { Attribute.ContractType };
 				}
+				arguments = null;
+				parameters.Clear();
+				argCarret = 0;
 				return tryCreateInstance(out instance);
 			}
 
@@ -351,7 +355,8 @@ namespace Ixsato
 					foreach (var constructor in _type.GetConstructors())
 					{
 						count = constructor.GetParameters().Where(p => !p.IsDefined(typeof(DependencyAttribute))).Count();
-						_initializers.Add(count, constructor);
+						if (!_initializers.ContainsKey(count))
+							_initializers.Add(count, constructor);
 					}
 				}
 				return _initializers;
@@ -499,12 +504,12 @@ namespace Ixsato
 			}
 			return false;
 		}
-		public bool TryGetServiceInstance<TService>(out TService service, Action<TService> initializeCallback = null, bool recallOnOverride = true) => TryGetService(typeof(TService), out service, null, recallOnOverride);
+		public bool TryGetServiceInstance<TService>(out TService service, Action<TService> initializeCallback = null, bool recallOnOverride = true) => TryGetServiceInstance(typeof(TService), out service, initializeCallback, recallOnOverride);
 
 		public IEnumerable<TService> GetServiceImplementations<TService>() => GetServiceInstance<object[]>(typeof(TService)).Cast<TService>();
-		public IEnumerable<TService> GetServiceImplementations<TService>(Type contractType) => GetServiceInstance<IEnumerable<TService>>(contractType);
-		public IEnumerable<TService> GetServiceImplementations<TService>(object[] args) => GetServiceInstance<IEnumerable<TService>>(typeof(TService), args);
-		public IEnumerable<TService> GetServiceImplementations<TService>(Type contractType, object[] args) => GetServiceInstance<IEnumerable<TService>>(contractType, args);
+		public IEnumerable<TService> GetServiceImplementations<TService>(Type contractType) => GetServiceInstance<object[]>(contractType)?.Cast<TService>();
+		public IEnumerable<TService> GetServiceImplementations<TService>(object[] args) => GetServiceInstance<object[]>(typeof(TService), args)?.Cast<TService>();
+		public IEnumerable<TService> GetServiceImplementations<TService>(Type contractType, object[] args) => GetServiceInstance<object[]>(contractType, args)?.Cast<TService>();
 		public TService GetServiceInstance<TService>(Type contractType, object[] args)
 		{
 			lock (_syncLock)
@@ -601,12 +606,12 @@ namespace Ixsato
 							? newService.GetInstance()
 							: null;
 
+						Services.Add(type, newService);
 						//checking factorymode saves a few callback executions
 						_invokeCallbacks(type,
 							newService.Attribute.FactoryMode != ServiceFactoryMode.Delayed &&
 							newService.Attribute.FactoryMode != ServiceFactoryMode.Singleton,
 							instance);
-						Services.Add(type, newService);
 					}
 
 
@@ -750,7 +755,7 @@ namespace Ixsato
 
 			// Registered as a one-shot callback so the task completes with the first instance
 			// seen; a later SetResult would throw, which is why recall is off.
-			var _ = Task.Run(() => OnInitialized<TService>(service => tcs.SetResult(service), false));
+			var _ = Task.Run(() => WhenInitialized<TService>(service => tcs.SetResult(service), false));
 
 			return tcs.Task;
 		}
