@@ -106,7 +106,13 @@ namespace Ixsato
       {
          var deleted = new List<WeakReference<TValue>>();
 
-         foreach (var reference in references)
+         List<WeakReference<TValue>> snapshot;
+         lock (this._syncLock)
+         {
+            snapshot = references.ToList();
+         }
+
+         foreach (var reference in snapshot)
          {
             TValue value;
 
@@ -120,7 +126,10 @@ namespace Ixsato
             }
          }
 
-         deleted.ForEach((weak) => references.Remove(weak));
+         lock (this._syncLock)
+         {
+            deleted.ForEach((weak) => references.Remove(weak));
+         }
       }
    }
 }
