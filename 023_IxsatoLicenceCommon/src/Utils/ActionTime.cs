@@ -77,12 +77,13 @@ public static class ActionTime
                 _timers.Remove(timer);
             }
         };
-        // A due time of 0 queues the action on the thread pool at once, so it runs asynchronously
-        // to the caller.
-        timer = new Timer(ac.Invoke, null, 0, Timeout.Infinite);
+        // The timer starts unarmed; a due time of 0 set once it is assigned queues the action on
+        // the thread pool at once, so it runs asynchronously to the caller.
+        timer = new Timer(ac.Invoke, null, Timeout.Infinite, Timeout.Infinite);
         lock (lockobj)
         {
             _timers.Add(timer);
         }
+        timer.Change(0, Timeout.Infinite);
     }
 }
