@@ -54,20 +54,21 @@ namespace EVBERA.PackAndGo.ConfigControls
                 this.DisplayName = string.Format(this.PAGCore.ModuleName, Resources.Publishing);
                 this.BaseControl = this;
 
+                // Order matters. Filling the path and package comboboxes selects their index 0,
+                // and their handlers write that choice into a temporary configuration. Selecting
+                // the first rule afterwards runs ChangeSettings, which then sets both comboboxes
+                // to the rule's own values.
+                this.PackAndGoConfig = new PackAndGoConfiguration();
+                this.InitializePathModeCombobox();
+                this.InitializePackageTypesComboBox();
+
                 // Without a central config the panel edits a fresh default configuration until a
                 // rule is selected.
                 this.PackAndGoConfig = this.PAGCore.CentralPackAndGoConfig == null
                                        ? new PackAndGoConfiguration()
                                        : this.PAGCore.CentralPackAndGoConfig;
 
-                // Order matters. Selecting the first rule here already runs ChangeSettings, but
-                // the path and package comboboxes are still empty, so its guards skip them.
-                // Filling those comboboxes next selects their index 0, and their handlers then
-                // write that choice into PackAndGoConfig, which by now is the selected rule
-                // object.
                 this.InitializePackAndGoRulesCombobox();
-                this.InitializePathModeCombobox();
-                this.InitializePackageTypesComboBox();
 
                 this.dgv.AutoSizeRowsMode = DataGridViewAutoSizeRowsMode.AllCells;
                 this.dgv.RowsDefaultCellStyle.WrapMode = DataGridViewTriState.True;
