@@ -147,14 +147,13 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.Controls.EditConfigurationWindow
         }
   
         /// <summary>
-        /// Reads and writes IsPartOriginal, the same context value as IsPartOriginal above, so the
-        /// two stay identical.
+        /// Reads and writes the context's Both part mode.
         /// </summary>
         public bool IsPartBoth
         {
-            get => (bool) this.EditConfigurationContext?.IsPartOriginal;
+            get => this.EditConfigurationContext?.ExportPartMode == ExportPartMode.Both;
 
-            set => this.EditConfigurationContext.IsPartOriginal = value;
+            set { if (value) this.EditConfigurationContext.ExportPartMode = ExportPartMode.Both; }
         }
         
         #endregion
