@@ -259,6 +259,11 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.Controls.ExportWindow
         {
             var control = (ExportConfigurationControl) d;
 
+            if (e.NewValue is null)
+            {
+                return;
+            }
+
             // The service is resolved only on the first assignment, and the list is built at that
             // moment.
             if (control._modelsConfigurationService is null)
@@ -267,14 +272,14 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.Controls.ExportWindow
                 control._initializeModelsConfigurationDatas();
             }
 
-            // A later replacement of the context rebuilds the list from the new context, so the
+            // A later assignment of a context rebuilds the list from the new context, so the
             // list never shows configurations of an earlier context.
-            if (e.OldValue is not null)
+            else
             {
                 control._initializeModelsConfigurationDatas();
             }
 
-            // Runs on every assignment and goes after the list is built, because it selects from
+            // Runs on every non-null assignment and goes after the list is built, because it selects from
             // ModelsConfigurationDatas.
             control._initilizeSelectedConfigurationData();
         }
