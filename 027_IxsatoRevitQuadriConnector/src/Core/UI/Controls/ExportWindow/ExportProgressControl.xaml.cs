@@ -276,14 +276,17 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.Controls.ExportWindow
             _initializeSteps();
 
             var t = Task.Run(() => _stepCollection.EachStepOnce(s => s.Init()));
-            // The continuation runs even when Init fails, so a failed initialisation still allows
-            // Run and blocks a second Init.
+            // The continuation runs even when Init fails, but only a successful initialisation
+            // allows Run and blocks a second Init.
             t.ContinueWith(_ =>
             {
-                _isInitialized = true;
-                // This runs on a pool thread. _raiseCommand is not marshalled to the dispatcher
-                // here, unlike in _runStep.
-                _raiseCommand();
+                if (!t.IsFaulted)
+                {
+                    _isInitialized = true;
+                }
+                // This runs on a pool thread. _raiseCommand is marshalled to the dispatcher
+                // here, as in _runStep.
+                Dispatcher.Invoke(() => _raiseCommand());
             });
         }
 
