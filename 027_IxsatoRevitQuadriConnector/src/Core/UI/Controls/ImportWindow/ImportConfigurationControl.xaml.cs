@@ -189,7 +189,7 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.Controls.ImportWindow
         {
             // None is not copied into the context, so the context keeps its previous reference
             // point.
-            if (SelectedRefPoint != RefPointType.None)
+            if (ImportContext != null && SelectedRefPoint != RefPointType.None)
             {
                 ImportContext.SelectedRefPointType = SelectedRefPoint;
             }
@@ -205,7 +205,7 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.Controls.ImportWindow
         {
             // A null (indeterminate) value is not written, so the context keeps its last grouping
             // setting.
-            if (GroupByTask == true || GroupByTask == false)
+            if (ImportContext != null && (GroupByTask == true || GroupByTask == false))
             {
                 ImportContext.IsGroupByTask = (bool)GroupByTask;
             }
@@ -216,7 +216,7 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.Controls.ImportWindow
             // Only the four listed levels reach the context; any other value, such as 250 or 0,
             // leaves the previous level in place. A matching value converts exactly, e.g. 350.0
             // becomes 350.
-            if (LodValue == 200 || LodValue == 300 || LodValue == 350 || LodValue == 400)
+            if (ImportContext != null && (LodValue == 200 || LodValue == 300 || LodValue == 350 || LodValue == 400))
             {
                 ImportContext.LodLevel = (int)LodValue  ; 
             }
@@ -226,7 +226,7 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.Controls.ImportWindow
         /// <summary>
         /// When a new context is attached, the current control values are pushed into it, so values
         /// set before the context still take effect. If the context is cleared to null, the helpers
-        /// that reach a write will throw.
+        /// write nothing.
         /// </summary>
         private static void ImportContextPropertyChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
