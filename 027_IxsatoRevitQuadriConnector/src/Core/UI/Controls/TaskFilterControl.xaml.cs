@@ -134,9 +134,25 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.Controls
             if (task == null) return;
 
             // The continuation runs on the captured UI synchronization context, so it can set the
-            // dependency property directly. t.Result rethrows if the fetch faulted.
+            // dependency property directly. A failed fetch keeps the old list and its handlers.
             task.ContinueWith(t =>
             {
+                if (t.IsFaulted || t.IsCanceled)
+                {
+                    if (QuadriTasks != null)
+                    {
+                        foreach (var quadriTask in QuadriTasks)
+                        {
+                            quadriTask.BeforCheckedChanged += TaskVM_BeforCheckedChanged;
+                            quadriTask.AfterCheckedChanged += TaskVM_AfterCheckedChanged;
+                        }
+                    }
+
+                    if (t.IsFaulted)
+                        MessageBox.Show(t.Exception.GetBaseException().Message);
+                    return;
+                }
+
                 QuadriTasks = t.Result;
 
                 // Nodes are marked as parents before the handlers are attached, because the
