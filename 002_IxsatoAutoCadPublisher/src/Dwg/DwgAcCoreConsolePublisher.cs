@@ -105,7 +105,7 @@ internal class DwgAcCoreConsolePublisher : CommonAutoCadPublisher
                 file.WriteLine(SpecificConfiguration.TargetAutoCadDwgVersion.ToString().Replace("ac", ""));
             }
 
-            file.WriteLine(fileName);
+            file.WriteLine("\"" + fileName + "\"");
             file.WriteLine(";Command:");
             file.WriteLine("._QUIT");
             file.Close();

@@ -6,7 +6,7 @@ using System;
 namespace Ixsato.InventorPublisher.Bom
 {
     /// <summary>
-    /// Server variant of the BOM publisher. It never closes the document or quits the server.
+    /// Server variant of the BOM publisher. It closes the document without saving when done and never quits the server.
     /// </summary>
     internal class BomInventorServerPublisher : BomPublisher
     {
@@ -17,6 +17,7 @@ namespace Ixsato.InventorPublisher.Bom
 
         public override void Publishing()
         {
+            Document document = null;
             try
             {
                 NameValueMap modelOpenOptions = InvServer.TransientObjects.CreateNameValueMap();
@@ -24,8 +25,8 @@ namespace Ixsato.InventorPublisher.Bom
 
                 InvPublisherCore.VPCCore.VPLogger.Log(string.Format(Properties.Resources.OpeningDocument, PublishingRequest.SourceFullFileName), System.Diagnostics.TraceLevel.Verbose);
 
-                // Declared inside try, so nothing closes this document afterwards.
-                Document document = InvServer.Documents.OpenWithOptions(PublishingRequest.SourceFullFileName, modelOpenOptions, true);
+                // Declared before try, so the finally block can close this document.
+                document = InvServer.Documents.OpenWithOptions(PublishingRequest.SourceFullFileName, modelOpenOptions, true);
 
                 // Created from the server's transient objects, so it belongs to the same session
                 // as the document.
@@ -37,6 +38,10 @@ namespace Ixsato.InventorPublisher.Bom
             catch (Exception ex)
             {
                 throw new Exception(string.Format("{0}.{1}: Error in BOM configuration: {2}", GetType().Name, System.Reflection.MethodBase.GetCurrentMethod().Name, ex.Message));
+            }
+            finally
+            {
+                document?.Close(true);
             }
         }
     }

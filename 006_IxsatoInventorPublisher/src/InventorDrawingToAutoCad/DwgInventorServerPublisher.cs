@@ -7,8 +7,8 @@ using Ixsato.VaultPublisherConfiguration.Enums;
 namespace Ixsato.InventorPublisher.InventorDrawingToAutoCad
 {
     /// <summary>
-    /// Server variant of the DWG publisher; unlike the application variant it neither closes the
-    /// document nor quits the server afterwards.
+    /// Server variant of the DWG publisher; it closes the document but, unlike the application
+    /// variant, does not quit the server afterwards.
     /// </summary>
     public class DwgInventorServerPublisher : DwgPublisher
     {
@@ -18,6 +18,7 @@ namespace Ixsato.InventorPublisher.InventorDrawingToAutoCad
 
         public override void Publishing()
         {
+            Document invDoc = null;
             try
             {
                 // Cleared first so that a failed run leaves no file names from an earlier request
@@ -28,7 +29,7 @@ namespace Ixsato.InventorPublisher.InventorDrawingToAutoCad
                 SetDrawingOpenOptions(ref nameValueMap, SpecificConfiguration);
 
                 InvPublisherCore.VPCCore.VPLogger.Log(string.Format(Properties.Resources.OpeningDocument, PublishingRequest.SourceFullFileName), System.Diagnostics.TraceLevel.Verbose);
-                var invDoc = InvServer.Documents.OpenWithOptions(PublishingRequest.SourceFullFileName, nameValueMap, true);
+                invDoc = InvServer.Documents.OpenWithOptions(PublishingRequest.SourceFullFileName, nameValueMap, true);
 
                 IsDocumentInventorDrawing(invDoc);
                 var invDrawdocDoc = invDoc as DrawingDocument; 
@@ -58,6 +59,10 @@ namespace Ixsato.InventorPublisher.InventorDrawingToAutoCad
             catch (Exception ex)
             {
                 throw new Exception(string.Format(Properties.Resources.ErrorDuringPublishingDwgFileByInventorServer, GetType().Name, System.Reflection.MethodBase.GetCurrentMethod().Name, ex.Message));
+            }
+            finally
+            {
+                invDoc?.Close(true);
             }
         }
     }

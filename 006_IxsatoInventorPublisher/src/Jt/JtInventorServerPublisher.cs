@@ -7,7 +7,7 @@ using System.Diagnostics;
 namespace Ixsato.InventorPublisher.Jt
 {
     /// <summary>
-    /// Server variant of the JT export; the document stays open and the server keeps running after the call.
+    /// Server variant of the JT export; the document is closed and the server keeps running after the call.
     /// </summary>
     public class JtInventorServerPublisher : JtPublisher
     {
@@ -18,6 +18,7 @@ namespace Ixsato.InventorPublisher.Jt
 
         public override void Publishing()
         {
+            Document document = null;
             try
             {
                 InvPublisherCore.UpdatedTempPublishingFullFileNames.Clear();
@@ -26,7 +27,7 @@ namespace Ixsato.InventorPublisher.Jt
                 SetModelOpenOptions(ref openOptions, SpecificConfiguration);
 
                 InvPublisherCore.VPCCore.VPLogger.Log(string.Format(Properties.Resources.OpeningDocument, PublishingRequest.SourceFullFileName), TraceLevel.Verbose);
-                Document document = InvServer.Documents.OpenWithOptions(PublishingRequest.SourceFullFileName, openOptions, true);
+                document = InvServer.Documents.OpenWithOptions(PublishingRequest.SourceFullFileName, openOptions, true);
 
                 IsDocumentInventorModel(document);
                 UpdateDocumentBySpecificSettings(document, SpecificConfiguration);
@@ -46,6 +47,10 @@ namespace Ixsato.InventorPublisher.Jt
             catch (Exception ex)
             {
                 throw new Exception(string.Format(Properties.Resources.ErrorDuringPublishingJtFileByInventorServer, GetType().Name, System.Reflection.MethodBase.GetCurrentMethod().Name, ex.Message));
+            }
+            finally
+            {
+                document?.Close(true);
             }
         }
     }

@@ -7,7 +7,7 @@ using System.Diagnostics;
 namespace Ixsato.InventorPublisher.Pdf
 {
     /// <summary>
-    /// Server variant of the PDF publisher. It runs no iLogic rules and never closes the document or quits the server.
+    /// Server variant of the PDF publisher. It runs no iLogic rules, closes the document without saving when done and never quits the server.
     /// </summary>
     public class PdfInventorServerPublisher : PdfPublisher
     {
@@ -18,6 +18,7 @@ namespace Ixsato.InventorPublisher.Pdf
 
         public override void Publishing()
         {
+            Document document = null;
             try
             {
                 InvPublisherCore.UpdatedTempPublishingFullFileNames.Clear();
@@ -25,7 +26,7 @@ namespace Ixsato.InventorPublisher.Pdf
                 SetDrawingOpenOptions(ref openOptions, SpecificConfiguration);
 
                 InvPublisherCore.VPCCore.VPLogger.Log(string.Format(Properties.Resources.OpeningDocument, PublishingRequest.SourceFullFileName), TraceLevel.Verbose);
-                Document document = InvServer.Documents.OpenWithOptions(PublishingRequest.SourceFullFileName, openOptions, true);
+                document = InvServer.Documents.OpenWithOptions(PublishingRequest.SourceFullFileName, openOptions, true);
 
                 UpdateDocumentBySpecificSettings(document, SpecificConfiguration);
                 if (document is DrawingDocument drawing)
@@ -48,6 +49,10 @@ namespace Ixsato.InventorPublisher.Pdf
             catch (Exception ex)
             {
                 throw new Exception(string.Format(Properties.Resources.ErrorDuringPublishingPdfFileByInventorServer, GetType().Name, System.Reflection.MethodBase.GetCurrentMethod().Name, ex.Message));
+            }
+            finally
+            {
+                document?.Close(true);
             }
         }
     }
