@@ -78,6 +78,40 @@ public class InventorPublisherTests
     }
 
     [Fact]
+    public void DxfJobPassesTheLayerLineWeightAndColourAsOptions()
+    {
+        var folder = Publishing.Folder();
+        var part = Publishing.File(folder, "plate.ipt", "SheetMetal=Yes", "FlatPattern=Yes");
+        var target = Path.Combine(folder, "plate.dxf");
+
+        Publish(OnServer<InventorDxfConfiguration>(s => ((InventorDxfSpecificConfiguration)s).Options =
+            "[FLATPATTERN LAYER OPTIONS]\r\nOuter Profile=Outer:visibility=on;Continuous;1;255,0,0\r\n"), part, target);
+
+        Assert.Contains("FLAT PATTERN DXF?OuterProfileLayer=Outer&OuterProfileLayerLineWeight=1&OuterProfileLayerColor=255;0;0", File.ReadAllText(target));
+    }
+
+    [Fact]
+    public void ServerJobsCloseTheDocumentsTheyOpenAlsoWhenTheyFail()
+    {
+        var folder = Publishing.Folder();
+        var part = Publishing.File(folder, "plate.ipt", "SheetMetal=Yes", "FlatPattern=Yes");
+        var drawing = Publishing.File(folder, "plan.idw", "Sheet=Front:1");
+        var server = new InventorServerClass();
+
+        Publish(OnServer<InventorStepConfiguration>(), server, part, Path.Combine(folder, "plate.stp"));
+        Publish(OnServer<InventorSatConfiguration>(), server, part, Path.Combine(folder, "plate.sat"));
+        Publish(OnServer<InventorStlConfiguration>(), server, part, Path.Combine(folder, "plate.stl"));
+        Publish(OnServer<InventorJtConfiguration>(), server, part, Path.Combine(folder, "plate.jt"));
+        Publish(OnServer<InventorDxfConfiguration>(s => ((InventorDxfSpecificConfiguration)s).Options = "FLAT PATTERN DXF?AcadVersion=2018"), server, part, Path.Combine(folder, "plate.dxf"));
+        Publish(OnServer<InventorDrawingToAutoCadConfiguration>(), server, drawing, Path.Combine(folder, "out", "plan.dwg"));
+        Publish(OnServer<InventorPdfConfiguration>(), server, drawing, Path.Combine(folder, "plan.pdf"));
+        Assert.Throws<Exception>(() => Publish(OnServer<InventorStepConfiguration>(), server, drawing, Path.Combine(folder, "plan.stp")));
+        Assert.Throws<Exception>(() => Publish(OnServer<InventorBomConfiguration>(), server, part, Path.Combine(folder, "plate.csv")));
+
+        Assert.Equal(0, server.Documents.Count);
+    }
+
+    [Fact]
     public void PdfJobPrintsTheSheetRange()
     {
         var folder = Publishing.Folder();

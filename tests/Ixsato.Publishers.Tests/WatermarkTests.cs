@@ -76,6 +76,21 @@ public class WatermarkTests
     }
 
     [Fact]
+    public void FontResolverPicksTheRegularAndTheBoldFileOfAFamily()
+    {
+        var fonts = Directory.CreateDirectory(Path.Combine(Publishing.Folder(), "Fonts")).FullName;
+        var regular = Path.Combine(fonts, "arial.ttf");
+        var bold = Path.Combine(fonts, "arialbd.ttf");
+        File.Copy(Directory.GetFiles("/usr/share/fonts", "DejaVuSans.ttf", SearchOption.AllDirectories)[0], regular);
+        File.Copy(Directory.GetFiles("/usr/share/fonts", "DejaVuSans-Bold.ttf", SearchOption.AllDirectories)[0], bold);
+        Environment.SetEnvironmentVariable(DynamicFontResolver.FontsFolderVariable, fonts);
+        var resolver = new DynamicFontResolver();
+
+        Assert.Equal(File.ReadAllBytes(regular), resolver.GetFont(resolver.ResolveTypeface("Arial", false, false)!.FaceName));
+        Assert.Equal(File.ReadAllBytes(bold), resolver.GetFont(resolver.ResolveTypeface("Arial", true, false)!.FaceName));
+    }
+
+    [Fact]
     public void MissingPictureFailsNamingThePicture()
     {
         var folder = Publishing.Folder();
