@@ -97,6 +97,20 @@ public class CentralConfigurationTests
         Assert.DoesNotContain(vault.VaultOptions.Values.Keys, k => k.StartsWith(manager.Name + ".Cfg."));
     }
 
+    [Fact]
+    public void CopiedConfigurationsKeepTheirSettings()
+    {
+        var pdf = new PublishingModuleConfiguration { PublishModuleType = PublishModuleTypes.InventorPdf, TargetPublicationConfig = new PublishingOutSettingConfiguration() };
+        pdf.PublishingFileNameSettings.RenameBeforePublishing = true;
+        var pag = new PackAndGoConfiguration { Id = 3, DisplayName = "Customer package", Enable = false };
+
+        var pdfCopy = (PublishingModuleConfiguration)pdf.Clone();
+        var pagCopy = (PackAndGoConfiguration)pag.Clone();
+
+        Assert.True(pdfCopy.PublishingFileNameSettings.RenameBeforePublishing);
+        Assert.Equal((3, "Customer package", false), (pagCopy.Id, pagCopy.DisplayName, pagCopy.Enable));
+    }
+
     /// <summary>A second session on the same vault.</summary>
     private sealed class TestVaultCore(TestVault vault)
     {

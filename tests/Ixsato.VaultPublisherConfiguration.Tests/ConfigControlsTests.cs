@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Windows.Forms;
 using Ixsato.VaultPublisherConfiguration.CentralConfig;
 using Ixsato.VaultPublisherConfiguration.ConfigControls;
@@ -29,5 +30,23 @@ public class ConfigControlsTests
         var spec = Assert.IsType<InventorPdfSpecificConfiguration>(saved.BaseSpecificConfig);
         Assert.Equal(1200, spec.VectorResolution);
         Assert.Equal(InventorDrawingPublishRanges.AllSheets, spec.PublishingRange);
+    }
+
+    [Fact]
+    public void SliderBoxReadsADotDecimalWhereTheCultureWritesCommas()
+    {
+        var culture = Thread.CurrentThread.CurrentCulture;
+        Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+        try
+        {
+            using var box = new NumericSliderBox { Minimum = 0, Maximum = 100 };
+            Descendants(box).OfType<TextBox>().Single().Text = "2.5";
+
+            Assert.Equal(2.5, box.Value, 2);
+        }
+        finally
+        {
+            Thread.CurrentThread.CurrentCulture = culture;
+        }
     }
 }
