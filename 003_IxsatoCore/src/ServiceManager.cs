@@ -780,14 +780,14 @@ namespace Ixsato.Core
                     }
                     else
                     {
+                        Services.Add(key, newService);
+
                         _invokeCallbacks(key,
                             newService.Attribute.FactoryMode != ServiceFactoryMode.Delayed &&
                             newService.Attribute.FactoryMode != ServiceFactoryMode.Singleton
                             , newService.Instanciated || newService.Attribute.AutoLoad
                                 ? newService.GetInstance()
                                 : null);
-
-                        Services.Add(key, newService);
                     }
 
                     if (newService.ShouldBeRemoved)

@@ -74,7 +74,15 @@ namespace Ixsato
             // Order by the priority of the Attribute and load the services
             foreach (var serviceAttribute in assembly.GetCustomAttributes<ExportServiceAttribute>().OrderBy(x => x.Priority))
             {
-               this.AddService(serviceAttribute.FactoryMode, serviceAttribute.ContractType, serviceAttribute.ServiceType, serviceAttribute.FactoryMethodName, serviceAttribute.AutoLoad, serviceAttribute.OverrideMode);
+               // A failing attribute is reported and skipped; the remaining attributes still register.
+               try
+               {
+                  this.AddService(serviceAttribute.FactoryMode, serviceAttribute.ContractType, serviceAttribute.ServiceType, serviceAttribute.FactoryMethodName, serviceAttribute.AutoLoad, serviceAttribute.OverrideMode);
+               }
+               catch (Exception ex)
+               {
+                  ex.Display($"Failed to register exported service [{serviceAttribute.ServiceType?.Name}] :");
+               }
             }
          }
          catch (Exception) { }

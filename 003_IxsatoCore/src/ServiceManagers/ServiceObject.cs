@@ -60,6 +60,8 @@ class ServiceObject : IServiceObject
 
     public void RegisterInstance(object instance)
     {
+        if (_serviceInstance is ITransientService oldTransientService)
+            oldTransientService.Stopped -= _onTransientServiceStopped;
         _serviceInstance = _tryAttachTransient(instance);
     }
 
