@@ -1,3 +1,4 @@
+using System.Collections;
 using System.Collections.Specialized;
 using Ixsato.Core.Collections.Generic;
 using Ixsato.Core.Converters;
@@ -28,6 +29,9 @@ public class Part(string key) : IKeyedItem<string>
 public class Owner { }
 
 public class Node : ChildItem<Owner> { }
+
+[Flags]
+public enum Small : byte { None = 0, A = 1, B = 2 }
 
 public class CollectionTests
 {
@@ -104,5 +108,49 @@ public class CollectionTests
         Assert.Equal(1, disposing);
         Assert.True(view.DisposeToken.IsDisposed);
         Assert.ThrowsAny<ObjectDisposedException>(() => view.CollectionChanged += (_, _) => { });
+    }
+
+    [Fact]
+    public void ViewsFollowASourceThatReplacesAllItsItems()
+    {
+        var source = new ObservableRangeCollection<int>([1]);
+        var filtered = source.ToReadOnlyFiltered(i => i > 1);
+        var ordered = source.ToReadOnlyOrdered();
+        var composite = new CompositeObservableCollection<int>([source]);
+        var announced = composite.ToReadOnlyFiltered(_ => true);
+        var target = new List<int>();
+        var managed = new ManagedCollection<int>(source, target);
+
+        source.ReplaceRange([5, 3, 4]);
+
+        Assert.Equal([5, 3, 4], filtered);
+        Assert.Equal([3, 4, 5], ordered);
+        Assert.Equal([5, 3, 4], announced);
+        Assert.Equal([5, 3, 4], target);
+        source.Remove(3);
+        Assert.Equal([5, 4], announced);
+    }
+
+    [Fact]
+    public void ListsSetsAndSequenceHelpersKeepTheirContracts()
+    {
+        var owner = new Owner();
+        IList<Node> children = new ChildItemCollection<Owner, Node>(owner);
+        var node = new Node();
+        children.Insert(0, node);
+        Assert.Same(owner, node.Parent);
+
+        var set = new SortedSetCollection<int>();
+        set.AddRange([3, 1]);
+        Assert.Equal(new object[] { 1, 3 }, ((IEnumerable)set).Cast<object>());
+        var sorted = new SortedObservableCollection<string, int>();
+        sorted.Add("b", 2);
+        sorted.Add("a", 1);
+        var values = new int[2];
+        sorted.CopyTo(values, 0);
+        Assert.Equal([1, 2], values);
+
+        Assert.Equal(2, new[] { "a", null, "b", "b" }.IndexOf("b"));
+        Assert.Equal([Small.A, Small.B], (Small.A | Small.B).GetCombination());
     }
 }

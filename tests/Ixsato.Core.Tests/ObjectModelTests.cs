@@ -1,4 +1,5 @@
 using System.ComponentModel;
+using Ixsato.Core.Dialog;
 using Ixsato.Core.Listening;
 using Ixsato.Core.ObjectModels;
 using Ixsato.Core.ObjectModels.Rollback;
@@ -25,6 +26,20 @@ public class Person : INotifyPropertyChanged
         get => _name;
         set => Notifier.UpdateProperty(ref _name, value);
     }
+}
+
+public class Presenter : IDialogPresenter
+{
+    public event EventHandler? Cancelled;
+    public void Start() { }
+    public void End() { }
+    public void Cancel() => Cancelled?.Invoke(this, EventArgs.Empty);
+}
+
+public class Answer : IDialogResultProvider<string>
+{
+    public event DialogResultHandler<string>? Completed;
+    public void Give(string text) => Completed?.Invoke(DialogResult.FromResult(text));
 }
 
 public class ObjectModelTests
@@ -129,5 +144,19 @@ public class ObjectModelTests
         rolledBack.Dispose();
         Assert.Equal([1, 2], values);
         Assert.Equal("batch", manager.UndoActionName);
+    }
+
+    [Fact]
+    public void AShownDialogEndsWithItsAnswer()
+    {
+        var presenter = new Presenter();
+        var answer = new Answer();
+        var shown = presenter.ShowDialog(answer);
+
+        answer.Give("yes");
+
+        Assert.True(shown.Wait(TimeSpan.FromSeconds(5)));
+        presenter.Cancel();
+        Assert.Equal((true, "yes"), (shown.Result.HasResult, shown.Result.Result));
     }
 }

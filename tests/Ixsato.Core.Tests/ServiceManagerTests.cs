@@ -23,6 +23,16 @@ public class TransientClock : IClock, ITransientService
     public void Stop(ServiceStoppedEventArgs e) => Stopped?.Invoke(this, e);
 }
 
+public class Pair
+{
+    public Pair(int a, int b) => (A, B) = (a, b);
+    public Pair(string text) => (A, B) = (text.Length, 0);
+    public int A { get; }
+    public int B { get; }
+}
+
+public class Typed(Type contract) { public Type Contract { get; } = contract; }
+
 public class ServiceManagerTests
 {
     [Fact]
@@ -132,5 +142,31 @@ public class ServiceManagerTests
         Assert.NotNull(clock);
         Assert.Equal([clock], permanent);
         Assert.Equal([clock], once);
+    }
+
+    [Fact]
+    public void ConstructorsAreChosenByTheArgumentsGiven()
+    {
+        var pair = ServiceManager.CreateDependencyInstance<Pair>(2, 2);
+        Assert.Equal((2, 2), (pair!.A, pair.B));
+        Assert.Equal(typeof(Typed), ServiceManager.CreateDependencyInstance<Typed>()!.Contract);
+    }
+
+    [Fact]
+    public void RegistrationsReachWaitingCallbacksAndOverridesSurviveTheOldInstance()
+    {
+        var manager = new ServiceManager();
+        var seen = new List<IShop>();
+        manager.WhenInitialized<IShop>(seen.Add);
+        manager.AddService<IShop, OtherShop>(ServiceFactoryMode.Instance);
+        Assert.IsType<OtherShop>(Assert.Single(seen));
+
+        manager.AddService(ServiceFactoryMode.Singleton, typeof(IClock), typeof(TransientClock),
+            overrideMode: ServiceOverrideMode.Allow);
+        var first = (TransientClock)manager.GetServiceInstance<IClock>()!;
+        var replacement = new TransientClock();
+        manager.RegisterInstance(typeof(IClock), replacement);
+        first.Stop(ServiceStoppedEventArgs.Empty);
+        Assert.Same(replacement, manager.GetServiceInstance<IClock>());
     }
 }
