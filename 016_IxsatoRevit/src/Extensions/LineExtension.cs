@@ -112,9 +112,10 @@ namespace Ixsato.Revit.Extensions
             // The comparison result is discarded; only the returned intersection results are read.
             leftLine.Intersect(rightLine, out var intersection);
 
-            // Null when nothing intersects. SingleOrDefault throws when more than one result comes
-            // back, such as with overlapping collinear lines.
-            return intersection?.Cast<IntersectionResult>().SingleOrDefault()?.XYZPoint;
+            // Null when nothing intersects, and when more than one result comes back, such as with
+            // overlapping collinear lines.
+            var results = intersection?.Cast<IntersectionResult>().ToList();
+            return results?.Count == 1 ? results[0].XYZPoint : null;
         }
 
         /// <summary>

@@ -42,10 +42,12 @@ public abstract class RevitRibbonItem : INotifyPropertyChanged
     protected Services.IRevitApplicationService RevitApplicationService { get; private set; }
     protected Services.IRevitContextService RevitContextService { get; private set; }
 
-    protected bool UIIsAlreadyInitialized { get; }
+    protected bool UIIsAlreadyInitialized { get; private set; }
 
     protected internal virtual void OnInitialized()
-    { }
+    {
+        UIIsAlreadyInitialized = true;
+    }
 
     #endregion
 
