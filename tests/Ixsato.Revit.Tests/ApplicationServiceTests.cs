@@ -26,4 +26,20 @@ public class ApplicationServiceTests
         Assert.Contains(document, service.MainDocuments);
         Assert.Equal(new[] { level.Id }, changed.ElementIdAdded);
     }
+
+    [Fact]
+    public void ClosingTheActiveDocumentLeavesNoActiveViewAndNamesTheClosedDocument()
+    {
+        var service = RevitHost.Service;
+        var document = RevitHost.NewDocument();
+        RevitHost.UIApplication.ActivateView(document, document.Add(new ViewPlan { Name = "Level 1" }));
+        ActiveDocumentChangedEventArgs deactivated = null;
+        service.ActiveDocumentChanged += (_, e) => deactivated = e;
+
+        document.Close();
+
+        Assert.Null(service.ActiveDocument);
+        Assert.Null(service.ActiveView);
+        Assert.Same(document, deactivated.OldActiveDocument);
+    }
 }

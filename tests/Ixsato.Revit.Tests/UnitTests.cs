@@ -1,6 +1,7 @@
 using Autodesk.Revit.DB;
 using Ixsato.Revit.Extensions;
 using Ixsato.Revit.Helpers;
+using Ixsato.Revit.UI.ObjectModels;
 using Xunit;
 using DisplayUnitType = Ixsato.Revit.DB.DisplayUnitType;
 using UnitType = Ixsato.Revit.DB.UnitType;
@@ -24,6 +25,18 @@ public class UnitTests
         Assert.Equal(UnitType.UT_Angle, UnitsHelper.GetUnitType(DisplayUnitType.DUT_DECIMAL_DEGREES));
         Assert.Equal(UnitType.UT_Bar_Diameter, UnitsHelper.GetUnitType(DisplayUnitType.DUT_CENTIMETERS));
         Assert.Equal("304.8 mm", RevitHost.NewDocument().Format(DisplayUnitType.DUT_MILLIMETERS, 1.0, 0.1));
+    }
+
+    [Fact]
+    public void ParsersShowTheModelValueInTheirUnitOrItsError()
+    {
+        // One foot in a metric document, shown in the meters the parser asks for.
+        var meters = new UnitBindableParser(() => 1.0, null, UnitTypeId.Meters, 0.01) { Document = RevitHost.NewDocument() };
+        Assert.Equal("0.30", meters.Value);
+
+        var count = new IntBindableParser(() => 20, _ => { }) { MinValue = 0, MaxValue = 10 };
+        _ = count.Value;
+        Assert.True(count.HasErrors);
     }
 
     [Fact]
