@@ -47,6 +47,14 @@ public class CalculationBasisTests
         Assert.Null(new TaskBuilder().Build(QuadriModelFolder.Find("empty")));
     }
 
+    [Fact]
+    public void AFeatureWhoseGeometryIsNoMultiGeometryGivesThatGeometry()
+    {
+        var point = new Cyvovo.Novapoint.Service.Geometry.NDAPI_Point(1, 2, 3);
+
+        Assert.Same(point, Assert.Single(new Novapoint.Service.TaskConnector.Feature { Geometry = point }.GetGeometries()));
+    }
+
     private static List<IxsatoGeometryBase> Convert(string taskName, double lod = .01)
     {
         var result = new GeometryConvertionBuilder().Build(new TaskBuilder().Build(QuadriModelFolder.Find(taskName)), lod).Single();

@@ -78,6 +78,22 @@ public class JobTests : IDisposable
     }
 
     [Fact]
+    public void AFamilyInstanceIsExportedWithItsSymbolsGeometry()
+    {
+        var wall = new FilteredElementCollector(_document).WhereElementIsNotElementType().ToElements().Single(e => e.Name == "Wall 1");
+        var door = new Element { Name = "Door 1", Category = wall.Category };
+        door.Geometry.Add(new GeometryInstance(new GeometryElement(wall.Geometry), Transform.CreateTranslation(new XYZ(0, 20, 0))));
+        _document.AddElement(door);
+        var state = _exportState(QuadriModelFolder.Find("Target"));
+
+        QuadriExportStepGenerator.Generate().RunStepAsync(state).Wait();
+
+        Assert.False(state.IsFaulted, state.Exception?.ToString());
+        var feature = QuadriModelFolder.Find("Target").Features.Single(f => f.Attributes.Single(a => a.Key == "OBJ_NAME").Value == "Door 1");
+        Assert.NotEmpty(((Cyvovo.Novapoint.Service.Geometry.NDAPI_MultiGeometry)feature.Geometry).Geometries);
+    }
+
+    [Fact]
     public void TheFeaturesOfATaskAreImportedAsDirectShapes()
     {
         // The task as the import window's task filter lists it, at the level of detail the window passes.
