@@ -1341,7 +1341,7 @@ namespace Ixsato.PackAndGo.ConfigControls
             {
                 foreach (DataGridViewCell cell in dgv.SelectedCells)
                 {
-                    if (cell.Selected)
+                    if (cell.RowIndex >= 0 && cell.Selected)
                     {
                         if (dgv.Rows[cell.RowIndex].Tag is PackAndGoEntity pagEntity)
                         {
