@@ -74,6 +74,23 @@ public class FileLoggerTests
             Environment.CurrentDirectory = cwd;
         }
     }
+
+    [Fact]
+    public void ALogFileThatCannotBeWrittenDoesNotDisturbTheCaller()
+    {
+        string cwd = Environment.CurrentDirectory;
+        Environment.CurrentDirectory = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"))).FullName;
+        try
+        {
+            var logger = new FileLogger(typeof(FileLogger).Assembly);
+            Directory.CreateDirectory(logger.FullFileName);   // a folder where the log file belongs
+            Assert.Equal("kept", logger.Log("kept", TraceLevel.Warning));
+        }
+        finally
+        {
+            Environment.CurrentDirectory = cwd;
+        }
+    }
 }
 
 public class RegistryTests
@@ -116,5 +133,25 @@ public class DbDataTests
         Assert.NotEmpty(err);
         string log = File.ReadAllText(Directory.GetFiles(temp).Single());
         Assert.Contains("Error\tGetDataTable()", log);
+    }
+}
+
+public class CadDataTests
+{
+    [Fact]
+    public void AnEntryWithoutAFormControlIsPassedOver()
+    {
+        var box = new System.Windows.Forms.TextBox();
+        CadData[] data =
+        {
+            new CadData(box, "", "Description") { CadPropValue = "Bracket" },
+            new CadData(null, "", "Material", "Parts", "Material", true) { CadPropValue = "Steel" },
+        };
+
+        Assert.True(CadData.WriteCadDataValuesToFormControls(ref data, out string err), err);
+        Assert.Equal("Bracket", box.Text);
+        box.Text = "Bracket 2";
+        Assert.True(CadData.WriteFormControlsValuesToCadData(ref data, out err), err);
+        Assert.Equal("Bracket 2", data[0].FinalPropValue);
     }
 }

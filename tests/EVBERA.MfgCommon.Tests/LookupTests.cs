@@ -1,5 +1,8 @@
 using System.Data;
+using System.Data.Common;
+using System.Data.Odbc;
 using System.Diagnostics;
+using System.Globalization;
 using System.Reflection;
 using System.Windows.Forms;
 using EVBERA.MfgCommon.Forms;
@@ -136,5 +139,109 @@ public class LookupTests : IDisposable
         Utils.DataGridViewReset(other._DataGridView);
         Assert.Equal(100, other._DataGridView.Columns[1].Width);
         Assert.True(other._DataGridView.Columns[3].Visible);
+    }
+
+    /// <summary>Pumps until the condition holds, closing any error box the Lookup shows; returns its text.</summary>
+    private static string PumpClosingErrors(Func<bool> until)
+    {
+        string shown = null;
+        var closer = new System.Windows.Forms.Timer { Interval = 20 };
+        closer.Tick += (s, e) =>
+        {
+            var box = Application.OpenForms.OfType<MsgBoxMultiLine>().FirstOrDefault();
+            if (box == null) return;
+            shown = box.textBox_Msg.Text;
+            box.Close();
+        };
+        closer.Start();
+        Pump(until);
+        closer.Stop();
+        return shown;
+    }
+
+    private int[] Ids() => lookup._DataGridView.Rows.Cast<DataGridViewRow>().Select(r => (int)r.Cells[0].Value).ToArray();
+
+    [Fact]
+    public void ATableWithOtherColumnsGetsItsOwnFilters()
+    {
+        var other = new DataTable("Sheets");
+        foreach (string name in new[] { "Code", "Width", "Height", "Depth", "Note" })
+            other.Columns.Add(name, name == "Code" || name == "Note" ? typeof(string) : typeof(int));
+        other.Rows.Add("A-1", 10, 20, 30, "");
+        other.Rows.Add("B-2", 10, 20, 30, "");
+        lookup._PopulateByTable(other, "Tests");
+
+        Assert.Equal(new[] { "Code", "Width", "Height", "Depth", "Note" }, lookup._Filters.Select(f => f.Name));
+        lookup._Filters[0].Control.Text = "B";
+        Pump(() => other.DefaultView.RowFilter != string.Empty);
+        Assert.Equal("B-2", lookup._DataGridView.Rows.Cast<DataGridViewRow>().Single().Cells[0].Value);
+    }
+
+    [Fact]
+    public void ADateRangeFiltersAlsoUnderACzechCulture()
+    {
+        CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+        Thread.CurrentThread.CurrentCulture = new CultureInfo("cs-CZ");
+        try
+        {
+            var orders = new DataTable("Orders");
+            orders.Columns.Add("Id", typeof(int));
+            orders.Columns.Add("Due", typeof(DateTime));
+            orders.Rows.Add(1, new DateTime(2024, 3, 1));
+            orders.Rows.Add(2, new DateTime(2024, 3, 20));
+            orders.Rows.Add(3, new DateTime(2024, 4, 10));
+            lookup._PopulateByTable(null);
+            lookup._PopulateByTable(orders, "TestsDates");
+
+            var from = (DateTimePicker)lookup._Filters[1].Control;
+            var to = (DateTimePicker)lookup._Filters[1].Control2nd;
+            from.Checked = true;
+            from.Value = new DateTime(2024, 3, 15);
+            to.Checked = true;
+            to.Value = new DateTime(2024, 3, 31);
+            string error = PumpClosingErrors(() => orders.DefaultView.RowFilter.Contains("<="));
+
+            Assert.Null(error);
+            Assert.Equal(new[] { 2 }, Ids());
+        }
+        finally
+        {
+            Thread.CurrentThread.CurrentCulture = culture;
+        }
+    }
+
+    /// <summary>An adapter over a query of three parts that keeps the queries it runs.</summary>
+    private class PartsAdapter : DbDataAdapter
+    {
+        public readonly List<string> Queries = new List<string>();
+
+        public PartsAdapter() => SelectCommand = new OdbcCommand("SELECT Id, Name FROM Parts");
+
+        public override int Fill(DataSet dataSet)
+        {
+            Queries.Add(SelectCommand.CommandText);
+            var parts = new DataTable("Parts");
+            parts.Columns.Add("Id", typeof(int));
+            parts.Columns.Add("Name", typeof(string));
+            for (int i = 1; i <= 3; i++)
+                parts.Rows.Add(i, "Part" + i);
+            dataSet.Tables.Add(parts);
+            return parts.Rows.Count;
+        }
+    }
+
+    [Fact]
+    public void AQueryLoadedAgainAfterFilteringStartsFromTheAdaptersOwnQuery()
+    {
+        var adapter = new PartsAdapter();
+        lookup._PopulateByDataAdapter(adapter, false, "TestsQuery");
+        lookup._Filters[1].Control.Text = "Part";
+        Pump(() => adapter.Queries.Count == 2);
+        Assert.Contains("WHERE ([Name] LIKE 'Part%'", adapter.Queries[1]);
+
+        lookup._PopulateByDataAdapter(adapter, false, "TestsQuery");
+        lookup.ClearFilters();
+        Assert.Equal("SELECT * FROM ( SELECT * FROM (\r\nSELECT Id, Name FROM Parts\r\n) AS wrap ) AS wrap ", adapter.Queries.Last());
+        Assert.Equal("SELECT Id, Name FROM Parts", adapter.SelectCommand.CommandText);
     }
 }
