@@ -4,7 +4,7 @@ namespace EVBERA.MfgCommon.Forms
     // Field filter interpretations
     // ======================================================================================
 
-#if LOOKUPFILTER_2_ENUMS // Repeats of the enums in LookupFilter.cs, the copy that is built; these stay out of the build.
+#if REPEATED_LOOKUPFILTER_ENUMS // Repeats of the enums in LookupFilter.cs, the copy that is built; these stay out of the build.
     public enum LookupFilterTypes
     {
         Text,
@@ -24,7 +24,7 @@ namespace EVBERA.MfgCommon.Forms
         WhereClause
     }
 
-#if LOOKUPFILTER_2_ENUMS // Repeats of the enums in LookupFilter.cs, the copy that is built; these stay out of the build.
+#if REPEATED_LOOKUPFILTER_ENUMS // Repeats of the enums in LookupFilter.cs, the copy that is built; these stay out of the build.
     public enum LookupFilterControl
     {
         /// <summary>
