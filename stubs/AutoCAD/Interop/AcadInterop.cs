@@ -1,5 +1,5 @@
 // Stand-in for the AutoCAD COM interop types (Autodesk.AutoCAD.Interop, Autodesk.AutoCAD.Interop.Common), which
-// cannot be had here. Only the members 002_IxsatoAutoCadPublisher calls; desktop AutoCAD is reached over COM
+// cannot be had here. Only the members Ixsato.AutoCadPublisher calls; desktop AutoCAD is reached over COM
 // (ProgID), which does not exist on this machine, so nothing implements them here.
 namespace Autodesk.AutoCAD.Interop
 {

@@ -1,5 +1,5 @@
 // Stand-in for Inventor's component definitions, flat patterns and bills of materials (namespace Inventor of the
-// Inventor interop), which cannot be had here: only the members 006_IxsatoInventorPublisher calls, working on the
+// Inventor interop), which cannot be had here: only the members Ixsato.InventorPublisher calls, working on the
 // stand-in's document files (see Documents.cs).
 using System;
 using System.Collections;

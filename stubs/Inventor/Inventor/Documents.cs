@@ -1,5 +1,5 @@
 // Stand-in for Inventor's documents (namespace Inventor of the Inventor interop), which cannot be had here: only the
-// members 006_IxsatoInventorPublisher calls. A document is a text file of "Key=Value" lines, its kind given by its
+// members Ixsato.InventorPublisher calls. A document is a text file of "Key=Value" lines, its kind given by its
 // extension: a part (.ipt: "SheetMetal=Yes", "FlatPattern=Yes"), an assembly (.iam: "Component=<file>|<quantity>" for
 // each BOM row, "Virtual=<name>|<quantity>"), a drawing (.idw, .dwg: "Sheet=<name>"); any document may hold iProperties
 // as "Property=<property set name or id>|<name>|<value>".

@@ -1,5 +1,5 @@
 // Stand-in for the Inventor Server object and its services (namespace Inventor of the Inventor interop), which cannot
-// be had here: only the members 006_IxsatoInventorPublisher calls. The Job Processor hands an InventorServer to the
+// be had here: only the members Ixsato.InventorPublisher calls. The Job Processor hands an InventorServer to the
 // publishers; InventorServerClass is the one this stand-in makes (new InventorServerClass()). Desktop Inventor
 // (Application) is reached over COM only, so nothing implements it here.
 using System;

@@ -1,6 +1,6 @@
 // Stand-in for the ApprenticeServerDocument interface of the Inventor Apprentice COM type library,
 // which is not available here. Written from its only caller, the ApprenticeServerDocuments
-// indexer of 026_InventorApprentice, which returns it and calls no member on it.
+// indexer of InventorApprentice, which returns it and calls no member on it.
 namespace InventorApprentice
 {
     /// <summary>
