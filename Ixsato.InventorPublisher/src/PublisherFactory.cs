@@ -81,7 +81,7 @@ namespace Ixsato.InventorPublisher
                     // Only module types with no case label reach this branch. The message uses the
                     // enum's description text rather than its name.
                     default:
-                        throw new ArgumentException(string.Format(Properties.Resources.ThePublicationModuleIsNotSupportedByInventorPublisher, (object)invenorPublisherCore.PublishModuleType.GetDescription()));
+                        throw new ArgumentException(string.Format(Properties.Resources.ThePublicationModuleIsNotSupportedByInventorPublisher, invenorPublisherCore.PublishModuleType.GetDescription()));
                 }
                 return inventorPublisher;
             }
@@ -124,7 +124,7 @@ namespace Ixsato.InventorPublisher
                     // Success is logged only when an exporter was actually created. The log names
                     // both the module and the host edition.
                     if (inventorPublisher != null)
-                        invenorPublisherCore.VPCCore.VPLogger.Log(string.Format(Properties.Resources.ObtainigInventorPublisherWasSuccessful, (object)invenorPublisherCore.PublishModuleType.GetDescription(), (object)drawingToAutoCadSpecificConfig.InventorPublishingApplication.GetDescription()), TraceLevel.Verbose);
+                        invenorPublisherCore.VPCCore.VPLogger.Log(string.Format(Properties.Resources.ObtainigInventorPublisherWasSuccessful, invenorPublisherCore.PublishModuleType.GetDescription(), drawingToAutoCadSpecificConfig.InventorPublishingApplication.GetDescription()), TraceLevel.Verbose);
                 }
                 return inventorPublisher;
             }
@@ -132,16 +132,16 @@ namespace Ixsato.InventorPublisher
             {
                 // The message records this class and method name so a failure can be traced back
                 // to its factory branch.
-                string message = string.Format(Properties.Resources.CanNotGetPublisherForInventorDrawingToAutoCad, (object)this.GetType().Name, (object)MethodBase.GetCurrentMethod().Name);
+                string message = string.Format(Properties.Resources.CanNotGetPublisherForInventorDrawingToAutoCad, this.GetType().Name, MethodBase.GetCurrentMethod().Name);
                 // Entity and configuration details are added only when a request exists. The cast
                 // to ConfigIdentification assumes the setting config derives from it. If it does
                 // not, or if the config is null, the catch block itself throws, and that exception
                 // replaces this one.
                 if (publishingRequest != null)
-                    message += string.Format(Properties.Resources.forEntityInConfiguration, (object)publishingRequest.SourceEntityItem, (object)((ConfigIdentification)publishingRequest.PublishingSettingConfig).DisplayName);
+                    message += string.Format(Properties.Resources.forEntityInConfiguration, publishingRequest.SourceEntityItem, ((ConfigIdentification)publishingRequest.PublishingSettingConfig).DisplayName);
                 // Only the inner exception's message is carried over. The new Exception has no
                 // InnerException, so the original type and stack trace are lost.
-                string str = message + string.Format(".\r\n{0}", (object)ex.Message);
+                string str = message + string.Format(".\r\n{0}", ex.Message);
                 throw new Exception(str);
             }
         }
@@ -170,7 +170,7 @@ namespace Ixsato.InventorPublisher
                             break;
                     }
                     if (inventorPublisher != null)
-                        invenorPublisherCore.VPCCore.VPLogger.Log(string.Format(Properties.Resources.ObtainigInventorPublisherWasSuccessful, (object)invenorPublisherCore.PublishModuleType.GetDescription(), (object)dxfSpecificConfig.InventorPublishingApplication.GetDescription()), TraceLevel.Verbose);
+                        invenorPublisherCore.VPCCore.VPLogger.Log(string.Format(Properties.Resources.ObtainigInventorPublisherWasSuccessful, invenorPublisherCore.PublishModuleType.GetDescription(), dxfSpecificConfig.InventorPublishingApplication.GetDescription()), TraceLevel.Verbose);
                 }
                 return inventorPublisher;
             }
@@ -178,10 +178,10 @@ namespace Ixsato.InventorPublisher
             {
                 // The message resource is specific to DXF. The entity and configuration suffix is
                 // added below in the same way as in the other builders.
-                string message = string.Format(Properties.Resources.CanNotGetPublisherForInventorDxf, (object)this.GetType().Name, (object)MethodBase.GetCurrentMethod().Name);
+                string message = string.Format(Properties.Resources.CanNotGetPublisherForInventorDxf, this.GetType().Name, MethodBase.GetCurrentMethod().Name);
                 if (publishingRequest != null)
-                    message += string.Format(Properties.Resources.forEntityInConfiguration, (object)publishingRequest.SourceEntityItem, (object)((ConfigIdentification)publishingRequest.PublishingSettingConfig).DisplayName);
-                string str = message + string.Format(".\r\n{0}", (object)ex.Message);
+                    message += string.Format(Properties.Resources.forEntityInConfiguration, publishingRequest.SourceEntityItem, ((ConfigIdentification)publishingRequest.PublishingSettingConfig).DisplayName);
+                string str = message + string.Format(".\r\n{0}", ex.Message);
                 throw new Exception(str);
             }
         }
@@ -209,16 +209,16 @@ namespace Ixsato.InventorPublisher
                             break;
                     }
                     if (inventorPublisher != null)
-                        invenorPublisherCore.VPCCore.VPLogger.Log(string.Format(Properties.Resources.ObtainigInventorPublisherWasSuccessful, (object)invenorPublisherCore.PublishModuleType.GetDescription(), (object)pdfSpecificConfig.InventorPublishingApplication.GetDescription()), TraceLevel.Verbose);
+                        invenorPublisherCore.VPCCore.VPLogger.Log(string.Format(Properties.Resources.ObtainigInventorPublisherWasSuccessful, invenorPublisherCore.PublishModuleType.GetDescription(), pdfSpecificConfig.InventorPublishingApplication.GetDescription()), TraceLevel.Verbose);
                 }
                 return inventorPublisher;
             }
             catch (Exception ex)
             {
-                string message = string.Format(Properties.Resources.CanNotGetPublisherForInventorPdf, (object)this.GetType().Name, (object)MethodBase.GetCurrentMethod().Name);
+                string message = string.Format(Properties.Resources.CanNotGetPublisherForInventorPdf, this.GetType().Name, MethodBase.GetCurrentMethod().Name);
                 if (publishingRequest != null)
-                    message += string.Format(Properties.Resources.forEntityInConfiguration, (object)publishingRequest.SourceEntityItem, (object)((ConfigIdentification)publishingRequest.PublishingSettingConfig).DisplayName);
-                string str = message + string.Format(".\r\n{0}", (object)ex.Message);
+                    message += string.Format(Properties.Resources.forEntityInConfiguration, publishingRequest.SourceEntityItem, ((ConfigIdentification)publishingRequest.PublishingSettingConfig).DisplayName);
+                string str = message + string.Format(".\r\n{0}", ex.Message);
                 throw new Exception(str);
             }
         }
@@ -246,16 +246,16 @@ namespace Ixsato.InventorPublisher
                             break;
                     }
                     if (inventorPublisher != null)
-                        invenorPublisherCore.VPCCore.VPLogger.Log(string.Format(Properties.Resources.ObtainigInventorPublisherWasSuccessful, (object)invenorPublisherCore.PublishModuleType.GetDescription(), (object)rasterSpecificConfig.InventorPublishingApplication.GetDescription()), TraceLevel.Verbose);
+                        invenorPublisherCore.VPCCore.VPLogger.Log(string.Format(Properties.Resources.ObtainigInventorPublisherWasSuccessful, invenorPublisherCore.PublishModuleType.GetDescription(), rasterSpecificConfig.InventorPublishingApplication.GetDescription()), TraceLevel.Verbose);
                 }
                 return inventorPublisher;
             }
             catch (Exception ex)
             {
-                string message = string.Format(Properties.Resources.CanNotGetPublisherForInventorRaster, (object)this.GetType().Name, (object)MethodBase.GetCurrentMethod().Name);
+                string message = string.Format(Properties.Resources.CanNotGetPublisherForInventorRaster, this.GetType().Name, MethodBase.GetCurrentMethod().Name);
                 if (publishingRequest != null)
-                    message += string.Format(Properties.Resources.forEntityInConfiguration, (object)publishingRequest.SourceEntityItem, (object)((ConfigIdentification)publishingRequest.PublishingSettingConfig).DisplayName);
-                string str = message + string.Format(".\r\n{0}", (object)ex.Message);
+                    message += string.Format(Properties.Resources.forEntityInConfiguration, publishingRequest.SourceEntityItem, ((ConfigIdentification)publishingRequest.PublishingSettingConfig).DisplayName);
+                string str = message + string.Format(".\r\n{0}", ex.Message);
                 throw new Exception(str);
             }
         }
@@ -283,16 +283,16 @@ namespace Ixsato.InventorPublisher
                             break;
                     }
                     if (inventorPublisher != null)
-                        invenorPublisherCore.VPCCore.VPLogger.Log(string.Format(Properties.Resources.ObtainigInventorPublisherWasSuccessful, (object)invenorPublisherCore.PublishModuleType.GetDescription(), (object)satSpecificConfig.InventorPublishingApplication.GetDescription()), TraceLevel.Verbose);
+                        invenorPublisherCore.VPCCore.VPLogger.Log(string.Format(Properties.Resources.ObtainigInventorPublisherWasSuccessful, invenorPublisherCore.PublishModuleType.GetDescription(), satSpecificConfig.InventorPublishingApplication.GetDescription()), TraceLevel.Verbose);
                 }
                 return inventorPublisher;
             }
             catch (Exception ex)
             {
-                string message = string.Format(Properties.Resources.CanNotGetPublisherForInventorSat, (object)this.GetType().Name, (object)MethodBase.GetCurrentMethod().Name);
+                string message = string.Format(Properties.Resources.CanNotGetPublisherForInventorSat, this.GetType().Name, MethodBase.GetCurrentMethod().Name);
                 if (publishingRequest != null)
-                    message += string.Format(Properties.Resources.forEntityInConfiguration, (object)publishingRequest.SourceEntityItem, (object)((ConfigIdentification)publishingRequest.PublishingSettingConfig).DisplayName);
-                string str = message + string.Format(".\r\n{0}", (object)ex.Message);
+                    message += string.Format(Properties.Resources.forEntityInConfiguration, publishingRequest.SourceEntityItem, ((ConfigIdentification)publishingRequest.PublishingSettingConfig).DisplayName);
+                string str = message + string.Format(".\r\n{0}", ex.Message);
                 throw new Exception(str);
             }
         }
@@ -319,7 +319,7 @@ namespace Ixsato.InventorPublisher
                             break;
                     }
                     if (inventorPublisher != null)
-                        invenorPublisherCore.VPCCore.VPLogger.Log(string.Format(Properties.Resources.ObtainigInventorPublisherWasSuccessful, (object)invenorPublisherCore.PublishModuleType.GetDescription(), (object)stepSpecificConfig.InventorPublishingApplication.GetDescription()), TraceLevel.Verbose);
+                        invenorPublisherCore.VPCCore.VPLogger.Log(string.Format(Properties.Resources.ObtainigInventorPublisherWasSuccessful, invenorPublisherCore.PublishModuleType.GetDescription(), stepSpecificConfig.InventorPublishingApplication.GetDescription()), TraceLevel.Verbose);
                 }
                 return inventorPublisher;
             }
@@ -327,10 +327,10 @@ namespace Ixsato.InventorPublisher
             {
                 // This resource key is named CanNotGetPublisherInventorStep, without the word For
                 // that the DXF and PDF keys use.
-                string message = string.Format(Properties.Resources.CanNotGetPublisherInventorStep, (object)this.GetType().Name, (object)MethodBase.GetCurrentMethod().Name);
+                string message = string.Format(Properties.Resources.CanNotGetPublisherInventorStep, this.GetType().Name, MethodBase.GetCurrentMethod().Name);
                 if (publishingRequest != null)
-                    message += string.Format(Properties.Resources.forEntityInConfiguration, (object)publishingRequest.SourceEntityItem, (object)((ConfigIdentification)publishingRequest.PublishingSettingConfig).DisplayName);
-                string str = message + string.Format(".\r\n{0}", (object)ex.Message);
+                    message += string.Format(Properties.Resources.forEntityInConfiguration, publishingRequest.SourceEntityItem, ((ConfigIdentification)publishingRequest.PublishingSettingConfig).DisplayName);
+                string str = message + string.Format(".\r\n{0}", ex.Message);
                 throw new Exception(str);
             }
         }
@@ -357,16 +357,16 @@ namespace Ixsato.InventorPublisher
                             break;
                     }
                     if (inventorPublisher != null)
-                        invenorPublisherCore.VPCCore.VPLogger.Log(string.Format(Properties.Resources.ObtainigInventorPublisherWasSuccessful, (object)invenorPublisherCore.PublishModuleType.GetDescription(), (object)stlSpecificConfig.InventorPublishingApplication.GetDescription()), TraceLevel.Verbose);
+                        invenorPublisherCore.VPCCore.VPLogger.Log(string.Format(Properties.Resources.ObtainigInventorPublisherWasSuccessful, invenorPublisherCore.PublishModuleType.GetDescription(), stlSpecificConfig.InventorPublishingApplication.GetDescription()), TraceLevel.Verbose);
                 }
                 return inventorPublisher;
             }
             catch (Exception ex)
             {
-                string message = string.Format(Properties.Resources.CanNotGetPublisherInventorStl, (object)this.GetType().Name, (object)MethodBase.GetCurrentMethod().Name);
+                string message = string.Format(Properties.Resources.CanNotGetPublisherInventorStl, this.GetType().Name, MethodBase.GetCurrentMethod().Name);
                 if (publishingRequest != null)
-                    message += string.Format(Properties.Resources.forEntityInConfiguration, (object)publishingRequest.SourceEntityItem, (object)((ConfigIdentification)publishingRequest.PublishingSettingConfig).DisplayName);
-                string str = message + string.Format(".\r\n{0}", (object)ex.Message);
+                    message += string.Format(Properties.Resources.forEntityInConfiguration, publishingRequest.SourceEntityItem, ((ConfigIdentification)publishingRequest.PublishingSettingConfig).DisplayName);
+                string str = message + string.Format(".\r\n{0}", ex.Message);
                 throw new Exception(str);
             }
         }
@@ -393,16 +393,16 @@ namespace Ixsato.InventorPublisher
                             break;
                     }
                     if (inventorPublisher != null)
-                        invenorPublisherCore.VPCCore.VPLogger.Log(string.Format(Properties.Resources.ObtainigInventorPublisherWasSuccessful, (object)invenorPublisherCore.PublishModuleType.GetDescription(), (object)jtSpecificConfig.InventorPublishingApplication.GetDescription()), TraceLevel.Verbose);
+                        invenorPublisherCore.VPCCore.VPLogger.Log(string.Format(Properties.Resources.ObtainigInventorPublisherWasSuccessful, invenorPublisherCore.PublishModuleType.GetDescription(), jtSpecificConfig.InventorPublishingApplication.GetDescription()), TraceLevel.Verbose);
                 }
                 return inventorPublisher;
             }
             catch (Exception ex)
             {
-                string message = string.Format(Properties.Resources.CanNotGetPublisherInventorJt, (object)this.GetType().Name, (object)MethodBase.GetCurrentMethod().Name);
+                string message = string.Format(Properties.Resources.CanNotGetPublisherInventorJt, this.GetType().Name, MethodBase.GetCurrentMethod().Name);
                 if (publishingRequest != null)
-                    message += string.Format(Properties.Resources.forEntityInConfiguration, (object)publishingRequest.SourceEntityItem, (object)((ConfigIdentification)publishingRequest.PublishingSettingConfig).DisplayName);
-                string str = message + string.Format(".\r\n{0}", (object)ex.Message);
+                    message += string.Format(Properties.Resources.forEntityInConfiguration, publishingRequest.SourceEntityItem, ((ConfigIdentification)publishingRequest.PublishingSettingConfig).DisplayName);
+                string str = message + string.Format(".\r\n{0}", ex.Message);
                 throw new Exception(str);
             }
         }
@@ -429,16 +429,16 @@ namespace Ixsato.InventorPublisher
                             break;
                     }
                     if (inventorPublisher != null)
-                        invenorPublisherCore.VPCCore.VPLogger.Log(string.Format(Properties.Resources.ObtainigInventorPublisherWasSuccessful, (object)invenorPublisherCore.PublishModuleType.GetDescription(), (object)bomSpecificConfig.InventorPublishingApplication.GetDescription()), TraceLevel.Verbose);
+                        invenorPublisherCore.VPCCore.VPLogger.Log(string.Format(Properties.Resources.ObtainigInventorPublisherWasSuccessful, invenorPublisherCore.PublishModuleType.GetDescription(), bomSpecificConfig.InventorPublishingApplication.GetDescription()), TraceLevel.Verbose);
                 }
                 return inventorPublisher;
             }
             catch (Exception ex)
             {
-                string message = string.Format(Properties.Resources.CanNotGetPublisherInventorBOM, (object)this.GetType().Name, (object)MethodBase.GetCurrentMethod().Name);
+                string message = string.Format(Properties.Resources.CanNotGetPublisherInventorBOM, this.GetType().Name, MethodBase.GetCurrentMethod().Name);
                 if (publishingRequest != null)
-                    message += string.Format(Properties.Resources.forEntityInConfiguration, (object)publishingRequest.SourceEntityItem, (object)((ConfigIdentification)publishingRequest.PublishingSettingConfig).DisplayName);
-                string str = message + string.Format(".\r\n{0}", (object)ex.Message);
+                    message += string.Format(Properties.Resources.forEntityInConfiguration, publishingRequest.SourceEntityItem, ((ConfigIdentification)publishingRequest.PublishingSettingConfig).DisplayName);
+                string str = message + string.Format(".\r\n{0}", ex.Message);
                 throw new Exception(str);
             }
         }
@@ -467,7 +467,7 @@ namespace Ixsato.InventorPublisher
                     }
 
                     if (inventorPublisher != null)
-                        invenorPublisherCore.VPCCore.VPLogger.Log(string.Format(Properties.Resources.ObtainigInventorPublisherWasSuccessful, (object)invenorPublisherCore.PublishModuleType.GetDescription(), (object)geoSpecificConfig.InventorPublishingApplication.GetDescription()), TraceLevel.Verbose);
+                        invenorPublisherCore.VPCCore.VPLogger.Log(string.Format(Properties.Resources.ObtainigInventorPublisherWasSuccessful, invenorPublisherCore.PublishModuleType.GetDescription(), geoSpecificConfig.InventorPublishingApplication.GetDescription()), TraceLevel.Verbose);
                 }
                 return inventorPublisher;
             }
@@ -475,10 +475,10 @@ namespace Ixsato.InventorPublisher
             {
                 // A failure while building the desktop geometry exporter is reported through the
                 // geometry-specific message resource.
-                string message = string.Format(Properties.Resources.CanNotGetPublisherForInventorGeo, (object)this.GetType().Name, (object)MethodBase.GetCurrentMethod().Name);
+                string message = string.Format(Properties.Resources.CanNotGetPublisherForInventorGeo, this.GetType().Name, MethodBase.GetCurrentMethod().Name);
                 if (publishingRequest != null)
-                    message += string.Format(Properties.Resources.forEntityInConfiguration, (object)publishingRequest.SourceEntityItem, (object)((ConfigIdentification)publishingRequest.PublishingSettingConfig).DisplayName);
-                string str = message + string.Format(".\r\n{0}", (object)ex.Message);
+                    message += string.Format(Properties.Resources.forEntityInConfiguration, publishingRequest.SourceEntityItem, ((ConfigIdentification)publishingRequest.PublishingSettingConfig).DisplayName);
+                string str = message + string.Format(".\r\n{0}", ex.Message);
                 throw new Exception(str);
             }
         }
