@@ -100,7 +100,7 @@ public class ExtensionTests
     }
 }
 
-/// <summary>Publishing jobs of the sample vault through the job handler (issue 13).</summary>
+/// <summary>Publishing jobs of the sample vault through the job handler.</summary>
 public class JobHandlerTests
 {
     [Fact]
