@@ -2,7 +2,7 @@ using System.Reflection;
 using Ixsato.Core.Attributes;
 using Ixsato.Core.ServiceManagers.Attributes;
 using System.Linq;
-using System.Diagnostics;
+using Ixsato.Core.Extensions;
 
 namespace Ixsato.Core.ServiceManagers;
 
@@ -65,7 +65,7 @@ public class ExportServiceManager : ServiceManager
                 }
                 catch (Exception ex)
                 {
-                    Trace.TraceError($"Failed to register exported service {attribute.ServiceType} from {assembly.FullName}: {ex}");
+                    ex.Display($"Failed to register exported service [{attribute.ServiceType?.Name}] :");
                 }
             }
         }
