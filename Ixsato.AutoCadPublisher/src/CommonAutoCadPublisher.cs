@@ -10,6 +10,7 @@ namespace Ixsato.AutoCadPublisher;
 internal abstract class CommonAutoCadPublisher : Interfaces.IAutoCadPublisher
 {
     private AcadApplication? lvAutoCadApplication;
+    private object? lvSecureLoad;
 
     private const string AcCoreConsoleExe =
         @"C:\Program Files\Autodesk\AutoCAD 2027\accoreconsole.exe";
@@ -100,7 +101,8 @@ internal abstract class CommonAutoCadPublisher : Interfaces.IAutoCadPublisher
             AcadDoc.SendCommand("FILEDIA 0\n");
             AcadDoc.SendCommand("CMDDIA 0\n");
             AcadDoc.SendCommand("NEXTFIBERWORLD 0\n");
-            AcadDoc.SendCommand("SECURELOAD 0\n"); // Force Load Without Security Checking
+            lvSecureLoad = AcadDoc.GetVariable("SECURELOAD");
+            AcadDoc.SendCommand("SECURELOAD 0\n"); // Force Load Without Security Checking; SetEndParameters restores it
         }
         catch (Exception ex)
         {
@@ -117,6 +119,7 @@ internal abstract class CommonAutoCadPublisher : Interfaces.IAutoCadPublisher
         {
             AcadDoc!.SendCommand("filedia 1\n");
             AcadDoc.SendCommand("cmddia 1\n");
+            AcadDoc.SendCommand(string.Format("secureload {0}\n", lvSecureLoad));
         }
         catch (Exception ex)
         {

@@ -27,6 +27,9 @@ namespace Autodesk.AutoCAD.Interop
         /// <summary>Sends the text to the drawing's command line, as if typed.</summary>
         void SendCommand(string Command);
 
+        /// <summary>The value of a system variable.</summary>
+        object GetVariable(string Name);
+
         void Close(bool SaveChanges);
     }
 }
