@@ -335,7 +335,7 @@ namespace EVBERA.MfgCommon
 
                 string connectionURI = string.Format("Data Source={0}" + Environment.NewLine + ";" + "Database={1}"
                     + Environment.NewLine + ";" + "User ID={2}" + Environment.NewLine + ";" + "Password={3}" + Environment.NewLine + ";" + "{4};{5}",
-                    server, database, sUser, sPwd, "Encrypt=False;TrustServerCertificate=True"
+                    server, database, sUser, sPwd, "Encrypt=True;TrustServerCertificate=False"
                     , driverDescr);
 
                 Form stateDisplay = new Form();
