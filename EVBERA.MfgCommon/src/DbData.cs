@@ -492,7 +492,7 @@ namespace EVBERA.MfgCommon
                     }
                     if (dbType == DbType.MySql)
                     {
-                        retVal = string.Format("\"{0}\"", dataFieldValue.ToString().Replace("\"", "\\\"").Replace("&apos;", "\\\'"));
+                        retVal = string.Format("\"{0}\"", dataFieldValue.ToString().Replace("\\", "\\\\").Replace("\"", "\\\"").Replace("&apos;", "\\\'"));
                     }
 
                     break;

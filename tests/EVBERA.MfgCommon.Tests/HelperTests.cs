@@ -134,6 +134,12 @@ public class DbDataTests
         string log = File.ReadAllText(Directory.GetFiles(temp).Single());
         Assert.Contains("Error\tGetDataTable()", log);
     }
+
+    [Fact]
+    public void AMySqlStringKeepsItsBackslashesInsideTheLiteral()
+    {
+        Assert.Equal("\"C:\\\\Temp\\\\\"", DbData.GetStringValueForDatabaseInsert(@"C:\Temp\", true, DbData.DbType.MySql));
+    }
 }
 
 public class CadDataTests
