@@ -82,6 +82,18 @@ public class CollectionTests
     }
 
     [Fact]
+    public void DistinctViewDropsTheOldKeyOfARekeyedItem()
+    {
+        var a = new Part("a");
+        var source = new ObservableCollection<Part>([a, new Part("b")]);
+        var mirror = source.ToReadOnlyDistinct<string, Part>().ToReadOnlyFiltered(_ => true);
+
+        a.Key = "c";
+
+        Assert.Equal(["b", "c"], mirror.Select(p => p.Key));
+    }
+
+    [Fact]
     public void ChildItemCollectionSetsAndClearsTheParent()
     {
         var owner = new Owner();

@@ -232,13 +232,16 @@ public class DistinctKeyedCollection<
     }
 
     /// <summary>
-    /// oldKey is needed because the item already reports its new key. Throws ArgumentException if
-    /// the old bucket or the item is missing. An emptied old bucket is dropped before the item is
-    /// added again through the overridable Add, which reattaches the handler and, in derived
-    /// classes, raises notifications.
+    /// oldKey is needed because the item already reports its new key, so the overridable Remove
+    /// cannot find it. Throws ArgumentException if the old bucket or the item is missing. An
+    /// emptied old bucket is dropped, derived classes are told of the removal through
+    /// OnOldKeyRemoved, and the item is added again through the overridable Add, which reattaches
+    /// the handler and, in derived classes, raises notifications.
     /// </summary>
     protected void ChangeItemKey( TValue item, TKey oldKey )
     {
+        int index;
+        TValue oldValue;
         lock( ( ( ICollection ) this ).SyncRoot )
         {
         if( !_sortedList.TryGetValue( oldKey, out var distinctCollection ) )
@@ -246,6 +249,8 @@ public class DistinctKeyedCollection<
             throw new ArgumentException( "Old item key not exist" );
         }
 
+        index = IndexOfKey( oldKey );
+        oldValue = distinctCollection.First( );
         if( !distinctCollection.Remove( item ) )
         {
             throw new ArgumentException( "Old item not exist" );
@@ -257,7 +262,16 @@ public class DistinctKeyedCollection<
         }
         }
 
+        OnOldKeyRemoved( item, oldKey, index, oldValue );
         Add( item );
+    }
+
+    /// <summary>
+    /// Runs after a re-keyed item has left oldKey's bucket, outside the lock. index is oldKey's
+    /// position and oldValue the bucket's first item, both from before the removal.
+    /// </summary>
+    protected virtual void OnOldKeyRemoved( TValue item, TKey oldKey, int index, TValue oldValue )
+    {
     }
 
     [OnDeserialized]

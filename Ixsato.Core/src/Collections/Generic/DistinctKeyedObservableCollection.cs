@@ -121,6 +121,19 @@ public class DistinctKeyedObservableCollection<TKey, TValue>
         return result;
     }
 
+    protected override void OnOldKeyRemoved(TValue item, TKey oldKey, int index, TValue oldValue)
+    {
+        // Announced as Remove announces it, before Add announces the item under its new key.
+        if (!TryGetValue(oldKey, out var newValue))
+        {
+            OnCollectionChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Remove, item, index));
+        }
+        else if (oldValue.Equals(item))
+        {
+            OnCollectionChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Replace, newValue, oldValue, index));
+        }
+    }
+
     public override void Clear()
     {
         // Removes item by item so handlers are detached and per-item events fire before the final
