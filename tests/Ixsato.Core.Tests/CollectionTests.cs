@@ -26,6 +26,23 @@ public class Part(string key) : IKeyedItem<string>
     }
 }
 
+public class Tagged : IMultiKeyedItem<string, Tagged>
+{
+    public Tagged(params string[] tags) => Tags.AddRange(tags);
+
+    public ObservableRangeCollection<string> Tags { get; } = new();
+
+    public IReadOnlyObservableCollection<string> Keys => Tags;
+
+    public event NotifyKeysPropertyChangedEventHandler<string, Tagged>? KeysPropertyChanged { add { } remove { } }
+
+    public event NotifyKeysCollectionChangedEventHandler<Tagged>? KeysCollectionChanged
+    {
+        add => Tags.CollectionChanged += (_, e) => value?.Invoke(this, e);
+        remove { }
+    }
+}
+
 public class Owner { }
 
 public class Node : ChildItem<Owner> { }
@@ -91,6 +108,17 @@ public class CollectionTests
         a.Key = "c";
 
         Assert.Equal(["b", "c"], mirror.Select(p => p.Key));
+    }
+
+    [Fact]
+    public void GroupedMultiViewRegroupsAnItemWhoseKeysAreReplaced()
+    {
+        var item = new Tagged("a");
+        var view = new ObservableCollection<Tagged>([item]).ToReadOnlyGroupedMulti<string, Tagged>();
+
+        item.Tags.ReplaceRange(["b"]);
+
+        Assert.Equal(["b"], view.Keys);
     }
 
     [Fact]

@@ -101,11 +101,24 @@ namespace Ixsato.Core.Collections.Generic
                     RemoveOverride(key, value, out _, out _, out _);
                 }
             }
-            // Reset and any other action are ignored; the groups change only for Add, Remove,
-            // Replace and Move.
+            // A Reset names no keys, so the item leaves every group holding it (once per copy) and
+            // joins the groups of its keys as they are now. The groups change only for Add, Remove, Replace, Move
+            // and Reset.
             switch (e.Action)
             {
                 default:
+                    return;
+                case NotifyCollectionChangedAction.Reset:
+                    {
+                        foreach (var key in SortedListBase.SelectMany(g => g.Value.Where(v => Equals(v, value)).Select(_ => g.Key)).ToList())
+                        {
+                            RemoveOverride(key, value, out _, out _, out _);
+                        }
+                        foreach (var key in value.GetKeys())
+                        {
+                            AddOverride(key, value, out _, out _, out _);
+                        }
+                    }
                     return;
                 case NotifyCollectionChangedAction.Add:
                     {
