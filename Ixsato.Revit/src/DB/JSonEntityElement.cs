@@ -212,16 +212,16 @@ public abstract class JSonEntityElement<TElement>
 
     private bool _internalLoad()
     {
+        lock (_syncLock)
+        {
+            if (_loading > 0)
+            {
+                return false;
+            }
+            ++_loading;
+        }
         try
         {
-            lock (_syncLock)
-            {
-                if (_loading > 0)
-                {
-                    return false;
-                }
-                ++_loading;
-            }
             _deserialize();
         }
         finally
