@@ -55,11 +55,6 @@ namespace Ixsato.Revit.WorkDispatcher {
           .BeginInvoke(new Action(() => {
 
             try {
-              // The counter keeps the stop timer from shutting the dispatcher down while a task is
-              // running.
-              lock (_syncLockWorkDispatcher) {
-                _workDispatcherCountWaitAction++;
-              }
               task.RunSynchronously();
             } finally {
               lock (_syncLockWorkDispatcher) {
@@ -68,6 +63,9 @@ namespace Ixsato.Revit.WorkDispatcher {
             }
 
           }), dispatcherPriority);
+        // Counted when posted, under the same lock as the stop timer, so the dispatcher is not
+        // shut down while a task is queued or running.
+        _workDispatcherCountWaitAction++;
       }
 
       return task;
@@ -143,7 +141,7 @@ namespace Ixsato.Revit.WorkDispatcher {
     }
 
     /// <summary>
-    /// Runs on a timer thread; skips shutdown while a task is counted as running.
+    /// Runs on a timer thread; skips shutdown while a task is counted as queued or running.
     /// </summary>
     void _stopWorkDispatcher() {
       lock (_syncLockWorkDispatcher) {
