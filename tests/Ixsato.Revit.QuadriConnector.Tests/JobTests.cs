@@ -94,6 +94,22 @@ public class JobTests : IDisposable
     }
 
     [Fact]
+    public void TheHostAndALinkedDocumentAreExportedEachWithItsOwnElements()
+    {
+        var path = Path.Combine(_model.Folder, "link.rvtx");
+        File.WriteAllText(path, File.ReadAllText(_document.PathName).Replace("<Element name=\"", "<Element name=\"Link "));
+        var type = _document.AddElement(new RevitLinkType { LinkPath = path, LinkedDocument = _document.Application.OpenDocumentFile(path) });
+        _document.AddElement(new RevitLinkInstance { TypeId = type.Id });
+        var state = _exportState(QuadriModelFolder.Find("Target"));
+
+        QuadriExportStepGenerator.Generate().RunStepAsync(state).Wait();
+
+        Assert.False(state.IsFaulted, state.Exception?.ToString());
+        Assert.Equal(new[] { "Link Wall 1", "Link Wall 2", "Wall 1", "Wall 2" },
+            QuadriModelFolder.Find("Target").Features.Select(f => string.Join("|", f.Attributes.Where(a => a.Key == "OBJ_NAME").Select(a => a.Value))).OrderBy(n => n));
+    }
+
+    [Fact]
     public void TheFeaturesOfATaskAreImportedAsDirectShapes()
     {
         // The task as the import window's task filter lists it, at the level of detail the window passes.

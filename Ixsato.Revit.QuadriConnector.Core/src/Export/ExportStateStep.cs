@@ -93,7 +93,7 @@ public class ExportStateStep : StateStepBase
 
     /// <summary>
     /// Returns false instead of throwing, and does not check membership in Documents or
-    /// RevitLinkInstances.
+    /// RevitLinkInstances; false as well for a link instance of another document.
     /// </summary>
     public bool TryGetFeaturesList
     (
@@ -111,6 +111,14 @@ public class ExportStateStep : StateStepBase
 
         // A null link instance is allowed and means the host document.
         if (revitLinkInstance is not null && !revitLinkInstance.IsValidObject)
+        {
+            featureList = default;
+            return false;
+        }
+
+        // The features of a link instance are those of its linked document; those without one are
+        // the main document's.
+        if ((revitLinkInstance?.GetLinkDocument() ?? MainDocument?.Document) != revitDocument.Document)
         {
             featureList = default;
             return false;
