@@ -44,9 +44,9 @@ namespace Ixsato.Revit.QuadriConnector.Core.Export
             IStepProgress stepProgress,
             CancellationToken token)
         {
-            // Element ids are taken from all geometry features of the run, not only from this
-            // document.
-            var elementIds = state.GeometryFeatures.SelectMany(cr => cr.Geometries.SelectMany(g => g.Items))
+            // Element ids are taken from the geometry features of this document only.
+            var elementIds = state.GeometryFeatures.Where(cr => cr.RevitDocument == revitDocument)
+                .SelectMany(cr => cr.Geometries.SelectMany(g => g.Items))
                 .Select(g => new ElementId(g.Id)).ToList();
 
             Logger.Debug.WriteWithMeasure(
