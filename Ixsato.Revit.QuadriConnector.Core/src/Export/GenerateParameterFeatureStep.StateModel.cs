@@ -88,7 +88,11 @@ namespace Ixsato.Revit.QuadriConnector.Core.Export
                             }
                         )
                         // will exclude items if their category does not have parameters - should never happen too?
-                ).Select(g => (IList<Parameter> ) g.SelectMany(p => p.Parameters.Cast<Parameter>()).ToList())
+                ).Select(g => (IList<Parameter> ) g.SelectMany(p => p.Parameters.Cast<Parameter>()
+                    // only the parameters selected for the category
+                    .Where(parameter => modelsConfigurationService.SelectedConfiguration.ParametersFilterConfiguration.SelectedParameters[
+                            new SerializableCategory(g.Key.Id.IntegerValue) { Name = g.Key.Name }]
+                        .Any(selected => selected.ParemeterId == parameter.Id.IntegerValue))).ToList())
                 // and flatten this output as well - as all are lists with same type here
                 .SelectMany(elm => elm);
 
