@@ -42,15 +42,15 @@ public class DocumentVM : TreeCheckItem, ICompareHeader
     private void _initializeIsChecked()
     {
         var settings = Ixsato.Revit.QuadriConnector.Core.Properties.Settings.Default;
-        // Reads the first configuration, not the last selected one that the workset nodes use.
-        var item = settings.ConfigurationCollection.First().CompleteModelFilters.FirstOrDefault(item => item.DocumentKey == DocumentInformation.DocumentKey);
+        // Reads the last selected configuration, the one being edited.
+        var item = settings.ConfigurationCollection.First(config => config.ConfigurationName == settings.LastSelectedConfiguration).CompleteModelFilters.FirstOrDefault(item => item.DocumentKey == DocumentInformation.DocumentKey);
         IsChecked = item?.IsChecked ?? false;
     }
 
     private void _updateConfiguration()
     {
         var settings = Ixsato.Revit.QuadriConnector.Core.Properties.Settings.Default;
-        var configs = settings.ConfigurationCollection.First();
+        var configs = settings.ConfigurationCollection.First(config => config.ConfigurationName == settings.LastSelectedConfiguration);
         // Adds a filter entry for the document the first time it is ticked or unticked, so the
         // workset nodes' First lookup finds one.
         var item = configs.CompleteModelFilters.FirstOrDefault(item => item.DocumentKey == _documentInformation.DocumentKey) ?? configs.CompleteModelFilters.Add(_documentInformation.DocumentKey.Uid);
