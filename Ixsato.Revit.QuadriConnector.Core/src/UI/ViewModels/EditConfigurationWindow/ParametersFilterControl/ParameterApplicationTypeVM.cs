@@ -97,7 +97,7 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.ViewModels.EditConfigurationWindo
                 .OrderBy(g => LabelUtils.GetLabelForGroup(g.Key))
                 .Select(g => g.Key);
             foreach (var parameterGroup in parameterGroups)
-                Add(new ParameterGroupVM(_documentInformation, parameterGroup));
+                Add(new ParameterGroupVM(_documentInformation, parameterGroup, ParameterApplicationType));
         }
 
         /// <summary>

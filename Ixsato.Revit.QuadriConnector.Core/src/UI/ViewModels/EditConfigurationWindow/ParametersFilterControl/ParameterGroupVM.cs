@@ -1,4 +1,5 @@
 using Ixsato.Core.Collections.Generic;
+using Ixsato.Revit.DB;
 using Ixsato.Revit.QuadriConnector.Core.DB;
 using Ixsato.Revit.QuadriConnector.Core.UI.ObjectModel;
 using Autodesk.Revit.DB;
@@ -25,12 +26,13 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.ViewModels.EditConfigurationWindo
 
         #region Constructors
 
-        public ParameterGroupVM(RevitDocumentInformation documentInformation, ForgeTypeId parameterGroupTypeId)
+        public ParameterGroupVM(RevitDocumentInformation documentInformation, ForgeTypeId parameterGroupTypeId,
+            ParameterApplicationType parameterApplicationType)
         {
             ArgumentNullException.ThrowIfNull(documentInformation);
             _documentInformation = documentInformation;
             ParameterGroupTypeId = parameterGroupTypeId;
-            _initializeGroupParameters();
+            _initializeGroupParameters(parameterApplicationType);
             _initializeParameterVM();
             ParentChanged += ParameterApplicationTypeVM_ParentChanged;
         }
@@ -81,16 +83,17 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.ViewModels.EditConfigurationWindo
         }
 
         /// <summary>
-        /// Note that the application type is not filtered here. Group members come from all of the
-        /// document's valid writable parameters.
+        /// Group members come from the document's valid writable parameters of the node's
+        /// application type.
         /// </summary>
-        private void _initializeGroupParameters()
+        private void _initializeGroupParameters(ParameterApplicationType parameterApplicationType)
         {
             GroupParameters = new ReadOnlyCollection<Parameter>(_documentInformation.Document!
                 .GetInstanceValidWritableParameters()
                 .Where(ParameterFilterHelper.Filter)
                 .Where(p => p.CanHaveValue())
                 .Where(_ => _.IsParameterGroupType(_documentInformation.Document!, ParameterGroupTypeId))
+                .Where(_ => _.IsParameterApplicationType(_documentInformation.Document!, parameterApplicationType))
                 .ToList());
         }
 
