@@ -34,8 +34,7 @@ public class  WorksetVM
         _Workset = documentInformation.Document.GetWorksetTable().GetWorkset(worksetId);
         _header = _Workset.Name;
 
-        // Runs before the tick is restored, so at this point IsChecked and LodValue still hold
-        // their defaults when written to the configuration.
+        // Reads the stored level of detail, then the stored tick.
         _initializeLodValue();
         _initializeIsChecked();
         _initAscendant();
