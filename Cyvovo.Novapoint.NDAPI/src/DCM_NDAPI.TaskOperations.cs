@@ -262,6 +262,8 @@ namespace Cyvovo.Novapoint.NDAPI
                   cmd.Result;
 
                 *objectID = (int)returnValues.ObjectId;
+                *typeID = (int)returnValues.TypeId;
+                *version = (int)returnValues.Version;
 
                 result = returnValues.ErrorCode;
             }
