@@ -275,7 +275,7 @@ namespace Cyvovo.Novapoint.NDAPI
                 // detect
                 case 1:
                     SetObjectName(taskGUID);
-                    *istat = HorizontalCurvature.HasElements(Marshal.PtrToStringUni((IntPtr)m_ObjectName)) ? 0 : -1;
+                    *istat = VerticalCurvature.HasElements(Marshal.PtrToStringUni((IntPtr)m_ObjectName)) ? 0 : -1;
                     break;
 
                 // new
