@@ -198,7 +198,7 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.Controls
         }
 
         /// <summary>
-        /// Changes each requested state before it is applied. A request for true is cancelled. A
+        /// Changes each requested state before it is applied. A request for true goes ahead. A
         /// request for false on a parent node sets it to null instead, so parents never end up
         /// plainly unchecked.
         /// </summary>
@@ -208,7 +208,6 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.Controls
             switch (e.NewValue)
             {
                 case CheckState.Checked:
-                    e.Cancel = true;
                     break;
                 case CheckState.Unchecked:
                     if (subject.HasChild)
