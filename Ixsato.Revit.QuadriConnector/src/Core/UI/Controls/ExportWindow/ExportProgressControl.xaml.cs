@@ -128,8 +128,9 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.Controls.ExportWindow
 
         private void _runStep()
         {
-            // The step runs on a worker thread. _exportStateStep is assigned only in the MustAsk
-            // handler, so this call expects that a question has already picked the step.
+            // The step runs on a worker thread. A question picks the step in the MustAsk handler;
+            // without one the run starts with the first step.
+            _exportStateStep ??= StepCollection.First();
             var t = Task.Run(() => { _exportStateStep.Run(ExporCancellationTokenSource.Token); });
 
             t.ContinueWith(_ =>
