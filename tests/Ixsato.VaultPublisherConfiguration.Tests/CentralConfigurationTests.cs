@@ -111,6 +111,18 @@ public class CentralConfigurationTests
         Assert.Equal((3, "Customer package", false), (pagCopy.Id, pagCopy.DisplayName, pagCopy.Enable));
     }
 
+    [Fact]
+    public void EditsOfACopiedDrawingToAutoCadSettingLeaveTheOriginal()
+    {
+        var dwg = new InventorDrawingToAutoCadSpecificConfiguration();
+
+        var copy = (InventorDrawingToAutoCadSpecificConfiguration)dwg.Clone();
+        copy.AutoCadDwgDxfVersionConfig.TargetAutoCadDwgVersion = AutoCadDwgSupportVersions.am2004;
+        copy.InventorDwgDxfOption.Options = "edited";
+
+        Assert.Equal((AutoCadDwgSupportVersions.am2018, ""), (dwg.AutoCadDwgDxfVersionConfig.TargetAutoCadDwgVersion, dwg.InventorDwgDxfOption.Options));
+    }
+
     /// <summary>A second session on the same vault.</summary>
     private sealed class TestVaultCore(TestVault vault)
     {

@@ -359,14 +359,17 @@ namespace Ixsato.VaultPublisherConfiguration.CentralConfig
         }
 
         /// <summary>
-        /// Vytvoří povrchovou kopii konfigurace pro použití v dialogu.
+        /// Vytvoří kopii konfigurace i s jejími vnořenými nastaveními pro použití v dialogu.
         /// </summary>
         /// <returns>Kopie konfigurace.</returns>
         public object Clone()
         {
-            // This is a shallow copy. AutoCadDwgDxfVersionConfig and InventorDwgDxfOption are
-            // shared with the original, so dialog edits to them affect the source.
-            return MemberwiseClone();
+            // AutoCadDwgDxfVersionConfig and InventorDwgDxfOption are copied too, so dialog edits
+            // to them stay in the copy.
+            var clone = (InventorDrawingToAutoCadSpecificConfiguration)MemberwiseClone();
+            clone.AutoCadDwgDxfVersionConfig = (AutoCadDwgDxfVersionConfiguration)AutoCadDwgDxfVersionConfig?.Clone();
+            clone.InventorDwgDxfOption = (InventorDwgDxfOptionConfiguration)InventorDwgDxfOption?.Clone();
+            return clone;
         }
 
         /// <summary>
