@@ -60,13 +60,13 @@ namespace Ixsato.VaultPublisherConfiguration.ConfigControls
                 // before wiring its events.
                 InitializeComponent();
 
+                Config ??= new PackAndGoConfiguration();
                 // The default name is built from the rule id and is replaced by a non-blank saved
                 // name in UpdateValuesBySaveConfig.
                 DisplayName = string.Format(Resources.PackAndGoRule, Config.Id);
                 CfgControlType = ConfigControlType.PackAndGo;
                 BaseControl = this;
 
-                Config ??= new PackAndGoConfiguration();
                 TempConfig = Config != null ? Config.Clone() as PackAndGoConfiguration : new PackAndGoConfiguration();
                 // Keeps the working copy under the same rule id as the saved configuration.
                 TempConfig.Id = Config.Id;
