@@ -476,8 +476,8 @@ namespace Ixsato.VaultPublisherConfiguration.ConfigControls
             var cr = new ConfigurationResolution
             {
                 StlResolution = StlResolution.LOW,
-                SurfaceDeviation = 0.016,
-                NormalDeviation = 15,
+                SurfaceDeviation = 0.051,
+                NormalDeviation = 20,
                 MaxEdgeLength = 100,
                 AspectRatio = 21.5
             };
