@@ -73,6 +73,7 @@ namespace Ixsato.VaultPublisherConfiguration.ConfigControls
             resources.ApplyResources(this.tbValue, "tbValue");
             this.tbValue.Name = "tbValue";
             this.tbValue.TextChanged += new System.EventHandler(this.tbValue_TextChanged);
+            this.tbValue.Leave += new System.EventHandler(this.tbValue_Leave);
             // 
             // doubleTrackBar1
             // 

@@ -98,7 +98,8 @@ namespace Ixsato.VaultPublisherConfiguration.ConfigControls
             }
 
             // Out-of-range input is clamped and written back, which raises TextChanged again with
-            // the clamped text.
+            // the clamped text. Input below the minimum may be the first digits of a valid value,
+            // so it is clamped only when the user leaves the box; until then Value stays as it was.
             if (d > Maximum)
             {
                 d = Maximum;
@@ -106,11 +107,24 @@ namespace Ixsato.VaultPublisherConfiguration.ConfigControls
             }
             if (d < Minimum)
             {
+                if (!leaving)
+                {
+                    return;
+                }
                 d = Minimum;
                 tbValue.Text = d.ToString();
             }
 
             Value = d;
+        }
+
+        private bool leaving;
+
+        private void tbValue_Leave(object sender, EventArgs e)
+        {
+            leaving = true;
+            tbValue_TextChanged(sender, e);
+            leaving = false;
         }
     }
     /// <summary>
