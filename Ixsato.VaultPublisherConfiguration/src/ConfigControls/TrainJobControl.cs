@@ -76,12 +76,12 @@ public partial class TrainJobControl : BaseConfigControl
             chbEnable.Checked = Config.Enable;
             chkContinueWithTargetEntity.Checked = Config.ContinueWithTargetEntity;
             tbJobName.Text = Config.Name;
-            // A saved priority outside 1–999 makes NumericUpDown throw. The catch below then
-            // reports it, and the parameter rows are not loaded.
-            numUpDownPriority.Value = (decimal)Config.Priority;
             // Saved parameters go both into the grid and into CustomJob.Parameters. GetValues
             // later replaces that list with the grid contents.
             AddCustomJobParametersRows(Config.Parameters);
+            // A saved priority outside 1–999 makes NumericUpDown throw. The catch below then
+            // reports it; the parameter rows are already loaded and CustomJob keeps that priority.
+            numUpDownPriority.Value = (decimal)Config.Priority;
         }
         catch (Exception ex)
         {
