@@ -1,4 +1,5 @@
 using System.Globalization;
+using System.Reflection;
 using System.Windows.Forms;
 using Ixsato.VaultPublisherConfiguration.CentralConfig;
 using Ixsato.VaultPublisherConfiguration.ConfigControls;
@@ -48,5 +49,58 @@ public class ConfigControlsTests
         {
             Thread.CurrentThread.CurrentCulture = culture;
         }
+    }
+
+    [Fact]
+    public void SliderBoxTakesATypedValueWhoseFirstDigitIsBelowTheMinimum()
+    {
+        using var box = new NumericSliderBox { Minimum = 10, Maximum = 100 };
+        var text = Descendants(box).OfType<TextBox>().Single();
+
+        text.Text = "2";
+        text.AppendText("5");
+        double typed = box.Value;
+        text.Text = "3";
+        typeof(Control).GetMethod("OnLeave", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(text, [EventArgs.Empty]);
+
+        Assert.Equal((25, 10), (typed, box.Value));
+    }
+
+    [Fact]
+    public void StlLowResolutionIsCoarserThanMedium()
+    {
+        Messages.Interactive = false;
+        using var stl = new InventorStlSpecificSettingControl(new TestVault().Core, new InventorStlSpecificConfiguration());
+        RadioButton Preset(string name) => Descendants(stl).OfType<RadioButton>().Single(r => r.Name == name);
+
+        Preset("rbResolutionMedium").Checked = true;
+        double medium = ((InventorStlSpecificConfiguration)stl.GetValues()).SurfaceDeviation;
+        Preset("rbResolutionLow").Checked = true;
+        var low = (InventorStlSpecificConfiguration)stl.GetValues();
+
+        Assert.Equal(StlResolution.LOW, low.Resolution);
+        Assert.True(low.SurfaceDeviation > medium);
+    }
+
+    [Fact]
+    public void PackAndGoRuleWithoutConfigurationEditsANewOne()
+    {
+        Messages.Interactive = false;
+        using var rule = new PackAndGoConfigControl(new TestVault().Core, null, EntityClassIds.File);
+
+        Assert.IsType<PackAndGoConfiguration>(rule.GetValues());
+    }
+
+    [Fact]
+    public void CustomJobWithAPriorityOutOfRangeKeepsItsParameters()
+    {
+        Messages.Interactive = false;
+        var job = new TrainJobItem { Name = "Stamp", Priority = 0 };
+        job.Parameters.Add(new TrainJobParam("Stamp", "Custom parameter", "Released"));
+        using var control = new TrainJobControl(new TestVault().Core, job, EntityClassIds.File);
+
+        var saved = (TrainJobItem)control.GetValues();
+
+        Assert.Equal(("Stamp", "Released", 0), (saved.Parameters.Single().Name, saved.Parameters.Single().Value, saved.Priority));
     }
 }
