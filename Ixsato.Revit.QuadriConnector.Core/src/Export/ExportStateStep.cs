@@ -37,7 +37,7 @@ public class ExportStateStep : StateStepBase
         Task = task;
         ModelsConfigurationData = modelsConfigurationData;
         ElementIdOnError = new List<string>();
-        _features = new Dictionary<Tuple<int, long, long>, IDictionary<long, FeatureWrapper>>();
+        _features = new Dictionary<Tuple<RevitDocument, long, long>, IDictionary<long, FeatureWrapper>>();
     }
 
     #endregion
@@ -45,10 +45,10 @@ public class ExportStateStep : StateStepBase
     #region Fields
 
     /// <summary>
-    /// Features are grouped by document type, link instance id and definition zone id, then keyed
+    /// Features are grouped by document, link instance id and definition zone id, then keyed
     /// by element id.
     /// </summary>
-    private readonly IDictionary<Tuple<int, long, long>, IDictionary<long, FeatureWrapper>> _features;
+    private readonly IDictionary<Tuple<RevitDocument, long, long>, IDictionary<long, FeatureWrapper>> _features;
 
     #endregion
 
@@ -93,7 +93,7 @@ public class ExportStateStep : StateStepBase
 
     /// <summary>
     /// Returns false instead of throwing, and does not check membership in Documents or
-    /// RevitLinkInstances; false as well for a link instance of another document.
+    /// RevitLinkInstances.
     /// </summary>
     public bool TryGetFeaturesList
     (
@@ -111,14 +111,6 @@ public class ExportStateStep : StateStepBase
 
         // A null link instance is allowed and means the host document.
         if (revitLinkInstance is not null && !revitLinkInstance.IsValidObject)
-        {
-            featureList = default;
-            return false;
-        }
-
-        // The features of a link instance are those of its linked document; those without one are
-        // the main document's.
-        if ((revitLinkInstance?.GetLinkDocument() ?? MainDocument?.Document) != revitDocument.Document)
         {
             featureList = default;
             return false;
@@ -180,11 +172,11 @@ public class ExportStateStep : StateStepBase
         }
     }
 
-    private Tuple<int, long, long> _getKey(RevitDocument revitDocument, RevitLinkInstance revitLinkInstance,
+    private Tuple<RevitDocument, long, long> _getKey(RevitDocument revitDocument, RevitLinkInstance revitLinkInstance,
         ElementId definitionZoneId)
     {
-        var key = new Tuple<int, long, long>(
-            (int)revitDocument.Type,
+        var key = new Tuple<RevitDocument, long, long>(
+            revitDocument,
             revitLinkInstance?.Id.Value ?? AppConstants.UnloadedRevitLinkInstanceId,
             definitionZoneId.Value
         );
