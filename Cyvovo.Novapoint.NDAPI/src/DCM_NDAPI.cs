@@ -235,7 +235,7 @@ namespace Cyvovo.Novapoint.NDAPI
                     // station, start radius, end radius, parameter, element number.
                     m_FetchIndex += 7;
 
-                    *istat = m_FetchIndex >= m_Data.Count ? -1 : 0;
+                    *istat = 0;
                     break;
 
                 // delete
@@ -326,7 +326,7 @@ namespace Cyvovo.Novapoint.NDAPI
                     *hoyde = m_VerData[m_FetchVerIndex + 1];
                     *radius = m_VerData[m_FetchVerIndex + 2];
                     m_FetchVerIndex += 3;
-                    *istat = m_FetchVerIndex >= m_VerData.Count ? -1 : 0;
+                    *istat = 0;
 
                     break;
 
