@@ -11,6 +11,7 @@ internal abstract class CommonAutoCadPublisher : Interfaces.IAutoCadPublisher
 {
     private AcadApplication? lvAutoCadApplication;
     private object? lvSecureLoad;
+    private bool lvAutoCadStarted;
 
     private const string AcCoreConsoleExe =
         @"C:\Program Files\Autodesk\AutoCAD 2027\accoreconsole.exe";
@@ -67,6 +68,7 @@ internal abstract class CommonAutoCadPublisher : Interfaces.IAutoCadPublisher
             app = Activator.CreateInstance(type, true) as AcadApplication
                   ?? throw new InvalidCastException("Could not create AutoCAD instance.");
 
+            lvAutoCadStarted = true;
             return app;
         }
         catch (Exception ex)
@@ -343,6 +345,8 @@ internal abstract class CommonAutoCadPublisher : Interfaces.IAutoCadPublisher
     {
         try
         {
+            // Only an instance this publisher started is quit; one it attached to stays the user's.
+            if (lvAutoCadStarted)
             {
                 AutoCadApplication?.Quit();
             }
