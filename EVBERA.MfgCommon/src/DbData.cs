@@ -50,7 +50,7 @@ namespace EVBERA.MfgCommon
                     break;
                 case SqlDbType.Binary:
                 case SqlDbType.VarBinary:
-                    ePropDT = PropertyDataType.Bool;
+                    ePropDT = PropertyDataType.Image;
                     break;
                 default:
                     throw new Exception("method:" + MethodBase.GetCurrentMethod().Name + ": unhandled dbType:" + dbType);

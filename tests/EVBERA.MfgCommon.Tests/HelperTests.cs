@@ -140,6 +140,12 @@ public class DbDataTests
     {
         Assert.Equal("\"C:\\\\Temp\\\\\"", DbData.GetStringValueForDatabaseInsert(@"C:\Temp\", true, DbData.DbType.MySql));
     }
+
+    [Fact]
+    public void ABinaryColumnIsAnImage()
+    {
+        Assert.Equal(DbData.PropertyDataType.Image, DbData.GetPropertyDataTypeBySqlDbType(System.Data.SqlDbType.VarBinary));
+    }
 }
 
 public class CadDataTests
