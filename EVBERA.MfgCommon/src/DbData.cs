@@ -519,7 +519,7 @@ namespace EVBERA.MfgCommon
 
                     if (dbType == DbType.MySql)
                     {
-                        retVal = string.Format("DATE('{0:yyyy-MM-dd HH:mm:ss}')", date);
+                        retVal = string.Format("TIMESTAMP('{0:yyyy-MM-dd HH:mm:ss}')", date);
                     }
                     else
                     {

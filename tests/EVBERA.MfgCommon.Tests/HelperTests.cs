@@ -142,6 +142,12 @@ public class DbDataTests
     }
 
     [Fact]
+    public void AMySqlDateTimeKeepsItsTime()
+    {
+        Assert.Equal("TIMESTAMP('2024-05-06 07:08:09')", DbData.GetStringValueForDatabaseInsert(new DateTime(2024, 5, 6, 7, 8, 9), true, DbData.DbType.MySql));
+    }
+
+    [Fact]
     public void ABinaryColumnIsAnImage()
     {
         Assert.Equal(DbData.PropertyDataType.Image, DbData.GetPropertyDataTypeBySqlDbType(System.Data.SqlDbType.VarBinary));
