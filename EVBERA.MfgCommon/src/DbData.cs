@@ -611,7 +611,7 @@ namespace EVBERA.MfgCommon
             }
 
             IDbCommand idbCommand = con.CreateCommand();
-            idbCommand.CommandText = "select " + "COL_LENGTH(@tableName,@fieldName) AS CMax";
+            idbCommand.CommandText = "select " + "COLUMNPROPERTY(OBJECT_ID(@tableName),@fieldName,'CharMaxLen') AS CMax";
             IDbDataParameter tableNameParam = idbCommand.CreateParameter();
             tableNameParam.ParameterName = "@tableName";
             tableNameParam.Value = (object)tableName ?? string.Empty;
