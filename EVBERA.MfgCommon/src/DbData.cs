@@ -723,6 +723,7 @@ namespace EVBERA.MfgCommon
 
 
 
+        /// <remarks>closing executeResult closes the connection; output parameters in paramArray are filled once it is closed</remarks>
         /// <returns>pokud ok vraci true</returns>
         [Obsolete("not used/ready for testing")]
         public static bool StoredProcExecuteReader(SqlConnection cnn, string storedProcName, ref SqlParameter[] paramArray, out SqlDataReader executeResult, out string errMsg)
@@ -745,10 +746,10 @@ namespace EVBERA.MfgCommon
 
                 foreach (var param in paramArray)
                 {
-                    iCmd.Parameters.AddWithValue(param.ParameterName, param.Value);
+                    iCmd.Parameters.Add((SqlParameter)((ICloneable)param).Clone());
                 }
 
-                executeResult = iCmd.ExecuteReader();
+                executeResult = iCmd.ExecuteReader(CommandBehavior.CloseConnection);
 
                 iCmd.Parameters.CopyTo(paramArray, 0);
 
@@ -765,7 +766,10 @@ namespace EVBERA.MfgCommon
             {
                 try
                 {
-                    cnn.Close();
+                    if (!bIsOK)
+                    {
+                        cnn.Close();
+                    }
                 }
                 catch { }
             }
