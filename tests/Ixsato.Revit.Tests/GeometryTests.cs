@@ -38,6 +38,14 @@ public class GeometryTests
     }
 
     [Fact]
+    public void CountCurveBetweenCountsOneCurveWhenStartIsEnd()
+    {
+        // Start and end are both included, so the same index is one curve on a closed or an open loop.
+        Assert.Equal(1, Square(2).CountCurveBetween(2, 2));
+        Assert.Equal(1, CurveLoop.Create(new List<Curve> { Line.CreateBound(XYZ.Zero, XYZ.BasisX) }).CountCurveBetween(0, 0));
+    }
+
+    [Fact]
     public void BoundingBoxesIntersectOnlyWhenTheyOverlap()
     {
         var a = new BoundingBoxXYZ { Min = XYZ.Zero, Max = new XYZ(2, 2, 2) };

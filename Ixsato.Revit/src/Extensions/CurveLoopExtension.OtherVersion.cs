@@ -73,11 +73,9 @@ namespace Ixsato.Revit.Extensions
                 throw new IndexOutOfRangeException(nameof(startIndex));
             if (endIndex >= curveLoop.Count())
                 throw new IndexOutOfRangeException(nameof(endIndex));
-            if (startIndex < endIndex)
+            if (startIndex <= endIndex)
                 return endIndex - startIndex + 1;
-            // A wrap-around range (start at or after end) only makes sense on a closed loop. Note
-            // that start == end also lands here: on a closed loop of 4 with start 2 and end 2 the
-            // result is 4 - 2 + 2 + 1 = 5.
+            // A wrap-around range (start after end) only makes sense on a closed loop.
             if (curveLoop.IsOpen())
                 throw new ArgumentException();
             // Example: on a closed loop of 5 with start 3 and end 1, the curves are 3, 4, 0, 1,

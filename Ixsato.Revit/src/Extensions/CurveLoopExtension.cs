@@ -74,13 +74,13 @@ public static class CurveLoopExtension
         if (endIndex >= curveLoop.Count())
             throw new IndexOutOfRangeException(nameof(endIndex));
 
-        if (startIndex < endIndex)
+        if (startIndex <= endIndex)
         {
             // Both ends are included, so start 1 and end 3 gives 3.
             return endIndex - startIndex + 1;
         }
 
-        // startIndex >= endIndex
+        // startIndex > endIndex
 
         if (curveLoop.IsOpen()) throw new ArgumentException();
 
