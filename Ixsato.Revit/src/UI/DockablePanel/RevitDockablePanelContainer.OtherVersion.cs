@@ -100,7 +100,7 @@ namespace Ixsato.Revit.UI.DockablePanel
             data.FrameworkElementCreator = this;
             // Hidden until RevitDockablePanel.Show is called.
             data.VisibleByDefault = false;
-            data.EditorInteraction.InteractionType = RevitDockablePanelAttribute.PanelInteractionType;
+            data.EditorInteraction.InteractionType = (EditorInteractionType)RevitDockablePanelAttribute.PanelInteractionType;
         }
 
         FrameworkElement IFrameworkElementCreator.CreateFrameworkElement()
