@@ -1,6 +1,8 @@
 using System.Globalization;
 using System.Reflection;
 using System.Windows.Forms;
+using Autodesk.Connectivity.WebServices;
+using Autodesk.DataManagement.Client.Framework.Vault.Currency.Properties;
 using Ixsato.VaultPublisherConfiguration.CentralConfig;
 using Ixsato.VaultPublisherConfiguration.ConfigControls;
 using Ixsato.VaultPublisherConfiguration.Enums;
@@ -31,6 +33,17 @@ public class ConfigControlsTests
         var spec = Assert.IsType<InventorPdfSpecificConfiguration>(saved.BaseSpecificConfig);
         Assert.Equal(1200, spec.VectorResolution);
         Assert.Equal(InventorDrawingPublishRanges.AllSheets, spec.PublishingRange);
+    }
+
+    [Fact]
+    public void ListPropertyShowsTheEntityValueAndHonoursReadOnly()
+    {
+        var values = new[] { "Draft", "Released" }.Select(v => new PropertyDefinition.EnumeratedValue { Value = v });
+        var item = new PropertyItemSettingConfiguration { VdfProperty = new PropertyDefinition { ValueList = values.ToList() } };
+
+        var combo = (ComboBox)new PropertyControlsFactory().GetControl(item, new PropInst { Val = "Released" }, readOnly: true);
+
+        Assert.Equal(("Released", false), (combo.SelectedItem, combo.Enabled));
     }
 
     [Fact]

@@ -37,10 +37,10 @@ namespace Ixsato.VaultPublisherConfiguration.CentralConfig
             if (propertyItem != null &&
                 propertyItem.VdfProperty != null)
             {
-                // List-valued properties always get a combo box, which ignores propInst; other
-                // properties are chosen by data type.
+                // List-valued properties always get a combo box; other properties are chosen by
+                // data type.
                 control = propertyItem.VdfProperty.HasListValues
-                              ? GetControlByListProperty(propertyItem, readOnly)
+                              ? GetControlByListProperty(propertyItem, propInst, readOnly)
                               : GetConrolByStandardProperty(propertyItem, propInst, readOnly);
             }
 
@@ -247,20 +247,22 @@ namespace Ixsato.VaultPublisherConfiguration.CentralConfig
         /// Gets a control based on a list of property values.
         /// </summary>
         /// <param name="propertyItem">Teh vault property information.</param>
+        /// <param name="propInst">The vault property value instance (optional).</param>
         /// <param name="readOnly">Shows a readonly item.</param>
         /// <returns>A filled combobox control.</returns>
         /// <exception cref="Exception">If unexpected error occurs.</exception>
-        private Control GetControlByListProperty(PropertyItemSettingConfiguration propertyItem, bool readOnly)
+        private Control GetControlByListProperty(PropertyItemSettingConfiguration propertyItem, PropInst propInst, bool readOnly)
         {
             try
             {
-                var cmb = new ComboBox { Dock = DockStyle.Fill, DropDownStyle = ComboBoxStyle.DropDownList };
+                var cmb = new ComboBox { Dock = DockStyle.Fill, DropDownStyle = ComboBoxStyle.DropDownList, Enabled = !readOnly };
                 cmb.Items.AddRange(GetLitValues(propertyItem).ToArray());
 
-                // An empty value list leaves nothing selected instead of throwing on index 0.
+                // An empty value list leaves nothing selected instead of throwing on index 0. The
+                // entity's value is selected when the list holds it, otherwise the first entry.
                 if (cmb.Items.Count > 0)
                 {
-                    cmb.SelectedIndex = 0;
+                    cmb.SelectedIndex = propInst?.Val == null ? 0 : Math.Max(cmb.Items.IndexOf(propInst.Val.ToString()), 0);
                 }
 
                 return cmb;
