@@ -36,6 +36,17 @@ public class ConfigControlsTests
     }
 
     [Fact]
+    public void WatermarkTextStoresAPlainColorNamePickedFromTheList()
+    {
+        Messages.Interactive = false;
+        using var text = new WatermarkTextSettingControl(new TestVault().Core, new WatermarkTextConfiguration(), [], EntityClassIds.File);
+
+        Descendants(text).OfType<ComboBox>().Single(c => c.Name == "cbColors").SelectedItem = "Red";
+
+        Assert.Equal("Red", ((WatermarkTextConfiguration)text.GetValues()).Color?.ToString());
+    }
+
+    [Fact]
     public void ListPropertyShowsTheEntityValueAndHonoursReadOnly()
     {
         var values = new[] { "Draft", "Released" }.Select(v => new PropertyDefinition.EnumeratedValue { Value = v });

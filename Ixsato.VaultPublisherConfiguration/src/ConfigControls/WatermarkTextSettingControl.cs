@@ -504,6 +504,12 @@ namespace Ixsato.VaultPublisherConfiguration.ConfigControls
 					{
 						TempConfig.Color = color;
 					}
+					else if (VPCCore.Utils.SystemColorItems.Find(sc => sc.ToString().Equals(cbColors.SelectedItem)) is ColorItem named)
+					{
+						// An appended plain color name is stored as the listed color of that name, the
+						// form in which a saved color is read back.
+						TempConfig.Color = named;
+					}
 				}
 			}
 			catch (System.Exception ex)
