@@ -149,7 +149,7 @@ namespace Ixsato.Revit.QuadriConnector.Core.Export
                 
 
         /// <summary>
-        /// For each definition zone of the selected link, builds a plan and a sectioned 3D view and
+        /// For each definition zone of the link instance, builds a plan and a sectioned 3D view and
         /// converts the elements inside that box.
         /// </summary>
         private void _exportDefinitionZones(ExportStateStep state,
@@ -167,9 +167,8 @@ namespace Ixsato.Revit.QuadriConnector.Core.Export
 
             IList<ISerializableConfigurationData> subDefintionZone = state.ModelsConfigurationService.SelectedConfiguration.CuttingModelConfiguration.SubDefinitionZoneCollection;
 
-            // Only zones whose LinkId matches the selected linked document are kept; with none
-            // selected this compares against null.
-            subDefintionZone = subDefintionZone.Where(xx => ((SerializableDefinitionZone)xx).LinkId == modelsConfigurationService.SelectedConfiguration.CuttingModelConfiguration.SelectedLinkedDocument?.Id).ToList();
+            // Only zones whose LinkId matches the link instance processed are kept.
+            subDefintionZone = subDefintionZone.Where(xx => ((SerializableDefinitionZone)xx).LinkId == revitLinkInstance.Id).ToList();
 
             List<ElementId> definitionZoneIds =  subDefintionZone.Select(
                 sdz =>  ( (SerializableDefinitionZone)sdz ).ElementId).ToList();
