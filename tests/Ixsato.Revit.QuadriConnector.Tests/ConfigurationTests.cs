@@ -104,6 +104,19 @@ public class ConfigurationTests : IDisposable
     }
 
     [Fact]
+    public void WithTheElementFilterOffEveryCategoryIsListedAndCheckedAsTheDefaultAllSays()
+    {
+        var context = _editNewConfiguration();
+        context.IsElementFilterWithCategory = false;
+        context.ModelsConfigurationData.ParameterFilterIsActivate = true;
+
+        var categories = new DocumentsCategoryVM(context).GetChildItems().OfType<CategoryVM>().ToList();
+
+        Assert.Equal(new[] { "Floors", "Walls" }, categories.Select(c => c.Header));
+        Assert.All(categories, c => Assert.True(c.IsChecked));
+    }
+
+    [Fact]
     public void UncheckingACategoryGroupKeepsAllItsCategoriesOutOfTheExport()
     {
         var context = _editNewConfiguration();

@@ -72,10 +72,10 @@ namespace Ixsato.Revit.QuadriConnector.Core.UI.ViewModels.EditConfigurationWindo
       // initial state
       IsExpanded = true;
 
-      // Only categories whose saved status is Yes are listed, sorted by name.
+      // Categories whose saved status is No are omitted, sorted by name.
       foreach (var item in _documentInformation.Document.Settings.Categories
         .OfType<Category>().Where(c => c.CategoryType == CategoryType)
-        .Where(c => CategoryVM.IsCheckedCategory(c) == ElementFilterType.Yes)
+        .Where(c => CategoryVM.IsCheckedCategory(c) != ElementFilterType.No)
         .OrderBy(c => c.Name)
         )
       {
